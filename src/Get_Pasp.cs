@@ -1,0 +1,93 @@
+using System;
+using System.Collections.ObjectModel;
+using System.Data;
+using System.Linq;
+
+namespace GALLERIO
+{
+    namespace Functions
+    {
+        public static partial class GET
+        {
+            /// <summary>
+            /// Loads passports (document type 21 in Soot_Docs and the file links) and looks up the
+            /// passports attached to AVKs.
+            /// </summary>
+            public static class Get_Pasp
+            {
+                /// <summary>
+                /// Each passport costs two extra round trips: one for its used volume and one for
+                /// its files. This makes the query count grow linearly with the table size.
+                /// </summary>
+                public static ObservableCollection<Classes.Pasp> Get_All_Pasp()
+                {
+                    ObservableCollection<Classes.Pasp> pasps = new ObservableCollection<Classes.Pasp>();
+
+                    string query = $"SELECT ID,Name,Nomer,FORMAT(DateOT, 'dd.mm.yyyy') AS DateOT,TrigDateOT,FORMAT(DateDO, 'dd.mm.yyyy') AS DateDO,TrigDateDO,V,TrigV,Comment FROM Pasp";
+                    DataTable ALL = RedBdAccess.Get.Get_Table(My.Perem.con, query);
+
+                    foreach (DataRow row in ALL.Rows)
+                    {
+                        // Any empty Trig* or ID field makes int.Parse throw, so the whole load
+                        // fails on one bad row.
+                        pasps.Add(new Classes.Pasp()
+                        {
+                            IDpasp = int.Parse(row["ID"].ToString()),
+                            Namepasp = row["Name"].ToString(),
+                            Nomerpasp = row["Nomer"].ToString(),
+                            Datepasp = row["DateOT"].ToString(),
+                            Trig_Datepasp = int.Parse(row["TrigDateOT"].ToString()),
+                            DateDopasp = row["DateDO"].ToString(),
+                            Trig_DateDopasp = int.Parse(row["TrigDateDO"].ToString()),
+                            Vpasp = double.Parse(row["V"].ToString().Replace(".", ",")),
+                            Trig_Vpasp = int.Parse(row["TrigV"].ToString()),
+                            Commentpasp = row["Comment"].ToString(),
+                            Used = Functions.GET.Get_Double_Used_Material.Ispolzovano(21,int.Parse(row["ID"].ToString())),
+                            Filespasp = Functions.GET.Get_Files.files(21, int.Parse(row["ID"].ToString()))
+                        });
+                    }
+
+                    
+
+
+                    return pasps;
+                }
+
+                /// <summary>
+                /// Collects passports for every AVK referenced by IspMat rows of this ID. A
+                /// passport shared by two such AVKs appears twice.
+                /// </summary>
+                public static ObservableCollection<Classes.Pasp> Get_OGR_Select_IspPasps(int ID_OGR_SELECT, ObservableCollection<Classes.Pasp> all_pasps)
+                {
+                    ObservableCollection<Classes.Pasp> pasps = new ObservableCollection<Classes.Pasp>();
+
+                    string query = $"SELECT ID, ID_AVK, ID_OGR_SELECT, V FROM IspMat WHERE ID_OGR_SELECT = {ID_OGR_SELECT}";
+                    DataTable ALL = RedBdAccess.Get.Get_Table(My.Perem.con, query);
+
+                    foreach (DataRow ID_AVK in ALL.Rows)
+                    {
+                        // 12 is the parent type for AVK and 21 the child type for passports, the
+                        // same codes that Ispolzovano and files use.
+                        ObservableCollection<int> IDs = Get_ChildSootDocs.GetList_ChildSootDocs("12", ID_AVK["ID_AVK"].ToString(), "21");
+
+                        foreach (int ID_Pasp in IDs)
+                        {
+                            pasps.Add(Get_one_Pasp(ID_Pasp, all_pasps));
+                        }
+                    }
+                    return pasps;
+                }
+
+                /// <summary>
+                /// Throws when the ID isn't in all_pasps, for example when a link still exists in
+                /// Soot_Docs but the passport was left out of the list.
+                /// </summary>
+                public static Classes.Pasp Get_one_Pasp(int ID_Pasp, ObservableCollection<Classes.Pasp> all_pasps)
+                {
+                    Classes.Pasp pasp = all_pasps.First(item => item.IDpasp == ID_Pasp);
+                    return pasp;
+                }
+            }
+        }
+    }
+}

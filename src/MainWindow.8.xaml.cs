@@ -1,0 +1,422 @@
+using GALLERIO.Classes;
+using GALLERIO.Functions.GET;
+using GALLERIO.Functions.ZAPUSK;
+using RedBdAccess;
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using Telegram.Bot;
+using Telegram.Bot.Exceptions;
+using Telegram.Bot.Polling;
+using Telegram.Bot.Types;
+using Telegram.Bot.Types.Enums;
+using Telegram.Bot.Types.ReplyMarkups;
+
+namespace GALLERIO
+{
+    public partial class MainWindow : Window
+    {
+        /// <summary>
+        /// Fills ListBox1 with the calendar between the range's first and last dates. A non-empty
+        /// collection sets both pickers; an empty one is filled from the pickers, so the caller's
+        /// collection gains two entries.
+        /// </summary>
+        public void ZapolnLV_1(ObservableCollection<DateTime> startStopDates)
+        {
+            ListBox LV_1 = ListBox1;
+            // The old source is cleared first, so if a picker has no date the list is left empty.
+            LV_1.ItemsSource = null;
+
+            if (startStopDates.Count != 0)
+            {
+                DP_Start.SelectedDate = startStopDates.First();
+                DP_Start.Text = startStopDates.First().ToString();
+                DP_Stop.SelectedDate = startStopDates.Last();
+                DP_Stop.Text = startStopDates.Last().ToString();
+            }
+            // Both ends are needed to build the calendar; with either picker empty the method
+            // returns with no items shown.
+            if (DP_Start.SelectedDate == null || DP_Stop.SelectedDate == null)
+            {
+                return;
+            }
+            else
+            {
+                if (startStopDates.Count == 0)
+                {
+                    startStopDates.Add((DateTime)DP_Start.SelectedDate);
+                    startStopDates.Add((DateTime)DP_Stop.SelectedDate);
+                }
+
+                LV_1.ItemsSource = Functions.GET.Calendar.Get_Full_Calendar(startStopDates);
+            }
+        }
+        private void DP_Start_DateChange(object sender, SelectionChangedEventArgs e)
+        {
+            // The Stop picker cannot show dates before Start, and Start cannot show dates after
+            // Stop, so the range stays in order.
+            DP_Stop.DisplayDateStart = DP_Start.SelectedDate;
+        }
+
+        private void DP_Stop_DateChange(object sender, SelectionChangedEventArgs e)
+        {
+            DP_Start.DisplayDateEnd = DP_Stop.SelectedDate;
+        }
+        private void ClickListBox1(object sender, RoutedEventArgs e)
+        {
+            // Red marks the date set as changed but not yet saved; saving turns it green.
+            Date.Background = Brushes.IndianRed;
+        }
+        private void ZapisatDannieRabota(object sender, RoutedEventArgs e)
+        {
+            // Runs only when a row of LV_OGR_Select is selected; its IDzogr is the key every
+            // branch below deletes by and inserts under.
+            if (!(LV_OGR_Select.SelectedItem is OGR_SELECT Ogr_Selected)) return;
+
+            MenuItem menuItem = (MenuItem)sender;
+            ContextMenu contextMenu = (ContextMenu)menuItem.Parent;
+            // One handler serves several context menus, so the menu's Name picks the table to
+            // save. Every branch repeats one order: delete the item's rows, then insert or update
+            // each row in the list.
+            if (contextMenu.Name == "CMenuSaveRabotaDate")
+            {
+                // The cast expects ListBox1 to hold the collection set by ZapolnLV_1; a null
+                // source means no range was built yet, and nothing is deleted.
+                ObservableCollection<DateWithChoiceVM> dateInProject = (ObservableCollection<DateWithChoiceVM>)ListBox1.ItemsSource;
+                if (dateInProject == null) return;
+
+                // The first and last dates of the range are forced to selected, so the saved set
+                // always contains both ends of the range even if the user unmarked them.
+                dateInProject.First().IsSelected = true;
+                dateInProject.Last().IsSelected = true;
+                string SQL_DELETE = "IspDate";
+                string Del_Where = Ogr_Selected.IDzogr.ToString();
+                string query = $"DELETE * FROM {SQL_DELETE} WHERE ID_OGR_SELECT = {Del_Where}";
+                // The old date rows are deleted before the loop, so only the dates now marked are
+                // kept. With no date marked except the two ends, exactly two rows are written.
+                Get.Vipolnit(My.Perem.con, query);
+                foreach (DateWithChoiceVM date in dateInProject)
+                {
+                    if (date.IsSelected == true)
+                    {
+                        query = $"INSERT INTO {SQL_DELETE} (ISPDATE, ID_OGR_SELECT) VALUES ('{date.Value}', {Ogr_Selected.IDzogr.ToString()})";
+                        Get.Vipolnit(My.Perem.con, query);
+                    }
+                }
+                Date.Background = Brushes.LightGreen;
+            }
+            if (contextMenu.Name == "CMenuSaveRabotaMat")
+            {
+                string SQL_DELETE = "IspMat";
+                string Del_Where = Ogr_Selected.IDzogr.ToString();
+                string query = $"DELETE * FROM {SQL_DELETE} WHERE ID_OGR_SELECT = {Del_Where}";
+                // This delete runs before the loop, so rows that were removed from the list are
+                // also gone from the table. Rows that keep a nonzero ID are then updated by ID.
+                Get.Vipolnit(My.Perem.con, query);
+                ListView LV_OGR_Select_Isp_Mat = LV_OGR_Select_IspMat;
+                List<IspMat> list_LV_OGR_Select_Isp_Mat = new List<IspMat>();
+                // The rows are copied to a list before the save loop, so the loop does not iterate
+                // the control's Items while rows are changed.
+                foreach (IspMat EditRowDataGrid in LV_OGR_Select_IspMat.Items)
+                {
+                    list_LV_OGR_Select_Isp_Mat.Add(EditRowDataGrid);
+                }
+                foreach (IspMat EditRowDataGrid in list_LV_OGR_Select_Isp_Mat)
+                {
+                    // An ID of 0 marks a row that is not yet in the table; it is inserted and gets
+                    // its new ID back, so a later save updates it instead of inserting it again.
+                    if (EditRowDataGrid.IDispmat == 0)
+                    {
+                        // The decimal comma in V is replaced with a point, so a value like 2,5 is
+                        // written as 2.5 whatever the culture's separator.
+                        query = $"INSERT INTO {SQL_DELETE} (ID_AVK, ID_OGR_SELECT, V) VALUES ({EditRowDataGrid.ID_AVKispmat.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispmat.ToString()}, '{EditRowDataGrid.Vispmat.ToString().Replace(",", ".")}')";
+                        EditRowDataGrid.IDispmat = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
+                    }
+                    else
+                    {
+                        query = $"UPDATE {SQL_DELETE} SET ID_AVK = {EditRowDataGrid.ID_AVKispmat.ToString()}, V = '{EditRowDataGrid.Vispmat.ToString().Replace(",", ".")}' WHERE ID = {EditRowDataGrid.IDispmat.ToString()}";
+                        Get.Vipolnit(My.Perem.con, query);
+                    }
+                }
+                // Green marks this set as saved.
+                Mat.Background = Brushes.LightGreen;
+            }
+            if (contextMenu.Name == "CMenuSaveRabotaShem")
+            {
+                string SQL_DELETE = "IspShem";
+                string Del_Where = Ogr_Selected.IDzogr.ToString();
+                string query = $"DELETE * FROM {SQL_DELETE} WHERE ID_OGR_SELECT = {Del_Where}";
+                Get.Vipolnit(My.Perem.con, query);
+                ListView LV_OGR_Select_Isp_Shema = LV_OGR_Select_IspShem;
+                List<IspShema> list_LV_OGR_Select_Isp_Shema = new List<IspShema>();
+                foreach (IspShema EditRowDataGrid in LV_OGR_Select_IspShem.Items)
+                {
+                    list_LV_OGR_Select_Isp_Shema.Add(EditRowDataGrid);
+                }
+                foreach (IspShema EditRowDataGrid in list_LV_OGR_Select_Isp_Shema)
+                {
+                    if (EditRowDataGrid.IDispshema == 0)
+                    {
+                        // The schema id goes into column ID_Norm; the approval, expert and test
+                        // branches also write to ID_Norm in their own tables.
+                        query = $"INSERT INTO {SQL_DELETE} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Shemaispshema.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispshema.ToString()})";
+                        EditRowDataGrid.IDispshema = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
+                    }
+                    else
+                    {
+                        query = $"UPDATE {SQL_DELETE} SET ID_Norm = {EditRowDataGrid.ID_Shemaispshema.ToString()} WHERE ID = {EditRowDataGrid.IDispshema.ToString()}";
+                        Get.Vipolnit(My.Perem.con, query);
+                    }
+                }
+                Shem.Background = Brushes.LightGreen;
+            }
+            if (contextMenu.Name == "CMenuSaveRabotaNorm")
+            {
+                string SQL_DELETE = "IspNorm";
+                string Del_Where = Ogr_Selected.IDzogr.ToString();
+                string query = $"DELETE * FROM {SQL_DELETE} WHERE ID_OGR_SELECT = {Del_Where}";
+                Get.Vipolnit(My.Perem.con, query);
+                ListView LV_OGR_Select_Isp_Norm = LV_OGR_Select_IspNorm;
+                List<IspNorm> list_LV_OGR_Select_Isp_Norm = new List<IspNorm>();
+                foreach (IspNorm EditRowDataGrid in LV_OGR_Select_IspNorm.Items)
+                {
+                    list_LV_OGR_Select_Isp_Norm.Add(EditRowDataGrid);
+                }
+                foreach (IspNorm EditRowDataGrid in list_LV_OGR_Select_Isp_Norm)
+                {
+                    if (EditRowDataGrid.IDispnorm == 0)
+                    {
+                        query = $"INSERT INTO {SQL_DELETE} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Normispnorm.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispnorm.ToString()})";
+                        EditRowDataGrid.IDispnorm = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
+                    }
+                    else
+                    {
+                        query = $"UPDATE {SQL_DELETE} SET ID_Norm = {EditRowDataGrid.ID_Normispnorm.ToString()} WHERE ID = {EditRowDataGrid.IDispnorm.ToString()}";
+                        Get.Vipolnit(My.Perem.con, query);
+                    }
+                }
+                Norm.Background = Brushes.LightGreen;
+            }
+            if (contextMenu.Name == "CMenuSaveRabotaSogl")
+            {
+                string SQL_DELETE = "IspSogl";
+                string Del_Where = Ogr_Selected.IDzogr.ToString();
+                string query = $"DELETE * FROM {SQL_DELETE} WHERE ID_OGR_SELECT = {Del_Where}";
+                Get.Vipolnit(My.Perem.con, query);
+                ListView LV_OGR_Select_Isp_Sogl = LV_OGR_Select_IspSogl;
+                List<IspSogl> list_LV_OGR_Select_Isp_Sogl = new List<IspSogl>();
+                foreach (IspSogl EditRowDataGrid in LV_OGR_Select_IspSogl.Items)
+                {
+                    list_LV_OGR_Select_Isp_Sogl.Add(EditRowDataGrid);
+                }
+                foreach (IspSogl EditRowDataGrid in list_LV_OGR_Select_Isp_Sogl)
+                {
+                    if (EditRowDataGrid.IDispsogl == 0)
+                    {
+                        query = $"INSERT INTO {SQL_DELETE} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Soglispsogl.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispsogl.ToString()})";
+                        EditRowDataGrid.IDispsogl = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
+                    }
+                    else
+                    {
+                        query = $"UPDATE {SQL_DELETE} SET ID_Norm = {EditRowDataGrid.ID_Soglispsogl.ToString()} WHERE ID = {EditRowDataGrid.IDispsogl.ToString()}";
+                        Get.Vipolnit(My.Perem.con, query);
+                    }
+                }
+                Sogl.Background = Brushes.LightGreen;
+            }
+            if (contextMenu.Name == "CMenuSaveRabotaExpert")
+            {
+                string SQL_DELETE = "IspExpert";
+                string Del_Where = Ogr_Selected.IDzogr.ToString();
+                string query = $"DELETE * FROM {SQL_DELETE} WHERE ID_OGR_SELECT = {Del_Where}";
+                Get.Vipolnit(My.Perem.con, query);
+                ListView LV_OGR_Select_Isp_Expert = LV_OGR_Select_IspExpert;
+                List<IspExpert> list_LV_OGR_Select_Isp_Expert = new List<IspExpert>();
+                foreach (IspExpert EditRowDataGrid in LV_OGR_Select_IspExpert.Items)
+                {
+                    list_LV_OGR_Select_Isp_Expert.Add(EditRowDataGrid);
+                }
+                foreach (IspExpert EditRowDataGrid in list_LV_OGR_Select_Isp_Expert)
+                {
+                    if (EditRowDataGrid.IDispexpert == 0)
+                    {
+                        query = $"INSERT INTO {SQL_DELETE} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Expertispexpert.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispexpert.ToString()})";
+                        EditRowDataGrid.IDispexpert = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
+                    }
+                    else
+                    {
+                        query = $"UPDATE {SQL_DELETE} SET ID_Norm = {EditRowDataGrid.ID_Expertispexpert.ToString()} WHERE ID = {EditRowDataGrid.IDispexpert.ToString()}";
+                        Get.Vipolnit(My.Perem.con, query);
+                    }
+                }
+                Expert.Background = Brushes.LightGreen;
+            }
+            if (contextMenu.Name == "CMenuSaveRabotaIspit")
+            {
+                string SQL_DELETE = "IspIspit";
+                string Del_Where = Ogr_Selected.IDzogr.ToString();
+                string query = $"DELETE * FROM {SQL_DELETE} WHERE ID_OGR_SELECT = {Del_Where}";
+                Get.Vipolnit(My.Perem.con, query);
+                ListView LV_OGR_Select_Isp_Ispit = LV_OGR_Select_IspIspit;
+                List<IspIspit> list_LV_OGR_Select_Isp_Ispit = new List<IspIspit>();
+                foreach (IspIspit EditRowDataGrid in LV_OGR_Select_IspIspit.Items)
+                {
+                    list_LV_OGR_Select_Isp_Ispit.Add(EditRowDataGrid);
+                }
+                foreach (IspIspit EditRowDataGrid in list_LV_OGR_Select_Isp_Ispit)
+                {
+                    if (EditRowDataGrid.IDispispit == 0)
+                    {
+                        query = $"INSERT INTO {SQL_DELETE} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Ispitispispit.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispispit.ToString()})";
+                        EditRowDataGrid.IDispispit = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
+                    }
+                    else
+                    {
+                        query = $"UPDATE {SQL_DELETE} SET ID_Norm = {EditRowDataGrid.ID_Ispitispispit.ToString()} WHERE ID = {EditRowDataGrid.IDispispit.ToString()}";
+                        Get.Vipolnit(My.Perem.con, query);
+                    }
+                }
+                Ispit.Background = Brushes.LightGreen;
+            }
+
+        }
+
+        //.................................................. Telegram .............................................//
+        //------------------------------------------------ Вывод в List_view -------------------------------------------//
+        public void AddMessageToListView(string message)
+        {
+            ListViewItem listViewItem = new ListViewItem();
+            listViewItem.Content = message;
+            list_view.Items.Add(listViewItem);
+        }
+        //------------------------------------------------ Обработчики событий в боте -------------------------------------------//
+        // Клик на кнопке Menu //
+        public async Task HandleUpdateAsync(ITelegramBotClient botClient, Update update, CancellationToken cancellationToken)
+        {
+            try
+            {
+                // A message is shown in the list and, if it is /menu, answered with the button
+                // menu. The same update is never also treated as a button press.
+                if (update.Type == UpdateType.Message) // если получили сообщение
+                {
+                    var message = update.Message;
+                    // отображение сообщения в ListView
+                    Application.Current.Dispatcher.Invoke(() =>
+                    {
+                        AddMessageToListView($"{message.From.FirstName}: {message.Text}");
+                        // Each opening brace starts a new line, so the raw update JSON is easier
+                        // to read in the list.
+                        AddMessageToListView(Newtonsoft.Json.JsonConvert.SerializeObject(update).Replace("{", "\n{"));
+                    });
+                    // The match ignores case, so /Menu and /MENU also bring up the menu. A message
+                    // with no text makes ToLower throw, and the empty catch below swallows the
+                    // error.
+                    if (message.Text.ToLower() == "/menu")// если пришло сообщение /menu
+                    {
+                        SendInline(botClient, message.Chat.Id, cancellationToken); // вывод кнопок Inline клавиатуры
+                        return;
+                    }
+                }
+                if (update.Type == UpdateType.CallbackQuery) // если нажали на кнопку
+                {
+                    // The callback code is the data string given in WithCallbackData: "post" for
+                    // button 1 and "12" for button 2.
+                    string codeOfButton = update.CallbackQuery.Data; // получаем её код
+                    if (codeOfButton == "post")
+                    {
+                        // действия для нажатия 1 кнопки
+                        string telegramMessage = $"Вы нажали Кнопку 1";
+                        await botClient.SendTextMessageAsync(
+                            chatId: update.CallbackQuery.Message.Chat.Id,
+                            text: telegramMessage,
+                            parseMode: ParseMode.Html); // отправляем ответ пользователю
+                    }
+                    if (codeOfButton == "12")
+                    {
+                        // действия для нажатия 2 кнопки
+                        string telegramMessage = $"Вы нажали Кнопку 2";
+                        var inlineKeyBoard = new InlineKeyboardMarkup(new[]
+                        {  new[] // первый ряд кнопок
+                                {
+                                    InlineKeyboardButton.WithCallbackData("Кнопка 3","post3"), // InlineKeyboardButton.WithUrl - переход по ссылке
+                                    InlineKeyboardButton.WithCallbackData("Кнопка 4","post4"),
+                                },
+                            }); // [][] - если несколько строк и/или столбцов кнопок
+                        // The menu message is edited in place: its text and buttons are replaced,
+                        // so no new message is sent.
+                        await bot.EditMessageTextAsync(
+                            chatId: update.CallbackQuery.Message.Chat.Id,
+                            messageId: update.CallbackQuery.Message.MessageId, // измененный id сообщения
+                            text: telegramMessage,
+                            parseMode: ParseMode.Html,
+                            replyMarkup: inlineKeyBoard); // отправляем ответ пользователю
+                    }
+
+                }
+
+
+            }
+            catch (Exception)
+            {
+            }
+        }
+        public async Task HandleErrorAsync(ITelegramBotClient botClient, Exception exception, CancellationToken cancellationToken)
+        {
+            // Errors from polling are shown to the user as serialized JSON in a message box.
+            MessageBox.Show(Newtonsoft.Json.JsonConvert.SerializeObject(exception));
+        }
+        public void Main()
+        {
+            // GetMeAsync is waited on with .Result, so the call blocks until the bot's name comes
+            // back.
+            MessageBox.Show($"Запущен бот " + bot.GetMeAsync().Result.FirstName);
+            var cts = new CancellationTokenSource();
+            var cancellationToken = cts.Token;
+            // With no allowed types set, every kind of update is received.
+            var receiverOptions = new ReceiverOptions { }; // получаем все виды обновлений
+
+            // Polling runs in the background; the token source is not kept anywhere, so nothing
+            // here ever cancels it.
+            bot.StartReceiving(
+                HandleUpdateAsync,
+                HandleErrorAsync,
+                receiverOptions,
+                cancellationToken
+            );
+
+        }
+
+        /// <summary>
+        /// The method is async void, so the caller cannot wait for the send, and any error from it
+        /// is not caught in HandleUpdateAsync.
+        /// </summary>
+        public static async void SendInline(ITelegramBotClient botClient, long chatId, CancellationToken cancellationToken)
+        {
+            //Инлайн клавиатура
+            var inlineKeyboard = new InlineKeyboardMarkup(new[]
+            {
+                    // первый ряд кнопок
+                    new[]{
+                        InlineKeyboardButton.WithCallbackData("Кнопка 1","post"),
+                        InlineKeyboardButton.WithCallbackData("Кнопка 2","12"),
+                    },
+                    // второй ряд кнопок
+                    new[]{
+                        InlineKeyboardButton.WithUrl("Ссылка","https://google.com"), // url-ссылка
+                        InlineKeyboardButton.WithCallbackData("CallbackData кнопка")
+                    },
+            });
+            var sentMessage = await botClient.SendTextMessageAsync(
+                chatId: chatId,
+                text: "GALLERIO общий чат",
+                replyMarkup: inlineKeyboard, // клавиатура
+                cancellationToken: cancellationToken);
+        }
+    }
+}
