@@ -17,9 +17,9 @@ namespace GALLERIO
                 /// Runs one query per linked file, so n files cost n+1 round trips. With no links
                 /// the result is an empty list.
                 /// </summary>
-                public static List<Window1.FilesAll> files(int Category_Parent, int ID_Parent)
+                public static List<OperFiles.Window1.FilesAll> files(int Category_Parent, int ID_Parent)
                 {
-                    List<Window1.FilesAll> listFiles = new List<Window1.FilesAll>();
+                    List<OperFiles.Window1.FilesAll> listFiles = new List<OperFiles.Window1.FilesAll>();
 
                     string query = $"SELECT ID_Files FROM Files_Soot WHERE Category_Parent = {Category_Parent} AND ID_Parent = {ID_Parent}";
                     DataTable Ids = RedBdAccess.Get.Get_Table(My.Perem.con, query);
@@ -31,7 +31,7 @@ namespace GALLERIO
 
                         // Only Rows[0] is read. If a Files_Soot link points to a Files_All ID that
                         // no longer exists, this throws IndexOutOfRange.
-                        Window1.FilesAll filesAll = new Window1.FilesAll()
+                        OperFiles.Window1.FilesAll filesAll = new OperFiles.Window1.FilesAll()
                         {
                             IDfiles = int.Parse(fileInfo.Rows[0]["ID"].ToString()),
                             FileNamefiles = fileInfo.Rows[0]["FileName"].ToString(),

@@ -8,7 +8,7 @@ using System.Windows.Media.Animation;
 using GALLERIO.Classes;
 using System.Windows.Threading;
 using System.Security;
-using GALLERIO.Functions.GET;
+using static GALLERIO.Functions.GET;
 using GALLERIO.Functions;
 
 namespace GALLERIO

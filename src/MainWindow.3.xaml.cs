@@ -1,5 +1,5 @@
 using GALLERIO.Functions;
-using GALLERIO.Functions.GET;
+using static GALLERIO.Functions.GET;
 using System;
 using System.Collections.ObjectModel;
 using System.Windows;

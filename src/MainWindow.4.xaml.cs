@@ -7,7 +7,6 @@ using System.Windows.Navigation;
 using RedBdAccess;
 using OperFiles;
 using GALLERIO.Classes;
-using GALLERIO.Pages;
 
 namespace GALLERIO
 {

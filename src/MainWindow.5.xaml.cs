@@ -5,15 +5,10 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using GALLERIO.Classes;
 using RedBdAccess;
-using OperativPrintDoc;
 using OperFiles;
-using OperConvertXML;
-using ProzaAdminka.AdminkaEquipment;
-using DiagramChart;
 using System;
 using System.Data;
 using System.Data.Odbc;
-using Admin.AdminkaElements;
 using Microsoft.Win32;
 using System.IO.Compression;
 

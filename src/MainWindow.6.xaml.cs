@@ -24,7 +24,6 @@ using System.Windows.Forms;
 using System.Net.Http;
 using Telegram.Bot;
 using Newtonsoft.Json;
-using System.Runtime.Remoting.Messaging;
 
 namespace GALLERIO
 {

@@ -133,7 +133,7 @@ namespace GALLERIO
             foreach (Classes.OGR_SELECT oGR_SELECT in this.LV_OGR_Select.Items)
             {
                 string query = "SELECT ID_AVK, V FROM IspMat WHERE ID_OGR_SELECT = " + oGR_SELECT.IDzogr.ToString();
-                System.Data.DataTable dataTable = RedBdAccess.Get.Get_Table(RedBdAccess.My.Perem.con, query);
+                System.Data.DataTable dataTable = RedBdAccess.Get.Get_Table(My.Perem.con, query);
                 // An OGR_SELECT row with no IspMat records contributes nothing.
                 if (dataTable.Rows.Count == 0) { continue; }
 
@@ -145,7 +145,7 @@ namespace GALLERIO
                         {
                             avks.Add(avk);
                             query = "SELECT Type_Child, ID_Child FROM Soot_Docs WHERE Type_Parent = " + AVK.ToString() + " AND ID_Parent = " + avk.IDavk.ToString();
-                            System.Data.DataTable soot = RedBdAccess.Get.Get_Table(RedBdAccess.My.Perem.con, query);
+                            System.Data.DataTable soot = RedBdAccess.Get.Get_Table(My.Perem.con, query);
                             foreach (System.Data.DataRow drsoot in soot.Rows)
                             {
                                 if (drsoot["Type_Child"].ToString() == Passport.ToString())
@@ -156,11 +156,11 @@ namespace GALLERIO
                                         {
                                             pasps.Add(pasp);
                                             query = "SELECT ID_Files FROM Files_Soot WHERE Category_Parent = " + Passport.ToString() + " AND ID_Parent = " + pasp.IDpasp.ToString();
-                                            System.Data.DataTable files = RedBdAccess.Get.Get_Table(RedBdAccess.My.Perem.con, query);
+                                            System.Data.DataTable files = RedBdAccess.Get.Get_Table(My.Perem.con, query);
                                             foreach(System.Data.DataRow drfile in files.Rows)
                                             {
                                                 query = "SELECT ID, FileName, Comment, GipersBD, GipersOrig, Hesh FROM Files_All WHERE ID = " + drfile["ID_Files"].ToString();
-                                                System.Data.DataTable fileall = RedBdAccess.Get.Get_Table(RedBdAccess.My.Perem.con, query);
+                                                System.Data.DataTable fileall = RedBdAccess.Get.Get_Table(My.Perem.con, query);
                                                 // Rows[0] assumes Files_All holds a row for every
                                                 // linked ID; a dangling link throws here.
                                                 pass.Add(new Classes.FileInfo
@@ -185,11 +185,11 @@ namespace GALLERIO
                                         {
                                             serts.Add(sert);
                                             query = "SELECT ID_Files FROM Files_Soot WHERE Category_Parent = " + Certificat.ToString() + " AND ID_Parent = " + sert.IDsert.ToString();
-                                            System.Data.DataTable files = RedBdAccess.Get.Get_Table(RedBdAccess.My.Perem.con, query);
+                                            System.Data.DataTable files = RedBdAccess.Get.Get_Table(My.Perem.con, query);
                                             foreach (System.Data.DataRow drfile in files.Rows)
                                             {
                                                 query = "SELECT ID, FileName, Comment, GipersBD, GipersOrig, Hesh FROM Files_All WHERE ID = " + drfile["ID_Files"].ToString();
-                                                System.Data.DataTable fileall = RedBdAccess.Get.Get_Table(RedBdAccess.My.Perem.con, query);
+                                                System.Data.DataTable fileall = RedBdAccess.Get.Get_Table(My.Perem.con, query);
                                                 cert.Add(new Classes.FileInfo
                                                 {
                                                     ID = int.Parse(fileall.Rows[0]["ID"].ToString()),
@@ -310,7 +310,7 @@ namespace GALLERIO
                 shablon.Acts = 1;
                 shablon.Activitys = 1;
                 string query = "UPDATE Shablons_All SET Act = 1 WHERE ID = " + shablon.IDs.ToString() + ";";
-                RedBdAccess.Get.Vipolnit(RedBdAccess.My.Perem.con, query);
+                RedBdAccess.Get.Vipolnit(My.Perem.con, query);
 
                 foreach (Classes.Shablon sablon in LV_AVK_Shablon.Items)
                 {
@@ -320,7 +320,7 @@ namespace GALLERIO
                     if (sablon.Acts == 0) continue;
                     sablon.Acts = 0;
                     query = "UPDATE Shablons_All SET Act = 0 WHERE ID = " + sablon.IDs.ToString() + ";";
-                    RedBdAccess.Get.Vipolnit(RedBdAccess.My.Perem.con, query);
+                    RedBdAccess.Get.Vipolnit(My.Perem.con, query);
                 }
             }
             // Same steps as the AVK branch, but for the OGR template list.
@@ -332,7 +332,7 @@ namespace GALLERIO
                 shablon.Acts = 1;
                 shablon.Activitys = 1;
                 string query = "UPDATE Shablons_All SET Act = 1 WHERE ID = " + shablon.IDs.ToString();
-                RedBdAccess.Get.Vipolnit(RedBdAccess.My.Perem.con, query);
+                RedBdAccess.Get.Vipolnit(My.Perem.con, query);
 
                 foreach (Classes.Shablon sablon in LV_OGR_Shablon.Items)
                 {
@@ -340,7 +340,7 @@ namespace GALLERIO
                     if (sablon.Acts == 0) continue;
                     sablon.Acts = 0;
                     query = "UPDATE Shablons_All SET Act = 0 WHERE ID = " + sablon.IDs.ToString();
-                    RedBdAccess.Get.Vipolnit(RedBdAccess.My.Perem.con, query);
+                    RedBdAccess.Get.Vipolnit(My.Perem.con, query);
                 }
             }
         }
@@ -354,7 +354,7 @@ namespace GALLERIO
             bool est = true;
 
             string query = "SELECT ID, Coord_X, Coord_Y, Type FROM Form1_Poz WHERE Type = " + type.ToString();
-            System.Data.DataTable dataTable = RedBdAccess.Get.Get_Table(RedBdAccess.My.Perem.con, query);
+            System.Data.DataTable dataTable = RedBdAccess.Get.Get_Table(My.Perem.con, query);
 
             if (dataTable.Rows.Count > 0)
             {
@@ -381,7 +381,7 @@ namespace GALLERIO
         private void SaveLocationWin(int Coord_Left, int Coord_Top, int type)
         {
             string query = "SELECT ID, Coord_X, Coord_Y, Type FROM Form1_Poz WHERE Type = " + type.ToString();
-            System.Data.DataTable dataTable = RedBdAccess.Get.Get_Table(RedBdAccess.My.Perem.con, query);
+            System.Data.DataTable dataTable = RedBdAccess.Get.Get_Table(My.Perem.con, query);
 
             if (dataTable.Rows.Count > 0)
             {
@@ -398,7 +398,7 @@ namespace GALLERIO
                 query = "INSERT INTO Form1_Poz (Coord_X, Coord_Y, Type) VALUES (" + Coord_Top.ToString() +
                     ", " + Coord_Left.ToString() + ", " + type.ToString() + ")";
             }
-            RedBdAccess.Get.Vipolnit(RedBdAccess.My.Perem.con, query);
+            RedBdAccess.Get.Vipolnit(My.Perem.con, query);
 
         }
 
@@ -416,7 +416,7 @@ namespace GALLERIO
 
             try
             {
-                System.Data.DataTable dataTable = RedBdAccess.Get.Get_Table(RedBdAccess.My.Perem.con, query);
+                System.Data.DataTable dataTable = RedBdAccess.Get.Get_Table(My.Perem.con, query);
                 if (dataTable.Rows.Count > 0)
                 {
                     string datt = dataTable.Rows[0]["Giper"].ToString();
@@ -579,7 +579,7 @@ namespace GALLERIO
             string query = "";
             query = "SELECT ID, Type_Parent, ID_Parent, Type_Child, ID_Child FROM Soot_Docs WHERE Type_Child = " + typedoc.ToString() +
                 " AND ID_Child = " + iddoc.ToString() + " AND Type_Parent = " + 12.ToString();
-            System.Data.DataTable dt = RedBdAccess.Get.Get_Table(RedBdAccess.My.Perem.con, query);
+            System.Data.DataTable dt = RedBdAccess.Get.Get_Table(My.Perem.con, query);
             foreach (System.Data.DataRow dataRow in dt.Rows)
             {
                 int idavk = int.Parse(dataRow["ID_Parent"].ToString());
@@ -588,7 +588,7 @@ namespace GALLERIO
                 // database; only V is used here.
                 query = "SELECT V, FORMAT(DateP, 'dd.mm.yyyy') AS DateP, ID, Mat, RRD, EdIzm, Osmotr, Svoystva, ID_ListRRD, Nomer, Serial, Nomnumb, Comment, RRD FROM AVK WHERE ID = " + idavk.ToString();
                 // double.Parse uses the current culture and throws if V is empty or null.
-                double d = double.Parse(RedBdAccess.Get.Get_ExecuteScalar(RedBdAccess.My.Perem.con, query));
+                double d = double.Parse(RedBdAccess.Get.Get_ExecuteScalar(My.Perem.con, query));
                 est += d;
 
             }
@@ -601,7 +601,7 @@ namespace GALLERIO
             this.Topmost = this.MainChecked_OnTop.IsChecked.Value;
             // The on-top state is also stored in a shared static field so that other windows can
             // follow it.
-            GALLERIO.My.Class1.topmost = this.Topmost;
+            My.Class1.topmost = this.Topmost;
         }
 
         private void LV_UricsProjectSelect(object sender, SelectionChangedEventArgs e)
@@ -741,7 +741,7 @@ namespace GALLERIO
         /// Returns the chosen XML file path, or an empty string if the dialog is cancelled. The
         /// dialog starts in the user's desktop folder.
         /// </summary>
-        private static string OpenF()
+        internal static string OpenF()
         {
             string strPath = "";
 

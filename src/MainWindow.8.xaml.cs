@@ -1,6 +1,5 @@
 using GALLERIO.Classes;
-using GALLERIO.Functions.GET;
-using GALLERIO.Functions.ZAPUSK;
+using static GALLERIO.Functions.GET;
 using RedBdAccess;
 using System;
 using System.Collections.Generic;
@@ -332,7 +331,7 @@ namespace GALLERIO
                     {
                         // действия для нажатия 1 кнопки
                         string telegramMessage = $"Вы нажали Кнопку 1";
-                        await botClient.SendTextMessageAsync(
+                        await botClient.SendMessage(
                             chatId: update.CallbackQuery.Message.Chat.Id,
                             text: telegramMessage,
                             parseMode: ParseMode.Html); // отправляем ответ пользователю
@@ -350,7 +349,7 @@ namespace GALLERIO
                             }); // [][] - если несколько строк и/или столбцов кнопок
                         // The menu message is edited in place: its text and buttons are replaced,
                         // so no new message is sent.
-                        await bot.EditMessageTextAsync(
+                        await bot.EditMessageText(
                             chatId: update.CallbackQuery.Message.Chat.Id,
                             messageId: update.CallbackQuery.Message.MessageId, // измененный id сообщения
                             text: telegramMessage,
@@ -373,9 +372,9 @@ namespace GALLERIO
         }
         public void Main()
         {
-            // GetMeAsync is waited on with .Result, so the call blocks until the bot's name comes
+            // GetMe is waited on with .Result, so the call blocks until the bot's name comes
             // back.
-            MessageBox.Show($"Запущен бот " + bot.GetMeAsync().Result.FirstName);
+            MessageBox.Show($"Запущен бот " + bot.GetMe().Result.FirstName);
             var cts = new CancellationTokenSource();
             var cancellationToken = cts.Token;
             // With no allowed types set, every kind of update is received.
@@ -412,7 +411,7 @@ namespace GALLERIO
                         InlineKeyboardButton.WithCallbackData("CallbackData кнопка")
                     },
             });
-            var sentMessage = await botClient.SendTextMessageAsync(
+            var sentMessage = await botClient.SendMessage(
                 chatId: chatId,
                 text: "GALLERIO общий чат",
                 replyMarkup: inlineKeyboard, // клавиатура

@@ -1,9 +1,4 @@
-using ADMINKA;
-using IMPORTXML;
 using Microsoft.Win32;
-using OPER_LIB;
-using PROZA_EXPORT;
-using REDBD_ACCESS;
 using System.Data;
 using System.Data.SqlClient;
 using System.Net.Http;

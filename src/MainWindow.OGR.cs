@@ -8,7 +8,7 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media;
 using GALLERIO.Classes;
 using GALLERIO.Functions;
-using GALLERIO.Functions.GET;
+using static GALLERIO.Functions.GET;
 
 namespace GALLERIO
 {

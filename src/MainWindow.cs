@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Data;
 using GALLERIO.Functions;
-using GALLERIO.Functions.GET;
+using static GALLERIO.Functions.GET;
 
 namespace GALLERIO
 {

@@ -18,7 +18,7 @@ namespace GALLERIO
     public partial class Page1 : Page
     {
         public object OBJECT; public DataTable DTt; public DataSet DS;
-        public List<Window1.FilesAll> ListFiles; public object Raznoe;
+        public List<OperFiles.Window1.FilesAll> ListFiles; public object Raznoe;
 
         /// <summary>
         /// Upper length limits for the matching text boxes. The handlers below enforce them, and
@@ -76,7 +76,7 @@ namespace GALLERIO
         /// </summary>
         private void for_new_files(int ID_Parent)
         {
-            foreach (Window1.FilesAll filesAll in ListFiles)
+            foreach (OperFiles.Window1.FilesAll filesAll in ListFiles)
             {
                 if (filesAll.IDfiles == 0)
                 {
@@ -128,7 +128,7 @@ namespace GALLERIO
             foreach (DataRow dr in dt.Rows)
             {
                 bool findFiles = false;
-                foreach (Window1.FilesAll filesAll in ListFiles)
+                foreach (OperFiles.Window1.FilesAll filesAll in ListFiles)
                 {
                     if (filesAll.IDfiles == int.Parse(dr[0].ToString()))
                     {
@@ -585,7 +585,7 @@ namespace GALLERIO
                     foreach (DataRow dr in dt.Rows)
                     {
                         bool findFiles = false;
-                        foreach (Window1.FilesAll filesAll in ListFiles)
+                        foreach (OperFiles.Window1.FilesAll filesAll in ListFiles)
                         {
                             if (filesAll.IDfiles == int.Parse(dr[0].ToString()))
                             {
@@ -1010,7 +1010,7 @@ namespace GALLERIO
             {
                 // All document kinds share the same file window. It edits ListFiles directly, and
                 // the changes are saved with the record on OK.
-                Window1 w1 = new Window1();
+                OperFiles.Window1 w1 = new OperFiles.Window1();
                 w1.filesAlls = ListFiles;
                 w1.Start(Perem.con, false,System.IO.Directory.GetCurrentDirectory()+"\\Files\\");
                 w1.Show();

@@ -60,7 +60,7 @@ namespace GALLERIO.Classes
         /// The file list has no change notification. Replacing the list or editing its contents
         /// does not refresh bound views.
         /// </summary>
-        public List<Window1.FilesAll> Filesexpert { get; set; }
+        public List<OperFiles.Window1.FilesAll> Filesexpert { get; set; }
 
         /// <summary>
         /// Raises PropertyChanged only when at least one handler is attached. Otherwise the call

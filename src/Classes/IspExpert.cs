@@ -81,7 +81,7 @@ namespace GALLERIO.Classes
         /// <summary>
         /// Plain list with no notification. Bound views update only if the whole object is rebound.
         /// </summary>
-        public List<Window1.FilesAll> Filesispexpert { get; set; }
+        public List<OperFiles.Window1.FilesAll> Filesispexpert { get; set; }
 
         /// <summary>
         /// Explicit names are passed, so a renamed property must also have its string changed here,

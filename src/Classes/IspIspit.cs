@@ -81,7 +81,7 @@ namespace GALLERIO.Classes
         /// <summary>
         /// Not observable. Setting or changing it raises no PropertyChanged.
         /// </summary>
-        public List<Window1.FilesAll> Filesispispit { get; set; }
+        public List<OperFiles.Window1.FilesAll> Filesispispit { get; set; }
 
         /// <summary>
         /// The property name strings in the setters must match the property names exactly, or

@@ -95,7 +95,7 @@ namespace GALLERIO.Classes
         /// <summary>
         /// Not observable. Changes to the list or its contents do not refresh bound views.
         /// </summary>
-        public List<Window1.FilesAll> Filesispshema { get; set; }
+        public List<OperFiles.Window1.FilesAll> Filesispshema { get; set; }
 
         /// <summary>
         /// Raises PropertyChanged only when a handler is attached. The passed names must match the

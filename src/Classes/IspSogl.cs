@@ -81,7 +81,7 @@ namespace GALLERIO.Classes
         /// <summary>
         /// Not observable. Setting or editing it raises no PropertyChanged.
         /// </summary>
-        public List<Window1.FilesAll> Filesispsogl { get; set; }
+        public List<OperFiles.Window1.FilesAll> Filesispsogl { get; set; }
 
         /// <summary>
         /// Explicit names are used instead of CallerMemberName. Renaming a property needs the

@@ -58,7 +58,7 @@ namespace GALLERIO.Classes
         /// <summary>
         /// Not observable. Replacing the list or changing its items does not refresh bindings.
         /// </summary>
-        public List<Window1.FilesAll> Fileispitanie { get; set; }
+        public List<OperFiles.Window1.FilesAll> Fileispitanie { get; set; }
 
         /// <summary>
         /// Raises PropertyChanged only when a handler is attached.

@@ -191,7 +191,7 @@ namespace GALLERIO.Classes
         /// Plain auto-property that starts as null and raises no PropertyChanged. Bound views do
         /// not see a replaced list.
         /// </summary>
-        public List<Window1.FilesAll> Filespasp { get; set; }
+        public List<OperFiles.Window1.FilesAll> Filespasp { get; set; }
 
 
 

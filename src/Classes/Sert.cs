@@ -184,7 +184,7 @@ namespace GALLERIO.Classes
         /// <summary>
         /// Plain auto-property that starts as null and raises no PropertyChanged.
         /// </summary>
-        public List<Window1.FilesAll> Filessert { get; set; }
+        public List<OperFiles.Window1.FilesAll> Filessert { get; set; }
 
 
 

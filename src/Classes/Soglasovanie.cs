@@ -76,7 +76,7 @@ namespace GALLERIO.Classes
         /// <summary>
         /// Plain auto-property that starts as null and raises no PropertyChanged when replaced.
         /// </summary>
-        public List<Window1.FilesAll> Filessogl { get; set; }
+        public List<OperFiles.Window1.FilesAll> Filessogl { get; set; }
 
 
 

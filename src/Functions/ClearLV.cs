@@ -4,9 +4,9 @@ namespace GALLERIO.Functions
     /// Static helper that empties a WPF ListView whether it was filled through ItemsSource or
     /// through Items directly.
     /// </summary>
-    class ClearLV
+    static class ClearLV
     {
-        public static void Clear_LV(System.Windows.Controls.ListView LV)
+        public static void Clear_LV(this System.Windows.Controls.ListView LV)
         {
             // ItemsSource is detached first: Items.Clear throws InvalidOperationException while an
             // ItemsSource is in use.
