@@ -248,7 +248,7 @@ namespace GALLERIO
             }
         }
         /// <summary>
-        /// Company list. The property names here (ID, Fullname, AdresUr, Email) must match those on
+        /// Company list. The property names here (IDu, Fullname, AdresUr, Email) must match those on
         /// the items Get_All_Uric returns.
         /// </summary>
         public void Zapoln_LV_Urics_All()
@@ -265,7 +265,7 @@ namespace GALLERIO
                 {
                     Header = "ID",
 
-                    DisplayMemberBinding = new Binding("ID")
+                    DisplayMemberBinding = new Binding("IDu")
                 });
                 gridView.Columns.Add(new GridViewColumn
                 {
@@ -388,13 +388,11 @@ namespace GALLERIO
 
                     DisplayMemberBinding = new Binding("IDup")
                 });
-                // The header reads "IDU" but the column shows the company's ID property. Rename
-                // the header and the binding separately.
                 gridView.Columns.Add(new GridViewColumn
                 {
                     Header = "IDU",
 
-                    DisplayMemberBinding = new Binding("ID")
+                    DisplayMemberBinding = new Binding("IDu")
                 });
                 gridView.Columns.Add(new GridViewColumn
                 {

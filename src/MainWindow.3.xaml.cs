@@ -132,8 +132,8 @@ namespace GALLERIO
                 gr.Columns.Add(new GridViewColumn { Header = "INN", DisplayMemberBinding = new Binding("INNf") });
                 gr.Columns.Add(new GridViewColumn { Header = "NRS", DisplayMemberBinding = new Binding("NRSf") });
                 gr.Columns.Add(new GridViewColumn { Header = "Named", DisplayMemberBinding = new Binding("Named") });
-                gr.Columns.Add(new GridViewColumn { Header = "DateOT", DisplayMemberBinding = new Binding("DateOT") });
-                gr.Columns.Add(new GridViewColumn { Header = "DateDO", DisplayMemberBinding = new Binding("DateDO") });
+                gr.Columns.Add(new GridViewColumn { Header = "DateOT", DisplayMemberBinding = new Binding("DateOTfu") });
+                gr.Columns.Add(new GridViewColumn { Header = "DateDO", DisplayMemberBinding = new Binding("DateDOfu") });
                 // LV_Urics_RRD must have a selected row: with none, SelectedItem is null, the IDup
                 // read throws NullReferenceException, and the catch only shows its message, so the
                 // table stays cleared and without rows.
@@ -346,8 +346,8 @@ namespace GALLERIO
                 gr.Columns.Add(new GridViewColumn { Header = "INN", DisplayMemberBinding = new Binding("INNf") });
                 gr.Columns.Add(new GridViewColumn { Header = "NRS", DisplayMemberBinding = new Binding("NRSf") });
                 gr.Columns.Add(new GridViewColumn { Header = "Named", DisplayMemberBinding = new Binding("Named") });
-                gr.Columns.Add(new GridViewColumn { Header = "DateOT", DisplayMemberBinding = new Binding("DateOT") });
-                gr.Columns.Add(new GridViewColumn { Header = "DateDO", DisplayMemberBinding = new Binding("DateDO") });
+                gr.Columns.Add(new GridViewColumn { Header = "DateOT", DisplayMemberBinding = new Binding("DateOTfu") });
+                gr.Columns.Add(new GridViewColumn { Header = "DateDO", DisplayMemberBinding = new Binding("DateDOfu") });
                 // LV_Urics_Objects must have a selected row; with none, reading IDup throws and
                 // the message box shows a NullReferenceException message.
                 Classes.UricsObjects UIW = (Classes.UricsObjects)LV_Urics_Objects.SelectedItem;
@@ -385,8 +385,8 @@ namespace GALLERIO
                 gr.Columns.Add(new GridViewColumn { Header = "INN", DisplayMemberBinding = new Binding("INNf") });
                 gr.Columns.Add(new GridViewColumn { Header = "NRS", DisplayMemberBinding = new Binding("NRSf") });
                 gr.Columns.Add(new GridViewColumn { Header = "Named", DisplayMemberBinding = new Binding("Named") });
-                gr.Columns.Add(new GridViewColumn { Header = "DateOT", DisplayMemberBinding = new Binding("DateOT") });
-                gr.Columns.Add(new GridViewColumn { Header = "DateDO", DisplayMemberBinding = new Binding("DateDO") });
+                gr.Columns.Add(new GridViewColumn { Header = "DateOT", DisplayMemberBinding = new Binding("DateOTfu") });
+                gr.Columns.Add(new GridViewColumn { Header = "DateDO", DisplayMemberBinding = new Binding("DateDOfu") });
                 LV.ItemsSource = Get_Fizic.Fizics_UricsProjects(ID_UricsProject);
             }
             catch (Exception E)

@@ -319,6 +319,7 @@ namespace GALLERIO
                     // sent to the database.
                     if (sablon.Acts == 0) continue;
                     sablon.Acts = 0;
+                    sablon.Activitys = 0;
                     query = "UPDATE Shablons_All SET Act = 0 WHERE ID = " + sablon.IDs.ToString() + ";";
                     RedBdAccess.Get.Vipolnit(My.Perem.con, query);
                 }
@@ -339,6 +340,7 @@ namespace GALLERIO
                     if (sablon.IDs == shablon.IDs) continue;
                     if (sablon.Acts == 0) continue;
                     sablon.Acts = 0;
+                    sablon.Activitys = 0;
                     query = "UPDATE Shablons_All SET Act = 0 WHERE ID = " + sablon.IDs.ToString();
                     RedBdAccess.Get.Vipolnit(My.Perem.con, query);
                 }

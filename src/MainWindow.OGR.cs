@@ -199,8 +199,7 @@ namespace GALLERIO
             }
         }
         /// <summary>
-        /// Tests list. The second column binds "ID_Soglispispit", while BT_Ispit_OGR_Click sets
-        /// ID_Ispitispispit.
+        /// Tests list.
         /// </summary>
         public void Zapoln_OGR_SELECT_Ispit(int ID_OGR_SELECT, ObservableCollection<IspIspit> IspIspit)
         {
@@ -228,7 +227,7 @@ namespace GALLERIO
             gridView.Columns.Add(new GridViewColumn
             {
                 Header = "ID_Norm",
-                DisplayMemberBinding = new System.Windows.Data.Binding("ID_Soglispispit")
+                DisplayMemberBinding = new System.Windows.Data.Binding("ID_Ispitispispit")
             });
             gridView.Columns.Add(new GridViewColumn
             {
@@ -259,8 +258,7 @@ namespace GALLERIO
             }
         }
         /// <summary>
-        /// Expert reviews list. The second column binds "ID_Soglispexpert", while rows are created
-        /// with ID_Expertispexpert.
+        /// Expert reviews list.
         /// </summary>
         public void Zapoln_OGR_SELECT_Expert(int ID_OGR_SELECT, ObservableCollection<IspExpert> IspExpert)
         {
@@ -288,7 +286,7 @@ namespace GALLERIO
             gridView.Columns.Add(new GridViewColumn
             {
                 Header = "ID_Norm",
-                DisplayMemberBinding = new System.Windows.Data.Binding("ID_Soglispexpert")
+                DisplayMemberBinding = new System.Windows.Data.Binding("ID_Expertispexpert")
             });
             gridView.Columns.Add(new GridViewColumn
             {
@@ -319,8 +317,7 @@ namespace GALLERIO
             }
         }
         /// <summary>
-        /// Diagrams list. The second column binds "ID_Soglispshema", while rows are created with
-        /// ID_Shemaispshema.
+        /// Diagrams list.
         /// </summary>
         public void Zapoln_OGR_SELECT_Shem(int ID_OGR_SELECT, ObservableCollection<IspShema> IspShema)
         {
@@ -348,7 +345,7 @@ namespace GALLERIO
             gridView.Columns.Add(new GridViewColumn
             {
                 Header = "ID_Norm",
-                DisplayMemberBinding = new System.Windows.Data.Binding("ID_Soglispshema")
+                DisplayMemberBinding = new System.Windows.Data.Binding("ID_Shemaispshema")
             });
             gridView.Columns.Add(new GridViewColumn
             {

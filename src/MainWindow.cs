@@ -82,7 +82,7 @@ namespace GALLERIO
 				ClearLV.Clear_LV(lv1);
 				GridView gv = new GridView();
 				lv1.View = gv;
-				gv.Columns.Add(new GridViewColumn() { Header = "ID", DisplayMemberBinding = new Binding("IDr") });
+				gv.Columns.Add(new GridViewColumn() { Header = "ID", DisplayMemberBinding = new Binding("IDn") });
 				gv.Columns.Add(new GridViewColumn() { Header = "Shifr", DisplayMemberBinding = new Binding("Shifrn") });
 				gv.Columns.Add(new GridViewColumn() { Header = "Opisanie", DisplayMemberBinding = new Binding("Opisanien") });
 				lv1.ItemsSource = Get_Normativ.Get_all_Normativ();
@@ -108,7 +108,7 @@ namespace GALLERIO
 				gv.Columns.Add(new GridViewColumn() { Header = "GIP", DisplayMemberBinding = new Binding("GIPl") });
 				gv.Columns.Add(new GridViewColumn() { Header = "Url", DisplayMemberBinding = new Binding("Urll") });
 				gv.Columns.Add(new GridViewColumn() { Header = "Date", DisplayMemberBinding = new Binding("Datel") });
-				gv.Columns.Add(new GridViewColumn() { Header = "Giper", DisplayMemberBinding = new Binding("Giperl") });
+				gv.Columns.Add(new GridViewColumn() { Header = "Giper", DisplayMemberBinding = new Binding("GyperL") });
 				gv.Columns.Add(new GridViewColumn() { Header = "Number", DisplayMemberBinding = new Binding("Numberl") });
 				// The argument is passed as the parent id, and every record is expected to expose
 				// the properties bound above.
@@ -221,8 +221,8 @@ namespace GALLERIO
 			gv.Columns.Add(new GridViewColumn() { Header = "IspShem", DisplayMemberBinding = new Binding("IspShemzogr") });
 			gv.Columns.Add(new GridViewColumn() { Header = "IspPril", DisplayMemberBinding = new Binding("IspPrilzogr") });
 			gv.Columns.Add(new GridViewColumn() { Header = "IspNorm", DisplayMemberBinding = new Binding("IspNormzogr") });
-			gv.Columns.Add(new GridViewColumn() { Header = "DataStart", DisplayMemberBinding = new Binding("DataStartzogr") });
-			gv.Columns.Add(new GridViewColumn() { Header = "DataSop", DisplayMemberBinding = new Binding("DataSopzogr") });
+			gv.Columns.Add(new GridViewColumn() { Header = "DataStart", DisplayMemberBinding = new Binding("Startzogr") });
+			gv.Columns.Add(new GridViewColumn() { Header = "DataSop", DisplayMemberBinding = new Binding("Stopzogr") });
 			gv.Columns.Add(new GridViewColumn() { Header = "ID_OGR", DisplayMemberBinding = new Binding("ID_OGRzogr") });
 			// The caller's collection becomes the live source itself, with no copy made. If the
 			// caller later clears or replaces the items, the table changes with it.
