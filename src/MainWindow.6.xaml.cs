@@ -144,6 +144,7 @@ namespace GALLERIO
                 Page1_Set.TB_Short_Second.Text = Item_Long1;
                 Page1_Set.TB_Long_Second.Text = Item_Long2;
                 Page1_Set.TB_001.Text = Item_Long3;
+                Page1_Set.TB_002.Text = itemF.NRSf;
                 Page1_Set.Red_Int = Item_ID;
             }
 
@@ -537,9 +538,7 @@ namespace GALLERIO
                 OkNavig.ResizeMode = ResizeMode.NoResize;
                 Page1_Set.CB_1.IsReadOnly = true;
 
-                // Uses code 6, the same code as the company-in-project branch, so both get the
-                // same Type_Int and the same window placement.
-                obj_num = 6;
+                obj_num = 13;
                 // Переносим в окно редактирования
 
                 int ID_UO = itemUO.IDuo;
@@ -613,6 +612,7 @@ namespace GALLERIO
                     }
                 }
 
+                Page1_Set.Obj_Int = itemFO.IDuoc;
                 Page1_Set.Red_Int = Item_ID;
 
             }
@@ -782,6 +782,96 @@ namespace GALLERIO
                 // an existing record.
                 BT_Mat_OGR.Content = "Записать";
                 // Returns before the shared window setup below, so no edit page opens.
+                return;
+            }
+            #endregion
+            #region OGR_IspNorm
+            if (sen_parent.Name == "CMenuLV_OGR_Select_IspNorm")
+            {
+                GALLERIO.Classes.IspNorm itemF = (GALLERIO.Classes.IspNorm)LV_OGR_Select_IspNorm.SelectedItem;
+                if (itemF == null) { return; }
+                My.Perem.IspNorm_ID = itemF.IDispnorm;
+                foreach (System.Windows.Controls.ComboBoxItem item in CMB_Norm_OGR.Items)
+                {
+                    if (item.Name == "ID_" + itemF.ID_Normispnorm.ToString())
+                    {
+                        CMB_Norm_OGR.SelectedItem = item;
+                        break;
+                    }
+                }
+                BT_Norm_OGR.Content = "Записать";
+                return;
+            }
+            #endregion
+            #region OGR_IspSogl
+            if (sen_parent.Name == "CMenuLV_OGR_Select_IspSogl")
+            {
+                GALLERIO.Classes.IspSogl itemF = (GALLERIO.Classes.IspSogl)LV_OGR_Select_IspSogl.SelectedItem;
+                if (itemF == null) { return; }
+                My.Perem.IspSogl_ID = itemF.IDispsogl;
+                foreach (System.Windows.Controls.ComboBoxItem item in CMB_Sogl_OGR.Items)
+                {
+                    if (item.Name == "ID_" + itemF.ID_Soglispsogl.ToString())
+                    {
+                        CMB_Sogl_OGR.SelectedItem = item;
+                        break;
+                    }
+                }
+                BT_Sogl_OGR.Content = "Записать";
+                return;
+            }
+            #endregion
+            #region OGR_IspShem
+            if (sen_parent.Name == "CMenuLV_OGR_Select_IspShem")
+            {
+                GALLERIO.Classes.IspShema itemF = (GALLERIO.Classes.IspShema)LV_OGR_Select_IspShem.SelectedItem;
+                if (itemF == null) { return; }
+                My.Perem.IspShem_ID = itemF.IDispshema;
+                foreach (System.Windows.Controls.ComboBoxItem item in CMB_Shema_OGR.Items)
+                {
+                    if (item.Name == "ID_" + itemF.ID_Shemaispshema.ToString())
+                    {
+                        CMB_Shema_OGR.SelectedItem = item;
+                        break;
+                    }
+                }
+                BT_Shema_OGR.Content = "Записать";
+                return;
+            }
+            #endregion
+            #region OGR_IspExpert
+            if (sen_parent.Name == "CMenuLV_OGR_Select_IspExpert")
+            {
+                GALLERIO.Classes.IspExpert itemF = (GALLERIO.Classes.IspExpert)LV_OGR_Select_IspExpert.SelectedItem;
+                if (itemF == null) { return; }
+                My.Perem.IspExpert_ID = itemF.IDispexpert;
+                foreach (System.Windows.Controls.ComboBoxItem item in CMB_Expert_OGR.Items)
+                {
+                    if (item.Name == "ID_" + itemF.ID_Expertispexpert.ToString())
+                    {
+                        CMB_Expert_OGR.SelectedItem = item;
+                        break;
+                    }
+                }
+                BT_Expert_OGR.Content = "Записать";
+                return;
+            }
+            #endregion
+            #region OGR_IspIspit
+            if (sen_parent.Name == "CMenuLV_OGR_Select_IspIspit")
+            {
+                GALLERIO.Classes.IspIspit itemF = (GALLERIO.Classes.IspIspit)LV_OGR_Select_IspIspit.SelectedItem;
+                if (itemF == null) { return; }
+                My.Perem.IspIspit_ID = itemF.IDispispit;
+                foreach (System.Windows.Controls.ComboBoxItem item in CMB_Ispit_OGR.Items)
+                {
+                    if (item.Name == "ID_" + itemF.ID_Ispitispispit.ToString())
+                    {
+                        CMB_Ispit_OGR.SelectedItem = item;
+                        break;
+                    }
+                }
+                BT_Ispit_OGR.Content = "Записать";
                 return;
             }
             #endregion

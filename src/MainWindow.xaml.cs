@@ -54,9 +54,9 @@ namespace GALLERIO
                 SaveLocationWin(Left_, Top_, My.Class1.is_new);
 
                 #region .... Context menu ....
-                // Code 1 only clears the flag and refills no list.
                 if (My.Class1.is_new == 1)
                 {
+                    Zapoln_LV_Projects();
                     My.Class1.is_new = 0;
                 }
                 if (My.Class1.is_new == 2)
@@ -376,7 +376,7 @@ namespace GALLERIO
             CMenuLV_Razdels.Items.Add(mi);
             mi = new MenuItem();
             mi.Header = "Изменить";
-            // This item is added without a Click handler, so choosing it does nothing.
+            mi.Click += Mi_Click_Redactor;
             CMenuLV_Razdels.Items.Add(mi);
             mi = new MenuItem();
             mi.Header = "Добавить";

@@ -174,14 +174,16 @@ namespace GALLERIO
                 if (TB_Short.Text.Length == 0) { return; }
                 if (TB_Long.Text.Length == 0) { return; }
                 tabl = "Objects"; fill_1 = "ShortName, LongName, ID_Project"; fill_2 = "'" + Esc(TB_Short.Text) + "','" + Esc(TB_Long.Text) + "'," + Proj_Int.ToString();
-                if (Proj_Int == 0) { return; }
+                fill_3 = "ShortName = '" + Esc(TB_Short.Text) + "', LongName = '" + Esc(TB_Long.Text) + "'";
+                if (Proj_Int == 0 && Red_Int == 0) { return; }
             }
             if (Type_Int == 3)
             {
                 if (TB_Short.Text.Length == 0) { return; }
                 if (TB_Long.Text.Length == 0) { return; }
                 tabl = "Razdels"; fill_1 = "ShortName, LongName, ID_Object"; fill_2 = "'" + Esc(TB_Short.Text) + "','" + Esc(TB_Long.Text) + "'," + Obj_Int.ToString();
-                if (Obj_Int == 0 && Proj_Int == 0) { return; }
+                fill_3 = "ShortName = '" + Esc(TB_Short.Text) + "', LongName = '" + Esc(TB_Long.Text) + "'";
+                if (Obj_Int == 0 && Proj_Int == 0 && Red_Int == 0) { return; }
             }
             if (Type_Int == 4)
             {
@@ -773,7 +775,7 @@ namespace GALLERIO
             {
                 string vipolnenie = "INSERT INTO " + tabl + "(" + fill_1 + ") VALUES (" + fill_2 + "); ";
                 string id = Get.Insert_Get_Identity(Perem.con, vipolnenie);
-                if (Type_Int == 22)
+                if (Type_Int == 12)
                 {
                     Save_To_Soot_Docs(id, DS.Tables["Soot_Docs"]);
                 }

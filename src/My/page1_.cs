@@ -737,13 +737,13 @@ namespace My
             Category cat = (Category)MW.LV_RRD_Category.SelectedItem;
             if (cat == null) { return; }
             int IDuoc = cat.IDuoc;
-            foreach (Category cat1 in MW.LV_ObjectsCategory_All.Items)
+            foreach (Category cat1 in MW.LV_Fizics_Objects_Category.Items)
             {
                 if (cat1.IDuoc == IDuoc)
                 {
                     // This is also a side effect on the main window. The matching category becomes
-                    // selected in LV_ObjectsCategory_All.
-                    MW.LV_ObjectsCategory_All.SelectedItem = cat1;
+                    // selected in LV_Fizics_Objects_Category, which refills LV_Fizics_Objects.
+                    MW.LV_Fizics_Objects_Category.SelectedItem = cat1;
                     break;
                 }
             }
