@@ -299,6 +299,7 @@ namespace GALLERIO
                         return;
                     }
 
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Parent = 12 AND ID_Parent = " + ei.IDavk.ToString() + ";");
                     FuncUdalenie("AVK", ei.IDavk);
                     ObservableCollection<AVK> op = (ObservableCollection<AVK>)lvei.ItemsSource;
                     op.Remove(ei);
@@ -335,6 +336,29 @@ namespace GALLERIO
                     FuncUdalenie("Category", fa.IDuoc);
                     ObservableCollection<Category> op = (ObservableCollection<Category>)lvfa.ItemsSource;
                     op.Remove(fa);
+                }
+
+                if (cm.Name == "CMenuLV_Fizics_Projects")
+                {
+                    //Определяем выделенную строку и удаляем;
+                    //Fizics_UricsProjects
+
+                    Fizics_UricsProject ui;
+                    ListView lvei = LV_Fizics_Projects;
+                    ui = (Fizics_UricsProject)lvei.SelectedItem;
+                    if (ui == null)
+                    {
+                        return;
+                    }
+
+                    cat = 8;
+                    String SQL = "DELETE * FROM Files_Soot WHERE Category_Parent = " + cat.ToString() + " AND ID_Parent = " + ui.IDfu.ToString() + ";";
+                    Get.Vipolnit(My.Perem.con, SQL);
+                    Udalenie("WHERE ID_FizicsUricsProjects = " + ui.IDfu.ToString(), "FizicsObjects_Category");
+
+                    FuncUdalenie("Fizics_UricsProjects", ui.IDfu);
+                    ObservableCollection<Fizics_UricsProject> op = (ObservableCollection<Fizics_UricsProject>)lvei.ItemsSource;
+                    op.Remove(ui);
                 }
 
                 if (cm.Name == "CMenuLV_Fizics_Objects")
@@ -485,6 +509,7 @@ namespace GALLERIO
                     String SQL = "DELETE * FROM Files_Soot WHERE Category_Parent = " + cat.ToString() + " AND ID_Parent = " + IDpasp.ToString() + ";";
                     Get.Vipolnit(My.Perem.con, SQL);
 
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = 21 AND ID_Child = " + IDpasp.ToString() + ";");
                     FuncUdalenie("Pasp", IDpasp);
                     ObservableCollection<Pasp> op = (ObservableCollection<Pasp>)lvhs.ItemsSource;
                     op.Remove(hs);
@@ -503,12 +528,13 @@ namespace GALLERIO
                         return;
                     }
 
-                    // Same file-link cleanup as above, using category 22 for this record type.
-                    cat = 22;
+                    // Same file-link cleanup as above, using category 23 for this record type.
+                    cat = 23;
                     int IDsert = hs.IDsert;
                     String SQL = "DELETE * FROM Files_Soot WHERE Category_Parent = " + cat.ToString() + " AND ID_Parent = " + IDsert.ToString() + ";";
                     Get.Vipolnit(My.Perem.con, SQL);
 
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = 23 AND ID_Child = " + IDsert.ToString() + ";");
                     FuncUdalenie("Sert", IDsert);
                     ObservableCollection<Sert> op = (ObservableCollection<Sert>)lvhs.ItemsSource;
                     op.Remove(hs);
@@ -682,7 +708,9 @@ namespace GALLERIO
                     String SQL = "DELETE * FROM Files_Soot WHERE Category_Parent = " + cat.ToString() + " AND ID_Parent = " + ID.ToString() + ";";
                     Get.Vipolnit(My.Perem.con, SQL);
 
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = " + cat.ToString() + " AND ID_Child = " + ID.ToString() + ";");
                     FuncUdalenie("Shema", ID);
+                    ((ObservableCollection<Shema>)lvhs.ItemsSource).Remove(hs);
                 }
 
                 if (cm.Name == "CMenuLV_RazdelSoglasovanie")
@@ -704,7 +732,9 @@ namespace GALLERIO
                     String SQL = "DELETE * FROM Files_Soot WHERE Category_Parent = " + cat.ToString() + " AND ID_Parent = " + ID.ToString() + ";";
                     Get.Vipolnit(My.Perem.con, SQL);
 
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = " + cat.ToString() + " AND ID_Child = " + ID.ToString() + ";");
                     FuncUdalenie("Soglasovanie", ID);
+                    ((ObservableCollection<Soglasovanie>)lvhs.ItemsSource).Remove(hs);
                 }
 
                 if (cm.Name == "CMenuLV_RazdelExpertiza")
@@ -726,7 +756,9 @@ namespace GALLERIO
                     String SQL = "DELETE * FROM Files_Soot WHERE Category_Parent = " + cat.ToString() + " AND ID_Parent = " + ID.ToString() + ";";
                     Get.Vipolnit(My.Perem.con, SQL);
 
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = " + cat.ToString() + " AND ID_Child = " + ID.ToString() + ";");
                     FuncUdalenie("Expertiza", ID);
+                    ((ObservableCollection<Expertiza>)lvhs.ItemsSource).Remove(hs);
                 }
 
                 if (cm.Name == "CMenuLV_RazdelIspitanie")
@@ -748,7 +780,9 @@ namespace GALLERIO
                     String SQL = "DELETE * FROM Files_Soot WHERE Category_Parent = " + cat.ToString() + " AND ID_Parent = " + ID.ToString() + ";";
                     Get.Vipolnit(My.Perem.con, SQL);
 
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = " + cat.ToString() + " AND ID_Child = " + ID.ToString() + ";");
                     FuncUdalenie("Ispitanie", ID);
+                    ((ObservableCollection<Ispitanie>)lvhs.ItemsSource).Remove(hs);
                 }
             }
         }
