@@ -81,8 +81,8 @@ namespace GALLERIO
             MenuItem menuItem = (MenuItem)sender;
             ContextMenu contextMenu = (ContextMenu)menuItem.Parent;
             // One handler serves several context menus, so the menu's Name picks the table to
-            // save. Every branch repeats one order: delete the item's rows, then insert or update
-            // each row in the list.
+            // save. Every branch inserts or updates each row in the list; rows removed from a list
+            // are deleted by their own "Удалить".
             if (contextMenu.Name == "CMenuSaveRabotaDate")
             {
                 // The cast expects ListBox1 to hold the collection set by ZapolnLV_1; a null
@@ -113,11 +113,7 @@ namespace GALLERIO
             if (contextMenu.Name == "CMenuSaveRabotaMat")
             {
                 string SQL_DELETE = "IspMat";
-                string Del_Where = Ogr_Selected.IDzogr.ToString();
-                string query = $"DELETE * FROM {SQL_DELETE} WHERE ID_OGR_SELECT = {Del_Where}";
-                // This delete runs before the loop, so rows that were removed from the list are
-                // also gone from the table. Rows that keep a nonzero ID are then updated by ID.
-                Get.Vipolnit(My.Perem.con, query);
+                string query;
                 ListView LV_OGR_Select_Isp_Mat = LV_OGR_Select_IspMat;
                 List<IspMat> list_LV_OGR_Select_Isp_Mat = new List<IspMat>();
                 // The rows are copied to a list before the save loop, so the loop does not iterate
@@ -149,9 +145,7 @@ namespace GALLERIO
             if (contextMenu.Name == "CMenuSaveRabotaShem")
             {
                 string SQL_DELETE = "IspShem";
-                string Del_Where = Ogr_Selected.IDzogr.ToString();
-                string query = $"DELETE * FROM {SQL_DELETE} WHERE ID_OGR_SELECT = {Del_Where}";
-                Get.Vipolnit(My.Perem.con, query);
+                string query;
                 ListView LV_OGR_Select_Isp_Shema = LV_OGR_Select_IspShem;
                 List<IspShema> list_LV_OGR_Select_Isp_Shema = new List<IspShema>();
                 foreach (IspShema EditRowDataGrid in LV_OGR_Select_IspShem.Items)
@@ -178,9 +172,7 @@ namespace GALLERIO
             if (contextMenu.Name == "CMenuSaveRabotaNorm")
             {
                 string SQL_DELETE = "IspNorm";
-                string Del_Where = Ogr_Selected.IDzogr.ToString();
-                string query = $"DELETE * FROM {SQL_DELETE} WHERE ID_OGR_SELECT = {Del_Where}";
-                Get.Vipolnit(My.Perem.con, query);
+                string query;
                 ListView LV_OGR_Select_Isp_Norm = LV_OGR_Select_IspNorm;
                 List<IspNorm> list_LV_OGR_Select_Isp_Norm = new List<IspNorm>();
                 foreach (IspNorm EditRowDataGrid in LV_OGR_Select_IspNorm.Items)
@@ -205,9 +197,7 @@ namespace GALLERIO
             if (contextMenu.Name == "CMenuSaveRabotaSogl")
             {
                 string SQL_DELETE = "IspSogl";
-                string Del_Where = Ogr_Selected.IDzogr.ToString();
-                string query = $"DELETE * FROM {SQL_DELETE} WHERE ID_OGR_SELECT = {Del_Where}";
-                Get.Vipolnit(My.Perem.con, query);
+                string query;
                 ListView LV_OGR_Select_Isp_Sogl = LV_OGR_Select_IspSogl;
                 List<IspSogl> list_LV_OGR_Select_Isp_Sogl = new List<IspSogl>();
                 foreach (IspSogl EditRowDataGrid in LV_OGR_Select_IspSogl.Items)
@@ -232,9 +222,7 @@ namespace GALLERIO
             if (contextMenu.Name == "CMenuSaveRabotaExpert")
             {
                 string SQL_DELETE = "IspExpert";
-                string Del_Where = Ogr_Selected.IDzogr.ToString();
-                string query = $"DELETE * FROM {SQL_DELETE} WHERE ID_OGR_SELECT = {Del_Where}";
-                Get.Vipolnit(My.Perem.con, query);
+                string query;
                 ListView LV_OGR_Select_Isp_Expert = LV_OGR_Select_IspExpert;
                 List<IspExpert> list_LV_OGR_Select_Isp_Expert = new List<IspExpert>();
                 foreach (IspExpert EditRowDataGrid in LV_OGR_Select_IspExpert.Items)
@@ -259,9 +247,7 @@ namespace GALLERIO
             if (contextMenu.Name == "CMenuSaveRabotaIspit")
             {
                 string SQL_DELETE = "IspIspit";
-                string Del_Where = Ogr_Selected.IDzogr.ToString();
-                string query = $"DELETE * FROM {SQL_DELETE} WHERE ID_OGR_SELECT = {Del_Where}";
-                Get.Vipolnit(My.Perem.con, query);
+                string query;
                 ListView LV_OGR_Select_Isp_Ispit = LV_OGR_Select_IspIspit;
                 List<IspIspit> list_LV_OGR_Select_Isp_Ispit = new List<IspIspit>();
                 foreach (IspIspit EditRowDataGrid in LV_OGR_Select_IspIspit.Items)
@@ -389,6 +375,10 @@ namespace GALLERIO
                 cancellationToken
             );
 
+        }
+        private void Bot_Start(object sender, RoutedEventArgs e)
+        {
+            Main();
         }
 
         /// <summary>

@@ -623,8 +623,8 @@ namespace GALLERIO
         private void BT_Date_OGR_Click(object sender, RoutedEventArgs e)
         {
             ListBox LB = ListBox1;
-            var Spisok = (List<DateWithChoiceVM>)LB.ItemsSource;
-            List<DateWithChoiceVM> NewSpisok = new List<DateWithChoiceVM>();
+            var Spisok = (ObservableCollection<DateWithChoiceVM>)LB.ItemsSource ?? new ObservableCollection<DateWithChoiceVM>();
+            ObservableCollection<DateWithChoiceVM> NewSpisok = new ObservableCollection<DateWithChoiceVM>();
             // Returns early when the stored first and last entries match the pickers, so the list
             // and the tab marker stay as they are. The match compares the nullable DateTime's
             // ToString() with the entry's ToString(), so it holds only when
@@ -664,8 +664,8 @@ namespace GALLERIO
             // The stop day is appended after the merge, so it is always selected too. When start
             // and stop are the same day, that date appears twice.
             NewSpisok.Add(new DateWithChoiceVM { Value = DP_Stop.SelectedDate.Value.ToShortDateString(), IsSelected = true });
-            // A new List is assigned instead of editing the old one, because a plain List raises
-            // no change notifications and the ListBox only refreshes on a new ItemsSource.
+            // A new collection is assigned instead of editing the old one, so the ListBox shows the
+            // new range at once; ZapisatDannieRabota reads it back as ObservableCollection.
             LB.ItemsSource = NewSpisok;
             TabItem ti = Date;
             // Marks the tab as changed. The same IndianRed marker is set by every add or edit

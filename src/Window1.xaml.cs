@@ -30,6 +30,7 @@ namespace GALLERIO
         public Window1()
         {
             InitializeComponent();
+            Start_up();
             Start();
         }
 
