@@ -155,13 +155,13 @@ namespace GALLERIO
                             row["V"] = row["V"].ToString().Replace(".", ",");
 
                             // AllType is passed twice, into two separate constructor slots. The
-                            // passport and certificate lists are found from the AVK ID, which is
-                            // passed as the IspMat selection ID.
+                            // passports and certificates are the act's own Soot_Docs links (12, ID, 21 / 23).
                             Classes.AVK avk1 = new Classes.AVK(int.Parse(row["ID"].ToString()), double.Parse(row["V"].ToString()), row["DateP"].ToString(), int.Parse(row["RRD"].ToString()), int.Parse(row["Mat"].ToString()),
                                 Namem, rowm["Type01"].ToString(), Namee, rowm["Type02"].ToString(), rowm["Type03"].ToString(), rowm["Type04"].ToString(), rowm["Type05"].ToString(), rowm["Type06"].ToString(), rowm["Type07"].ToString(), rowm["Type08"].ToString(),
                                 rowm["Type09"].ToString(), rowm["Type10"].ToString(), rowm["GOST"].ToString(), rowm["TU"].ToString(), int.Parse(rowm["EdIzm_Type01"].ToString()), AllType,
                                 int.Parse(row["EdIzm"].ToString()), AllTypeNameEdIzm, AllType, row["Osmotr"].ToString(), row["Svoystva"].ToString(), int.Parse(row["ID_ListRRD"].ToString()), row["Nomer"].ToString(), row["Serial"].ToString(),
-                                row["Nomnumb"].ToString(), row["Comment"].ToString(), Functions.GET.Get_Pasp.Get_OGR_Select_IspPasps(int.Parse(row["ID"].ToString()), all_pasp), Functions.GET.Get_Sert.Get_OGR_Select_IspSerts(int.Parse(row["ID"].ToString()), all_sert));
+                                row["Nomnumb"].ToString(), row["Comment"].ToString(), new ObservableCollection<Classes.Pasp>(Get_ChildSootDocs.GetList_ChildSootDocs("12", row["ID"].ToString(), "21").Select(id => Get_Pasp.Get_one_Pasp(id, all_pasp))),
+                                new ObservableCollection<Classes.Sert>(Get_ChildSootDocs.GetList_ChildSootDocs("12", row["ID"].ToString(), "23").Select(id => Get_Sert.Get_one_Serts(id, all_sert))));
 
                             AVKList.Add(avk1);
                         }

@@ -110,7 +110,7 @@ namespace GALLERIO
                         }
 
                         //Паспорта---------------------------------------------------------------------------------------
-                        foreach (Classes.Pasp el in Get_Pasp.Get_OGR_Select_IspPasps(aVK.IDavk, pasps))
+                        foreach (Classes.Pasp el in Get_ChildSootDocs.GetList_ChildSootDocs("12", aVK.IDavk.ToString(), "21").Select(id => Get_Pasp.Get_one_Pasp(id, pasps)))
                         {
                             DataRow dataRow = dt.NewRow();
 
@@ -170,7 +170,7 @@ namespace GALLERIO
                         //------------------------------------------------------------------------------------------------
 
                         //Сертификаты+++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++
-                        foreach (Classes.Sert el in Get_Sert.Get_OGR_Select_IspSerts(aVK.IDavk, serts))
+                        foreach (Classes.Sert el in Get_ChildSootDocs.GetList_ChildSootDocs("12", aVK.IDavk.ToString(), "23").Select(id => Get_Sert.Get_one_Serts(id, serts)))
                         {
                             DataRow dataRow = dt.NewRow();
 
@@ -1978,6 +1978,8 @@ namespace GALLERIO
                         // cost therefore grows with the number of OGRs times the size of those
                         // tables.
                         ObservableCollection<Classes.OGR_SELECT> SELECT = Zapolnit_OGR_SELECT(int.Parse(row["ID"].ToString()), Functions.GET.Get_AVK.Get_All_AVK_s(RRD, Functions.GET.Get_Pasp.Get_All_Pasp(), Functions.GET.Get_Sert.Get_All_Sert()), RRD);
+                        // Начало и окончание работ: первая и последняя из дат, сохраненных для работ акта.
+                        List<DateTime> dates = SELECT.SelectMany(s => Calendar.Get_Short_Calendar(s.IDzogr)).OrderBy(d => d).ToList();
 
                         all_OGR_RRD.Add(new Classes.OGR()
                         {
@@ -1990,7 +1992,9 @@ namespace GALLERIO
                             Podpisanogr = int.Parse(row["Podpisan"].ToString()),
                             IsActogr = int.Parse(row["IsAct"].ToString()),
                             OGR_SELECTogr = SELECT,
-                            Rabotaogr = RabotaAllOGR(SELECT)
+                            Rabotaogr = RabotaAllOGR(SELECT),
+                            Datestartogr = dates.Count > 0 ? dates.First().ToShortDateString() : "",
+                            Datestopogr = dates.Count > 0 ? dates.Last().ToShortDateString() : ""
                         });
                     }
 

@@ -619,7 +619,8 @@ namespace GALLERIO
                 string k_verh = TB_Long.Text;
                 if (Red_Int == 0)
                 {
-                    OGR_SELECT ogrosmotr = new OGR_SELECT() { IDzogr = 0, ID_OGRzogr = Cat_Int, IDTypeRabotzogr = 0, IspMatzogr = 0, IspNormzogr = 0, IspPrilzogr = 0, IspShemzogr = 0, Rabotazogr = TB_Long.Text, Startzogr = "", Stopzogr = "" };
+                    OGR_SELECT ogrosmotr = new OGR_SELECT() { IDzogr = 0, ID_OGRzogr = Cat_Int, IDTypeRabotzogr = 0, IspMatzogr = 0, IspNormzogr = 0, IspPrilzogr = 0, IspShemzogr = 0, Rabotazogr = TB_Long.Text, Startzogr = "", Stopzogr = "",
+                        IspMat = new ObservableCollection<IspMat>(), IspNorm = new ObservableCollection<IspNorm>(), IspSogl = new ObservableCollection<IspSogl>(), IspIspit = new ObservableCollection<IspIspit>(), IspExpert = new ObservableCollection<IspExpert>(), IspShema = new ObservableCollection<IspShema>() };
                     // Raznoe must hold the ObservableCollection<OGR_SELECT> that the caller shows.
                     // Adding the new item to it updates the bound list without a reload.
                     List<OGR_SELECT> OGR_SELECT_Temp = ((ObservableCollection<OGR_SELECT>)Raznoe).ToList();
