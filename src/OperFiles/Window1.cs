@@ -17,14 +17,11 @@ namespace OperFiles
     /// </summary>
     public class Window1
     {
-        public class FilesAll
+        /// <summary>
+        /// Файл записи (строка Files_All): поля - в My.qFilesssss.
+        /// </summary>
+        public class FilesAll : My.qFilesssss
         {
-            public int IDfiles { get; set; }
-            public string FileNamefiles { get; set; }
-            public string Commentfiles { get; set; }
-            public string GipersBDfiles { get; set; }
-            public string GipersOrigfiles { get; set; }
-            public string Heshfiles { get; set; }
         }
 
         public List<FilesAll> filesAlls;
