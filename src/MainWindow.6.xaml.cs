@@ -791,15 +791,7 @@ namespace GALLERIO
                 GALLERIO.Classes.IspNorm itemF = (GALLERIO.Classes.IspNorm)LV_OGR_Select_IspNorm.SelectedItem;
                 if (itemF == null) { return; }
                 My.Perem.IspNorm_ID = itemF.IDispnorm;
-                foreach (System.Windows.Controls.ComboBoxItem item in CMB_Norm_OGR.Items)
-                {
-                    if (item.Name == "ID_" + itemF.ID_Normispnorm.ToString())
-                    {
-                        CMB_Norm_OGR.SelectedItem = item;
-                        break;
-                    }
-                }
-                BT_Norm_OGR.Content = "Записать";
+                Vibrat_Isp(CMB_Norm_OGR, itemF.ID_Normispnorm, BT_Norm_OGR);
                 return;
             }
             #endregion
@@ -809,15 +801,7 @@ namespace GALLERIO
                 GALLERIO.Classes.IspSogl itemF = (GALLERIO.Classes.IspSogl)LV_OGR_Select_IspSogl.SelectedItem;
                 if (itemF == null) { return; }
                 My.Perem.IspSogl_ID = itemF.IDispsogl;
-                foreach (System.Windows.Controls.ComboBoxItem item in CMB_Sogl_OGR.Items)
-                {
-                    if (item.Name == "ID_" + itemF.ID_Soglispsogl.ToString())
-                    {
-                        CMB_Sogl_OGR.SelectedItem = item;
-                        break;
-                    }
-                }
-                BT_Sogl_OGR.Content = "Записать";
+                Vibrat_Isp(CMB_Sogl_OGR, itemF.ID_Soglispsogl, BT_Sogl_OGR);
                 return;
             }
             #endregion
@@ -827,15 +811,7 @@ namespace GALLERIO
                 GALLERIO.Classes.IspShema itemF = (GALLERIO.Classes.IspShema)LV_OGR_Select_IspShem.SelectedItem;
                 if (itemF == null) { return; }
                 My.Perem.IspShem_ID = itemF.IDispshema;
-                foreach (System.Windows.Controls.ComboBoxItem item in CMB_Shema_OGR.Items)
-                {
-                    if (item.Name == "ID_" + itemF.ID_Shemaispshema.ToString())
-                    {
-                        CMB_Shema_OGR.SelectedItem = item;
-                        break;
-                    }
-                }
-                BT_Shema_OGR.Content = "Записать";
+                Vibrat_Isp(CMB_Shema_OGR, itemF.ID_Shemaispshema, BT_Shema_OGR);
                 return;
             }
             #endregion
@@ -845,15 +821,7 @@ namespace GALLERIO
                 GALLERIO.Classes.IspExpert itemF = (GALLERIO.Classes.IspExpert)LV_OGR_Select_IspExpert.SelectedItem;
                 if (itemF == null) { return; }
                 My.Perem.IspExpert_ID = itemF.IDispexpert;
-                foreach (System.Windows.Controls.ComboBoxItem item in CMB_Expert_OGR.Items)
-                {
-                    if (item.Name == "ID_" + itemF.ID_Expertispexpert.ToString())
-                    {
-                        CMB_Expert_OGR.SelectedItem = item;
-                        break;
-                    }
-                }
-                BT_Expert_OGR.Content = "Записать";
+                Vibrat_Isp(CMB_Expert_OGR, itemF.ID_Expertispexpert, BT_Expert_OGR);
                 return;
             }
             #endregion
@@ -863,15 +831,7 @@ namespace GALLERIO
                 GALLERIO.Classes.IspIspit itemF = (GALLERIO.Classes.IspIspit)LV_OGR_Select_IspIspit.SelectedItem;
                 if (itemF == null) { return; }
                 My.Perem.IspIspit_ID = itemF.IDispispit;
-                foreach (System.Windows.Controls.ComboBoxItem item in CMB_Ispit_OGR.Items)
-                {
-                    if (item.Name == "ID_" + itemF.ID_Ispitispispit.ToString())
-                    {
-                        CMB_Ispit_OGR.SelectedItem = item;
-                        break;
-                    }
-                }
-                BT_Ispit_OGR.Content = "Записать";
+                Vibrat_Isp(CMB_Ispit_OGR, itemF.ID_Ispitispispit, BT_Ispit_OGR);
                 return;
             }
             #endregion
@@ -1015,5 +975,21 @@ namespace GALLERIO
         }
         #endregion
         #endregion
+
+        /// <summary>
+        /// Правка строки работы: выбирает в ComboBox элемент "ID_" + id и ставит кнопке "Записать".
+        /// </summary>
+        private void Vibrat_Isp(System.Windows.Controls.ComboBox cmb, int id, System.Windows.Controls.Button bt)
+        {
+            foreach (System.Windows.Controls.ComboBoxItem item in cmb.Items)
+            {
+                if (item.Name == "ID_" + id.ToString())
+                {
+                    cmb.SelectedItem = item;
+                    break;
+                }
+            }
+            bt.Content = "Записать";
+        }
     }
 }
