@@ -20,16 +20,7 @@ namespace RedBdAccess
 
         public static void Vipolnit(OleDbConnection con, string query)
         {
-            bool closed = con.State == ConnectionState.Closed;
-            if (closed) con.Open();
-            try
-            {
-                new OleDbCommand(query, con).ExecuteNonQuery();
-            }
-            finally
-            {
-                if (closed) con.Close();
-            }
+            Na_Podkluchenii(con, () => new OleDbCommand(query, con).ExecuteNonQuery());
         }
 
         /// <summary>
@@ -37,17 +28,11 @@ namespace RedBdAccess
         /// </summary>
         public static string Insert_Get_Identity(OleDbConnection con, string query)
         {
-            bool closed = con.State == ConnectionState.Closed;
-            if (closed) con.Open();
-            try
+            return Na_Podkluchenii(con, () =>
             {
                 new OleDbCommand(query, con).ExecuteNonQuery();
                 return Convert.ToString(new OleDbCommand("SELECT @@IDENTITY", con).ExecuteScalar());
-            }
-            finally
-            {
-                if (closed) con.Close();
-            }
+            });
         }
 
         /// <summary>
@@ -55,11 +40,17 @@ namespace RedBdAccess
         /// </summary>
         public static string Get_ExecuteScalar(OleDbConnection con, string query)
         {
+            return Na_Podkluchenii(con, () => Convert.ToString(new OleDbCommand(query, con).ExecuteScalar()));
+        }
+
+        // Выполняет действие на открытом подключении и закрывает его, если оно было закрыто
+        private static T Na_Podkluchenii<T>(OleDbConnection con, Func<T> deystvie)
+        {
             bool closed = con.State == ConnectionState.Closed;
             if (closed) con.Open();
             try
             {
-                return Convert.ToString(new OleDbCommand(query, con).ExecuteScalar());
+                return deystvie();
             }
             finally
             {
