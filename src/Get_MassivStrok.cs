@@ -244,6 +244,8 @@ namespace GALLERIO
                 public static Stroka Get_stroka_OGR(Classes.OGR SI, ObservableCollection<Classes.UricsRRD> uricsRRDs, ObservableCollection<Classes.AVK> aVKs, Classes.Project mtp, Classes.Object mto, ObservableCollection<Classes.Pasp> pasps, ObservableCollection<Classes.Sert> serts, ObservableCollection<Classes.FizicsObjectsCategory> All_Fizics_Objects)
                 {
                     Stroka stroka = new Stroka();
+                    // Работы и даты по текущему списку работ акта, с добавленными после загрузки
+                    Get_OGR.Raboty_i_Daty(SI);
 
                     DataTable dataTable = new DataTable();
                     dataTable.TableName = SI.IDogr.ToString() + "_non_table";
@@ -530,10 +532,10 @@ namespace GALLERIO
 
                             foreach (Classes.FizicsRRDCategory fu in GET.Get_Fizic.Fizics_RRDs(category.IDuoc, uricsRRD.IDup))
                             {
-                                // A date stored as "Н\Д" (the placeholder for a missing date)
-                                // makes DateTime.Parse throw.
-                                DateTime DOT = DateTime.Parse(fu.DateOTfu);
-                                DateTime DDO = DateTime.Parse(fu.DateDOfu);
+                                // A missing date ("Н\Д") sets no bound: no start date means no
+                                // lower bound, no end date no upper bound.
+                                DateTime DOT = DateTime.TryParse(fu.DateOTfu, out DateTime ot) ? ot : DateTime.MinValue;
+                                DateTime DDO = DateTime.TryParse(fu.DateDOfu, out DateTime dd) ? dd : DateTime.MaxValue;
                                 // Both ends are inclusive: an appointment running from 01.03 to
                                 // 31.03 counts for a document dated 31.03.
                                 if (DOT <= DateDoc)
@@ -838,9 +840,8 @@ namespace GALLERIO
 
 
 
-                    // ID_ListRRD must match a sheet in rRD_Lists. An AVK stored with an empty
-                    // sheet link gets 0, so it only works when a sheet with ID 0 exists.
-                    Classes.RRD_List rRD_List = rRD_Lists.First(item => item.IDl == SI.ID_ListRRD);
+                    // An AVK stored with no sheet (ID_ListRRD 0) keeps the sheet's fields "".
+                    Classes.RRD_List rRD_List = rRD_Lists.FirstOrDefault(item => item.IDl == SI.ID_ListRRD);
 
                     string Namel = "";
                     string Shifrl = "";
@@ -849,12 +850,15 @@ namespace GALLERIO
                     string GIPl = "";
                     string Urll = "";
 
-                    Namel = rRD_List.Namel;
-                    Shifrl = rRD_List.Shifrl;
-                    Numberl = rRD_List.Numberl;
-                    Datel = rRD_List.Datel;
-                    GIPl = rRD_List.GIPl;
-                    Urll = rRD_List.Urll;
+                    if (rRD_List != null)
+                    {
+                        Namel = rRD_List.Namel;
+                        Shifrl = rRD_List.Shifrl;
+                        Numberl = rRD_List.Numberl;
+                        Datel = rRD_List.Datel;
+                        GIPl = rRD_List.GIPl;
+                        Urll = rRD_List.Urll;
+                    }
 
                     dataRow = dataTable.NewRow();
                     dataRow["is_tegs_for_document"] = "RF" + c;
@@ -1978,10 +1982,8 @@ namespace GALLERIO
                         // cost therefore grows with the number of OGRs times the size of those
                         // tables.
                         ObservableCollection<Classes.OGR_SELECT> SELECT = Zapolnit_OGR_SELECT(int.Parse(row["ID"].ToString()), Functions.GET.Get_AVK.Get_All_AVK_s(RRD, Functions.GET.Get_Pasp.Get_All_Pasp(), Functions.GET.Get_Sert.Get_All_Sert()), RRD);
-                        // Начало и окончание работ: первая и последняя из дат, сохраненных для работ акта.
-                        List<DateTime> dates = SELECT.SelectMany(s => Calendar.Get_Short_Calendar(s.IDzogr)).OrderBy(d => d).ToList();
 
-                        all_OGR_RRD.Add(new Classes.OGR()
+                        Classes.OGR oGR = new Classes.OGR()
                         {
                             IDogr = int.Parse(row["ID"].ToString()),
                             Oformlenogr = row["Oformlen"].ToString(),
@@ -1991,14 +1993,25 @@ namespace GALLERIO
                             DopSvedogr = row["DopSved"].ToString(),
                             Podpisanogr = int.Parse(row["Podpisan"].ToString()),
                             IsActogr = int.Parse(row["IsAct"].ToString()),
-                            OGR_SELECTogr = SELECT,
-                            Rabotaogr = RabotaAllOGR(SELECT),
-                            Datestartogr = dates.Count > 0 ? dates.First().ToShortDateString() : "",
-                            Datestopogr = dates.Count > 0 ? dates.Last().ToShortDateString() : ""
-                        });
+                            OGR_SELECTogr = SELECT
+                        };
+                        Raboty_i_Daty(oGR);
+                        all_OGR_RRD.Add(oGR);
                     }
 
                     return all_OGR_RRD;
+                }
+
+                /// <summary>
+                /// Работы акта и начало и окончание работ: первая и последняя из дат, сохраненных
+                /// для работ его списка OGR_SELECTogr.
+                /// </summary>
+                public static void Raboty_i_Daty(Classes.OGR oGR)
+                {
+                    List<DateTime> dates = oGR.OGR_SELECTogr.SelectMany(s => Calendar.Get_Short_Calendar(s.IDzogr)).OrderBy(d => d).ToList();
+                    oGR.Rabotaogr = RabotaAllOGR(oGR.OGR_SELECTogr);
+                    oGR.Datestartogr = dates.Count > 0 ? dates.First().ToShortDateString() : "";
+                    oGR.Datestopogr = dates.Count > 0 ? dates.Last().ToShortDateString() : "";
                 }
 
                 public static ObservableCollection<Classes.OGR_SELECT> Zapolnit_OGR_SELECT(int ID_OGR, ObservableCollection<Classes.AVK> all_RRD_AVK, int ID_RRD)

@@ -390,15 +390,10 @@ namespace GALLERIO
             // The cast gives null when the list was never filled, which happens for a record with
             // ID 0. In that case Spisok.Add would throw.
             var Spisok = (ObservableCollection<IspMat>)ListView.ItemsSource;
-            // Text that is not empty and does not parse as a double returns here. Empty text falls
-            // through to double.Parse below, which throws FormatException, so an empty quantity is
-            // not handled as a silent return.
+            // A quantity that does not parse as a double, empty text included, returns here.
             if (!double.TryParse(TB_Mat_OGR.Text, out double e1))
             {
-                if (TB_Mat_OGR.Text.Length > 0)
-                {
-                    return;
-                }
+                return;
             }
             double e2 = double.Parse(TB_Mat_OGR.Text);
             var o = (ComboBoxItem)CMB_Mat_OGR.SelectedValue; if (o == null) return;

@@ -126,6 +126,43 @@ namespace GALLERIO.Tests
             }
         }
 
+        [Fact]
+        public void Avk_act_without_a_sheet_lists_a_person_appointed_without_dates()
+        {
+            using (Db db = new Db())
+            {
+                Section s = new Section(db);
+                db.Insert($"INSERT INTO AVK (DateP, V, Mat, RRD, EdIzm, ID_ListRRD, Nomer) VALUES ('01.02.2026 0:00:00', 5, {s.Avks[0].IDm}, {s.Rrd}, {s.Avks[0].IDedizm}, 0, '14')");
+                RedBdAccess.Get.Vipolnit(My.Perem.con, "UPDATE Fizics_UricsProjects SET DateOT = '', DateDO = ''");
+                Classes.AVK avk = GET.Get_AVK.Get_All_AVK_s(s.Rrd, s.Pasps, s.Serts).Last();
+
+                Stroka stroka = GET.AVK_for_vigruzka.Get_stroka_AVK(avk, s.Urics, s.Lists, s.Project, s.Object, s.Fizics);
+
+                Assert.Equal(new[] { "14", "", "Иванов", "Н\\Д" }, new[] { Teg(stroka, "Comment", "Номер АВК"), Teg(stroka, "Comment", "Лист РРД"), Teg(stroka, "is_tegs_for_document", "OTV_" + s.Cat + "_RF1"), Teg(stroka, "is_tegs_for_document", "OTV_" + s.Cat + "_RF8") });
+            }
+        }
+
+        [Fact]
+        public void Aosr_gets_a_work_added_after_the_act_was_loaded_with_its_saved_date()
+        {
+            using (Db db = new Db())
+            {
+                Section s = new Section(db);
+                Classes.OGR ogr = GET.Get_OGR.Get_all_OGR_RRD(s.Rrd).Single();
+                int work = db.Insert($"INSERT INTO OGR_SELECT (ID_OGR, Rabota) VALUES ({ogr.IDogr}, 'Засыпка')");
+                ogr.OGR_SELECTogr.Add(new Classes.OGR_SELECT() { IDzogr = work, ID_OGRzogr = ogr.IDogr, Rabotazogr = "Засыпка", IspMat = new ObservableCollection<Classes.IspMat>() });
+                db.Insert($"INSERT INTO IspDate (ISPDATE, ID_OGR_SELECT) VALUES ('04.03.2026', {work})");
+
+                Stroka stroka = GET.OGR_for_vigruzka.Get_stroka_OGR(ogr, s.Urics, s.Avks, s.Project, s.Object, s.Pasps, s.Serts, s.Fizics);
+
+                Assert.Equal(new[] { "Прокладка кабеля;\nЗасыпка;", "04.03.2026", "04.03.2026" }, new[] { "RF1", "RF3", "RF4" }.Select(t => Teg(stroka, "is_tegs_for_document", t)));
+            }
+        }
+
+        /// <summary>The value of the tag row whose column holds the text given.</summary>
+        static string Teg(Stroka stroka, string column, string text) =>
+            stroka.NonTable.Table.Rows.Cast<System.Data.DataRow>().Single(r => r[column].ToString() == text)["Znachenie"].ToString();
+
         static string Export(Db db, MassivStrok massiv)
         {
             string folder = Path.Combine(db.Folder, "out") + Path.DirectorySeparatorChar;
