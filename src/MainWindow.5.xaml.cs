@@ -68,9 +68,8 @@ namespace GALLERIO
                     dt = Get.Get_Table(My.Perem.con, sql);
                     foreach (DataRow row in dt.Rows)
                     {
-                        // The filter text is passed without a trailing semicolon. This differs
-                        // from the section delete below, which adds one, so Udalenie must accept
-                        // both forms.
+                        // The filter text is passed without a trailing semicolon: Udalenie adds
+                        // it, as in the section delete below.
                         Udalenie("WHERE ID_Object = " + row["ID"].ToString(), "Razdels");
                         Udalenie("WHERE ID = " + row["ID"].ToString(), "Objects");
                     }
@@ -114,7 +113,7 @@ namespace GALLERIO
                     dt = Get.Get_Table(My.Perem.con, sql);
                     foreach (DataRow row in dt.Rows)
                     {
-                        Udalenie("WHERE ID = " + row["ID"].ToString() + ";", "Razdels");
+                        Udalenie("WHERE ID = " + row["ID"].ToString(), "Razdels");
                     }
 
                     FuncUdalenie("Objects", ob.ID);
@@ -187,6 +186,10 @@ namespace GALLERIO
                         return;
                     }
 
+                    // Its companies in projects go first, with their objects' and sections' links.
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Urics_RRD WHERE ID_UricsObjects IN (SELECT ID FROM Urics_Objects WHERE ID_Urics_Projects IN (SELECT ID FROM Urics_Projects WHERE ID_Urics = ?));", fa.IDu);
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Urics_Objects WHERE ID_Urics_Projects IN (SELECT ID FROM Urics_Projects WHERE ID_Urics = ?);", fa.IDu);
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Urics_Projects WHERE ID_Urics = ?;", fa.IDu);
                     FuncUdalenie("Urics_All", fa.IDu);
                     ObservableCollection<Urics> op = (ObservableCollection<Urics>)lvfa.ItemsSource;
                     op.Remove(fa);
@@ -224,6 +227,8 @@ namespace GALLERIO
                         return;
                     }
 
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Urics_RRD WHERE ID_UricsObjects IN (SELECT ID FROM Urics_Objects WHERE ID_Urics_Projects = ?);", dl.IDup);
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Urics_Objects WHERE ID_Urics_Projects = ?;", dl.IDup);
                     // After a company is unlinked from a project, the people list tied to that
                     // link is refilled with 0 so it does not show stale rows.
                     FuncUdalenie("Urics_Projects", dl.IDup);
@@ -299,7 +304,8 @@ namespace GALLERIO
                         return;
                     }
 
-                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Parent = 12 AND ID_Parent = " + ei.IDavk.ToString() + ";");
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Parent = 12 AND ID_Parent = ?;", ei.IDavk);
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM IspMat WHERE ID_AVK = ?;", ei.IDavk);
                     FuncUdalenie("AVK", ei.IDavk);
                     ObservableCollection<AVK> op = (ObservableCollection<AVK>)lvei.ItemsSource;
                     op.Remove(ei);
@@ -315,6 +321,7 @@ namespace GALLERIO
                         return;
                     }
 
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Urics_RRD WHERE ID_UricsObjects = ?;", ui.IDuo);
                     FuncUdalenie("Urics_Objects", ui.IDuo);
                     ObservableCollection<UricsObjects> op = (ObservableCollection<UricsObjects>)lvei.ItemsSource;
                     op.Remove(ui);
@@ -352,9 +359,8 @@ namespace GALLERIO
                     }
 
                     cat = 8;
-                    String SQL = "DELETE * FROM Files_Soot WHERE Category_Parent = " + cat.ToString() + " AND ID_Parent = " + ui.IDfu.ToString() + ";";
-                    Get.Vipolnit(My.Perem.con, SQL);
-                    Udalenie("WHERE ID_FizicsUricsProjects = " + ui.IDfu.ToString(), "FizicsObjects_Category");
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Files_Soot WHERE Category_Parent = ? AND ID_Parent = ?;", cat, ui.IDfu);
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM FizicsObjects_Category WHERE ID_FizicsUricsProjects = ?;", ui.IDfu);
 
                     FuncUdalenie("Fizics_UricsProjects", ui.IDfu);
                     ObservableCollection<Fizics_UricsProject> op = (ObservableCollection<Fizics_UricsProject>)lvei.ItemsSource;
@@ -463,6 +469,7 @@ namespace GALLERIO
                         return;
                     }
 
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM IspNorm WHERE ID_Norm = ?;", hs.IDn);
                     FuncUdalenie("Normativ_All", hs.IDn);
                     ObservableCollection<Normativ> op = (ObservableCollection<Normativ>)lvhs.ItemsSource;
                     op.Remove(hs);
@@ -509,7 +516,7 @@ namespace GALLERIO
                     String SQL = "DELETE * FROM Files_Soot WHERE Category_Parent = " + cat.ToString() + " AND ID_Parent = " + IDpasp.ToString() + ";";
                     Get.Vipolnit(My.Perem.con, SQL);
 
-                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = 21 AND ID_Child = " + IDpasp.ToString() + ";");
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = 21 AND ID_Child = ?;", IDpasp);
                     FuncUdalenie("Pasp", IDpasp);
                     ObservableCollection<Pasp> op = (ObservableCollection<Pasp>)lvhs.ItemsSource;
                     op.Remove(hs);
@@ -534,7 +541,7 @@ namespace GALLERIO
                     String SQL = "DELETE * FROM Files_Soot WHERE Category_Parent = " + cat.ToString() + " AND ID_Parent = " + IDsert.ToString() + ";";
                     Get.Vipolnit(My.Perem.con, SQL);
 
-                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = 23 AND ID_Child = " + IDsert.ToString() + ";");
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = 23 AND ID_Child = ?;", IDsert);
                     FuncUdalenie("Sert", IDsert);
                     ObservableCollection<Sert> op = (ObservableCollection<Sert>)lvhs.ItemsSource;
                     op.Remove(hs);
@@ -708,7 +715,8 @@ namespace GALLERIO
                     String SQL = "DELETE * FROM Files_Soot WHERE Category_Parent = " + cat.ToString() + " AND ID_Parent = " + ID.ToString() + ";";
                     Get.Vipolnit(My.Perem.con, SQL);
 
-                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = " + cat.ToString() + " AND ID_Child = " + ID.ToString() + ";");
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = ? AND ID_Child = ?;", cat, ID);
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM IspShem WHERE ID_Norm = ?;", ID);
                     FuncUdalenie("Shema", ID);
                     ((ObservableCollection<Shema>)lvhs.ItemsSource).Remove(hs);
                 }
@@ -732,7 +740,8 @@ namespace GALLERIO
                     String SQL = "DELETE * FROM Files_Soot WHERE Category_Parent = " + cat.ToString() + " AND ID_Parent = " + ID.ToString() + ";";
                     Get.Vipolnit(My.Perem.con, SQL);
 
-                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = " + cat.ToString() + " AND ID_Child = " + ID.ToString() + ";");
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = ? AND ID_Child = ?;", cat, ID);
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM IspSogl WHERE ID_Norm = ?;", ID);
                     FuncUdalenie("Soglasovanie", ID);
                     ((ObservableCollection<Soglasovanie>)lvhs.ItemsSource).Remove(hs);
                 }
@@ -756,7 +765,8 @@ namespace GALLERIO
                     String SQL = "DELETE * FROM Files_Soot WHERE Category_Parent = " + cat.ToString() + " AND ID_Parent = " + ID.ToString() + ";";
                     Get.Vipolnit(My.Perem.con, SQL);
 
-                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = " + cat.ToString() + " AND ID_Child = " + ID.ToString() + ";");
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = ? AND ID_Child = ?;", cat, ID);
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM IspExpert WHERE ID_Norm = ?;", ID);
                     FuncUdalenie("Expertiza", ID);
                     ((ObservableCollection<Expertiza>)lvhs.ItemsSource).Remove(hs);
                 }
@@ -780,7 +790,8 @@ namespace GALLERIO
                     String SQL = "DELETE * FROM Files_Soot WHERE Category_Parent = " + cat.ToString() + " AND ID_Parent = " + ID.ToString() + ";";
                     Get.Vipolnit(My.Perem.con, SQL);
 
-                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = " + cat.ToString() + " AND ID_Child = " + ID.ToString() + ";");
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = ? AND ID_Child = ?;", cat, ID);
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM IspIspit WHERE ID_Norm = ?;", ID);
                     FuncUdalenie("Ispitanie", ID);
                     ((ObservableCollection<Ispitanie>)lvhs.ItemsSource).Remove(hs);
                 }

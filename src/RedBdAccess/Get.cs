@@ -18,9 +18,17 @@ namespace RedBdAccess
             return dt;
         }
 
-        public static void Vipolnit(OleDbConnection con, string query)
+        /// <summary>
+        /// Выполняет запрос; значения подставляются по порядку вместо его параметров "?".
+        /// </summary>
+        public static void Vipolnit(OleDbConnection con, string query, params object[] values)
         {
-            Na_Podkluchenii(con, () => new OleDbCommand(query, con).ExecuteNonQuery());
+            Na_Podkluchenii(con, () =>
+            {
+                OleDbCommand cmd = new OleDbCommand(query, con);
+                foreach (object value in values) cmd.Parameters.AddWithValue("?", value);
+                return cmd.ExecuteNonQuery();
+            });
         }
 
         /// <summary>

@@ -22,18 +22,19 @@ namespace GALLERIO.Tests
         }
 
         [Fact]
-        public void Delete_star_removes_only_the_row_named()
+        public void Delete_star_removes_only_the_row_named_and_its_ID_is_not_given_again()
         {
             using (Db db = new Db())
             {
-                int first = db.Insert("INSERT INTO Projects (ShortName, LongName) VALUES ('P1', 'Первый')");
-                db.Insert("INSERT INTO Projects (ShortName, LongName) VALUES ('P2', 'Второй')");
+                db.Insert("INSERT INTO Projects (ShortName, LongName) VALUES ('P1', 'Первый')");
+                int last = db.Insert("INSERT INTO Projects (ShortName, LongName) VALUES ('P2', 'Второй')");
 
-                RedBdAccess.Get.Vipolnit(My.Perem.con, "DELETE * FROM Projects WHERE ID = " + first + ";");
+                RedBdAccess.Get.Vipolnit(My.Perem.con, "DELETE * FROM Projects WHERE ID = ?;", last);
+                int next = db.Insert("INSERT INTO Projects (ShortName, LongName) VALUES ('P3', 'Третий')");
 
                 DataTable dt = RedBdAccess.Get.Get_Table(My.Perem.con, "SELECT ShortName FROM Projects");
-                Assert.Single(dt.Rows);
-                Assert.Equal("P2", dt.Rows[0]["ShortName"].ToString());
+                Assert.Equal(new[] { "P1", "P3" }, new[] { dt.Rows[0]["ShortName"].ToString(), dt.Rows[1]["ShortName"].ToString() });
+                Assert.Equal(last + 1, next);
             }
         }
     }

@@ -82,13 +82,14 @@ namespace GALLERIO.Tests
                 db.Insert($"INSERT INTO Soot_Docs (Type_Parent, ID_Parent, Type_Child, ID_Child) VALUES (12, {a2}, 21, {p1})");
 
                 // The AVK-act branch
-                RedBdAccess.Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Parent = 12 AND ID_Parent = " + a1 + ";");
+                RedBdAccess.Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Parent = 12 AND ID_Parent = ?;", a1);
+                RedBdAccess.Get.Vipolnit(My.Perem.con, "DELETE * FROM IspMat WHERE ID_AVK = ?;", a1);
                 RedBdAccess.Get.Vipolnit(My.Perem.con, "DELETE * FROM AVK WHERE ID = " + a1 + ";");
                 Assert.Equal(2.0, GET.Get_Pasp.Get_All_Pasp()[0].Used);
 
                 // The passport branch
                 RedBdAccess.Get.Vipolnit(My.Perem.con, "DELETE * FROM Files_Soot WHERE Category_Parent = 21 AND ID_Parent = " + p1 + ";");
-                RedBdAccess.Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = 21 AND ID_Child = " + p1 + ";");
+                RedBdAccess.Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = 21 AND ID_Child = ?;", p1);
                 RedBdAccess.Get.Vipolnit(My.Perem.con, "DELETE * FROM Pasp WHERE ID = " + p1 + ";");
                 var pasps = GET.Get_Pasp.Get_All_Pasp();
 
