@@ -13,7 +13,7 @@ namespace Adminka
     {
         OleDbConnection con;
         ListBox LB_Tables = new ListBox() { Dock = DockStyle.Left, Width = 200 };
-        DataGridView DGV_Table = new DataGridView() { Dock = DockStyle.Fill };
+        DataGridView DGV_Table = new DataGridView() { Dock = DockStyle.Fill, AllowUserToAddRows = false };
 
         public adminka_Form()
         {

@@ -24,6 +24,7 @@ namespace My
 
             string to_full = Directory.GetCurrentDirectory() + "\\Files\\" + filename;
 
+            Directory.CreateDirectory(Directory.GetCurrentDirectory() + "\\Files");
             File.Copy(from_full, to_full);
 
             return filename;

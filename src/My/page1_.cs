@@ -12,76 +12,76 @@ namespace My
     public static class page1_
     {
         /// <summary>
-        /// This resets visibility on every field, and tab order on most of them, to the hidden
-        /// state with TabIndex 9. Every layout method calls it first so nothing from the previous
+        /// This resets visibility on every field, and tab order on most of them, to the collapsed
+        /// state (hidden, taking no space) with TabIndex 9. Every layout method calls it first so nothing from the previous
         /// record kind stays on screen.
         /// </summary>
         public static void Page1_Clear(GALLERIO.Page1 page1)
         {
-            page1.LB_ShortName.Visibility = Visibility.Hidden;
-            page1.LB_LongName.Visibility = Visibility.Hidden;
-            page1.LB_LongName_Second.Visibility = Visibility.Hidden;
-            page1.LB_001.Visibility = Visibility.Hidden;
-            page1.LB_002.Visibility = Visibility.Hidden;
-            page1.LB_003.Visibility = Visibility.Hidden;
-            page1.LB_004.Visibility = Visibility.Hidden;
-            page1.LB_005.Visibility = Visibility.Hidden;
-            page1.LB_006.Visibility = Visibility.Hidden;
-            page1.LB_007.Visibility = Visibility.Hidden;
-            page1.LB_008.Visibility = Visibility.Hidden;
-            page1.LB_009.Visibility = Visibility.Hidden;
-            page1.LB_010.Visibility = Visibility.Hidden;
-            page1.LB_011.Visibility = Visibility.Hidden;
-            page1.LB_012.Visibility = Visibility.Hidden;
-            page1.TB_Long.Visibility = Visibility.Hidden;
+            page1.LB_ShortName.Visibility = Visibility.Collapsed;
+            page1.LB_LongName.Visibility = Visibility.Collapsed;
+            page1.LB_LongName_Second.Visibility = Visibility.Collapsed;
+            page1.LB_001.Visibility = Visibility.Collapsed;
+            page1.LB_002.Visibility = Visibility.Collapsed;
+            page1.LB_003.Visibility = Visibility.Collapsed;
+            page1.LB_004.Visibility = Visibility.Collapsed;
+            page1.LB_005.Visibility = Visibility.Collapsed;
+            page1.LB_006.Visibility = Visibility.Collapsed;
+            page1.LB_007.Visibility = Visibility.Collapsed;
+            page1.LB_008.Visibility = Visibility.Collapsed;
+            page1.LB_009.Visibility = Visibility.Collapsed;
+            page1.LB_010.Visibility = Visibility.Collapsed;
+            page1.LB_011.Visibility = Visibility.Collapsed;
+            page1.LB_012.Visibility = Visibility.Collapsed;
+            page1.TB_Long.Visibility = Visibility.Collapsed;
             // TabIndex 9 is the shared value for hidden controls. Layouts that show a field give
             // it a lower index so it is reached first when tabbing.
             page1.TB_Long.TabIndex = 9;
-            page1.TB_Short_Second.Visibility = Visibility.Hidden;
+            page1.TB_Short_Second.Visibility = Visibility.Collapsed;
             page1.TB_Short_Second.TabIndex = 9;
-            page1.TB_Long_Second.Visibility = Visibility.Hidden;
+            page1.TB_Long_Second.Visibility = Visibility.Collapsed;
             page1.TB_Long_Second.TabIndex = 9;
-            page1.TB_Short.Visibility = Visibility.Hidden;
+            page1.TB_Short.Visibility = Visibility.Collapsed;
             page1.TB_Short.TabIndex = 9;
-            page1.TB_001.Visibility = Visibility.Hidden;
-            page1.TB_002.Visibility = Visibility.Hidden;
-            page1.TB_003.Visibility = Visibility.Hidden;
-            page1.TB_004.Visibility = Visibility.Hidden;
-            page1.TB_005.Visibility = Visibility.Hidden;
-            page1.TB_006.Visibility = Visibility.Hidden;
-            page1.TB_007.Visibility = Visibility.Hidden;
-            page1.TB_008.Visibility = Visibility.Hidden;
-            page1.TB_009.Visibility = Visibility.Hidden;
-            page1.TB_010.Visibility = Visibility.Hidden;
-            page1.TB_011.Visibility = Visibility.Hidden;
-            page1.TB_012.Visibility = Visibility.Hidden;
-            page1.CB_1.Visibility = Visibility.Hidden;
+            page1.TB_001.Visibility = Visibility.Collapsed;
+            page1.TB_002.Visibility = Visibility.Collapsed;
+            page1.TB_003.Visibility = Visibility.Collapsed;
+            page1.TB_004.Visibility = Visibility.Collapsed;
+            page1.TB_005.Visibility = Visibility.Collapsed;
+            page1.TB_006.Visibility = Visibility.Collapsed;
+            page1.TB_007.Visibility = Visibility.Collapsed;
+            page1.TB_008.Visibility = Visibility.Collapsed;
+            page1.TB_009.Visibility = Visibility.Collapsed;
+            page1.TB_010.Visibility = Visibility.Collapsed;
+            page1.TB_011.Visibility = Visibility.Collapsed;
+            page1.TB_012.Visibility = Visibility.Collapsed;
+            page1.CB_1.Visibility = Visibility.Collapsed;
             page1.CB_1.TabIndex = 9;
-            page1.CB_2.Visibility = Visibility.Hidden;
+            page1.CB_2.Visibility = Visibility.Collapsed;
             page1.CB_2.TabIndex = 9;
-            page1.CB_3.Visibility = Visibility.Hidden;
+            page1.CB_3.Visibility = Visibility.Collapsed;
             page1.CB_3.TabIndex = 9;
-            page1.CB_4.Visibility = Visibility.Hidden;
+            page1.CB_4.Visibility = Visibility.Collapsed;
             page1.CB_4.TabIndex = 9;
-            page1.CB_5.Visibility = Visibility.Hidden;
+            page1.CB_5.Visibility = Visibility.Collapsed;
             page1.CB_5.TabIndex = 9;
-            page1.CB_6.Visibility = Visibility.Hidden;
+            page1.CB_6.Visibility = Visibility.Collapsed;
             page1.CB_6.TabIndex = 9;
-            page1.DP_00.Visibility = Visibility.Hidden;
+            page1.DP_00.Visibility = Visibility.Collapsed;
             page1.DP_00.TabIndex = 9;
-            page1.DP_01.Visibility = Visibility.Hidden;
+            page1.DP_01.Visibility = Visibility.Collapsed;
             page1.DP_01.TabIndex = 9;
-            page1.DP_02.Visibility = Visibility.Hidden;
+            page1.DP_02.Visibility = Visibility.Collapsed;
             page1.DP_02.TabIndex = 9;
-            page1.CHB_01.Visibility = Visibility.Hidden;
+            page1.CHB_01.Visibility = Visibility.Collapsed;
             page1.CHB_01.TabIndex = 9;
-            page1.CHB_02.Visibility = Visibility.Hidden;
+            page1.CHB_02.Visibility = Visibility.Collapsed;
             page1.CHB_02.TabIndex = 9;
-            page1.CHB_03.Visibility = Visibility.Hidden;
+            page1.CHB_03.Visibility = Visibility.Collapsed;
             page1.CHB_03.TabIndex = 9;
-            page1.LV_001.Visibility = Visibility.Hidden;
+            page1.LV_001.Visibility = Visibility.Collapsed;
             page1.LV_001.TabIndex = 9;
-            page1.BT_1.Visibility = Visibility.Hidden;
+            page1.BT_1.Visibility = Visibility.Collapsed;
         }
 
         public static void Page1_Projects(GALLERIO.Page1 page1)
