@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 
 namespace GALLERIO
@@ -79,20 +80,13 @@ namespace GALLERIO
 
                                 AllType = AllType + " " + Namee;
                             }
-                            else
-                            {
-                                // Writing "0" into the cached material row lets the int.Parse in
-                                // the constructor call succeed. Because the row stays in dtAll,
-                                // later AVK rows that use the same material see "0" too.
-                                rowm["EdIzm_Type01"] = "0";
-                            }
                             if (row["EdIzm"].ToString() != "")
                             {
                                 AllTypeNameEdIzm = Functions.GET.Get_EdIzm.Get_one_EdIzm(int.Parse(row["EdIzm"].ToString()), edIzms).Namee;
                             }
                             else
                             {
-                                // Same as above for the AVK's own unit: empty becomes 0, and the
+                                // An empty unit of the AVK itself becomes 0, and the
                                 // unit name is left empty.
                                 row["EdIzm"] = "0";
                             }
@@ -150,15 +144,13 @@ namespace GALLERIO
                             {
                                 row["ID_ListRRD"] = "0";
                             }
-                            // The decimal point is swapped for a comma before double.Parse. This
-                            // assumes a culture that uses a comma as its decimal separator.
-                            row["V"] = row["V"].ToString().Replace(".", ",");
+                            // V is read with a decimal comma, whatever the current culture.
 
                             // AllType is passed twice, into two separate constructor slots. The
                             // passports and certificates are the act's own Soot_Docs links (12, ID, 21 / 23).
-                            Classes.AVK avk1 = new Classes.AVK(int.Parse(row["ID"].ToString()), double.Parse(row["V"].ToString()), row["DateP"].ToString(), int.Parse(row["RRD"].ToString()), int.Parse(row["Mat"].ToString()),
+                            Classes.AVK avk1 = new Classes.AVK(int.Parse(row["ID"].ToString()), double.Parse(row["V"].ToString().Replace(".", ","), CultureInfo.GetCultureInfo("ru-RU")), row["DateP"].ToString(), int.Parse(row["RRD"].ToString()), int.Parse(row["Mat"].ToString()),
                                 Namem, rowm["Type01"].ToString(), Namee, rowm["Type02"].ToString(), rowm["Type03"].ToString(), rowm["Type04"].ToString(), rowm["Type05"].ToString(), rowm["Type06"].ToString(), rowm["Type07"].ToString(), rowm["Type08"].ToString(),
-                                rowm["Type09"].ToString(), rowm["Type10"].ToString(), rowm["GOST"].ToString(), rowm["TU"].ToString(), int.Parse(rowm["EdIzm_Type01"].ToString()), AllType,
+                                rowm["Type09"].ToString(), rowm["Type10"].ToString(), rowm["GOST"].ToString(), rowm["TU"].ToString(), (rowm["EdIzm_Type01"].ToString() == "" ? 0 : int.Parse(rowm["EdIzm_Type01"].ToString())), AllType,
                                 int.Parse(row["EdIzm"].ToString()), AllTypeNameEdIzm, AllType, row["Osmotr"].ToString(), row["Svoystva"].ToString(), int.Parse(row["ID_ListRRD"].ToString()), row["Nomer"].ToString(), row["Serial"].ToString(),
                                 row["Nomnumb"].ToString(), row["Comment"].ToString(), new ObservableCollection<Classes.Pasp>(Get_ChildSootDocs.GetList_ChildSootDocs("12", row["ID"].ToString(), "21").Select(id => Get_Pasp.Get_one_Pasp(id, all_pasp))),
                                 new ObservableCollection<Classes.Sert>(Get_ChildSootDocs.GetList_ChildSootDocs("12", row["ID"].ToString(), "23").Select(id => Get_Sert.Get_one_Serts(id, all_sert))));

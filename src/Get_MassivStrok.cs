@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 
 namespace GALLERIO
@@ -2248,13 +2249,13 @@ namespace GALLERIO
                         NameMat = AVKT.Namem + " " + AVKT.Namee;
                         NameEdIzm = AVKT.Nameedizm;
 
-                        // The volume gets the same decimal-separator swap as AVK V.
+                        // The volume is read with a decimal comma, as AVK V is.
                         ispMatInfo.IspMat = (new Classes.IspMat()
                         {
                             IDispmat = int.Parse(row["ID"].ToString()),
                             ID_AVKispmat = int.Parse(row["ID_AVK"].ToString()),
                             ID_OGR_SELECTispmat = int.Parse(row["ID_OGR_SELECT"].ToString()),
-                            Vispmat = double.Parse(row["V"].ToString().Replace(".",",")),
+                            Vispmat = double.Parse(row["V"].ToString().Replace(".",","), CultureInfo.GetCultureInfo("ru-RU")),
                             NameMatispmat = NameMat,
                             EdIzmName = NameEdIzm
                         });

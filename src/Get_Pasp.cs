@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 
 namespace GALLERIO
@@ -28,19 +29,18 @@ namespace GALLERIO
 
                     foreach (DataRow row in ALL.Rows)
                     {
-                        // Any empty Trig* or ID field makes int.Parse throw, so the whole load
-                        // fails on one bad row.
+                        // An empty Trig* or V field is read as 0; V is read with a decimal comma.
                         pasps.Add(new Classes.Pasp()
                         {
                             IDpasp = int.Parse(row["ID"].ToString()),
                             Namepasp = row["Name"].ToString(),
                             Nomerpasp = row["Nomer"].ToString(),
                             Datepasp = row["DateOT"].ToString(),
-                            Trig_Datepasp = int.Parse(row["TrigDateOT"].ToString()),
+                            Trig_Datepasp = int.TryParse(row["TrigDateOT"].ToString(), out int trigDateOT) ? trigDateOT : 0,
                             DateDopasp = row["DateDO"].ToString(),
-                            Trig_DateDopasp = int.Parse(row["TrigDateDO"].ToString()),
-                            Vpasp = double.Parse(row["V"].ToString().Replace(".", ",")),
-                            Trig_Vpasp = int.Parse(row["TrigV"].ToString()),
+                            Trig_DateDopasp = int.TryParse(row["TrigDateDO"].ToString(), out int trigDateDO) ? trigDateDO : 0,
+                            Vpasp = double.TryParse(row["V"].ToString().Replace(".", ","), NumberStyles.Float, CultureInfo.GetCultureInfo("ru-RU"), out double v) ? v : 0,
+                            Trig_Vpasp = int.TryParse(row["TrigV"].ToString(), out int trigV) ? trigV : 0,
                             Commentpasp = row["Comment"].ToString(),
                             Used = Functions.GET.Get_Double_Used_Material.Ispolzovano(21,int.Parse(row["ID"].ToString())),
                             Filespasp = Functions.GET.Get_Files.files(21, int.Parse(row["ID"].ToString()))

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 
 namespace GALLERIO
@@ -15,8 +16,7 @@ namespace GALLERIO
             public static class Get_Sert
             {
                 /// <summary>
-                /// As with passports, each row adds two queries, and one empty numeric field throws
-                /// for the whole load.
+                /// As with passports, each row adds two queries; an empty numeric field is read as 0.
                 /// </summary>
                 public static ObservableCollection<Classes.Sert> Get_All_Sert()
                 {
@@ -33,11 +33,11 @@ namespace GALLERIO
                             Namesert = row["Name"].ToString(),
                             Nomersert = row["Nomer"].ToString(),
                             Datesert = row["DateOT"].ToString(),
-                            Trig_Datesert = int.Parse(row["TrigDateOT"].ToString()),
+                            Trig_Datesert = int.TryParse(row["TrigDateOT"].ToString(), out int trigDateOT) ? trigDateOT : 0,
                             DateDosert = row["DateDO"].ToString(),
-                            Trig_DateDosert = int.Parse(row["TrigDateDO"].ToString()),
-                            Vsert = double.Parse(row["V"].ToString().Replace(".", ",")),
-                            Trig_Vsert = int.Parse(row["TrigV"].ToString()),
+                            Trig_DateDosert = int.TryParse(row["TrigDateDO"].ToString(), out int trigDateDO) ? trigDateDO : 0,
+                            Vsert = double.TryParse(row["V"].ToString().Replace(".", ","), NumberStyles.Float, CultureInfo.GetCultureInfo("ru-RU"), out double v) ? v : 0,
+                            Trig_Vsert = int.TryParse(row["TrigV"].ToString(), out int trigV) ? trigV : 0,
                             Commentsert = row["Comment"].ToString(),
                             Used = Functions.GET.Get_Double_Used_Material.Ispolzovano(23, int.Parse(row["ID"].ToString())),
                             Filessert = Functions.GET.Get_Files.files(23, int.Parse(row["ID"].ToString()))

@@ -11,15 +11,14 @@ namespace My
 
         public static bool topmost;
         /// <summary>
-        /// Names the copy by the current OLE Automation date, so two copies in the same tick
-        /// collide and File.Copy throws; the name depends on the working directory.
+        /// Names the copy by a new GUID with the source's extension, so no two copies share a
+        /// name; the name depends on the working directory.
         /// </summary>
         public static string copy_file_to_base(string from_full)
         {
-            int dot = from_full.LastIndexOf(".");
-            // A path without a dot keeps an empty extension.
-            string ext = dot >= 0 ? from_full.Remove(0, dot) : "";
-            string filename = DateTime.Now.ToOADate().ToString().Replace(",", ".") + ext;
+            // A file name without a dot keeps an empty extension.
+            string ext = Path.GetExtension(from_full);
+            string filename = Guid.NewGuid().ToString() + ext;
 
 
             string to_full = Directory.GetCurrentDirectory() + "\\Files\\" + filename;

@@ -573,8 +573,8 @@ namespace My
     }
     public class qTypeRabot
     {
-        private int IDrab { get; set; }
-        private string Rabotarab { get; set; }
+        public int IDrab { get; set; }
+        public string Rabotarab { get; set; }
     }
     public class qShema
     {

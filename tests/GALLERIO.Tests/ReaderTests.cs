@@ -1,5 +1,6 @@
 using GALLERIO.Functions;
 using System;
+using System.IO;
 using System.Linq;
 using Xunit;
 
@@ -39,6 +40,51 @@ namespace GALLERIO.Tests
 
                 Assert.Equal(new object[] { mine, "a.pdf", "скан", "46000.1.pdf", "C:\\a.pdf", "AB12" },
                     new object[] { f.IDfiles, f.FileNamefiles, f.Commentfiles, f.GipersBDfiles, f.GipersOrigfiles, f.Heshfiles });
+            }
+        }
+
+        [Fact]
+        public void Files_copied_one_after_another_are_stored_under_names_of_their_own()
+        {
+            using (Db db = new Db())
+            {
+                string source = Path.Combine(db.Folder, "scan.pdf");
+                File.WriteAllText(source, "pdf");
+                string work = Directory.CreateDirectory(Path.Combine(db.Folder, "work")).FullName;
+                string cwd = Directory.GetCurrentDirectory();
+                Directory.SetCurrentDirectory(work);
+                try
+                {
+                    string[] names = { My.Class1.copy_file_to_base(source), My.Class1.copy_file_to_base(source) };
+
+                    Assert.NotEqual(names[0], names[1]);
+                    Assert.All(names, n => Assert.EndsWith(".pdf", n));
+                    Assert.All(names, n => Assert.True(File.Exists(work + "\\Files\\" + n)));
+                }
+                finally
+                {
+                    Directory.SetCurrentDirectory(cwd);
+                }
+            }
+        }
+
+        [Fact]
+        public void Acts_of_a_material_without_a_unit_and_a_certificate_with_empty_numbers_are_read()
+        {
+            using (Db db = new Db())
+            {
+                db.Insert("INSERT INTO EdIzm_All (Name) VALUES ('т')");
+                int mat = db.Insert("INSERT INTO Material_All (Name, Type01) VALUES ('Песок', 'мелкий')");
+                Avk(db, mat, 1);
+                Avk(db, mat, 2);
+                db.Insert("INSERT INTO Sert (Name, Nomer) VALUES ('Сертификат', 'С-2')");
+
+                var serts = GET.Get_Sert.Get_All_Sert();
+                var avks = GET.Get_AVK.Get_All_AVK_s(1, GET.Get_Pasp.Get_All_Pasp(), serts);
+
+                Assert.Equal(new object[] { "С-2", 0.0, 0 }, new object[] { serts.Single().Nomersert, serts[0].Vsert, serts[0].Trig_Vsert });
+                Assert.Equal(new[] { "мелкий", "мелкий" }, avks.Select(a => a.Typeallm));
+                Assert.All(avks, a => Assert.Equal(0, a.IDe));
             }
         }
 
