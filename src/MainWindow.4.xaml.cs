@@ -79,6 +79,10 @@ namespace GALLERIO
             }
             if (cm.Name == "CMenuLV_Fizics_Projects")
             {
+                if (LV_Urics_Projects.SelectedItem == null)
+                {
+                    return;
+                }
                 TYPE_INT = 8;
             }
             if (cm.Name == "CMenuLV_Roly_All")
@@ -95,6 +99,10 @@ namespace GALLERIO
             }
             if (cm.Name == "CMenuLV_AVK")
             {
+                if (LV_Razdels.SelectedItem == null)
+                {
+                    return;
+                }
                 TYPE_INT = 12;
             }
 
@@ -180,6 +188,10 @@ namespace GALLERIO
             }
             if (cm.Name == "CMenuLV_OGR_Select")
             {
+                if (LV_OGR_RRD.SelectedItem == null)
+                {
+                    return;
+                }
                 TYPE_INT = 25;
                 icat = int.Parse(ID_OGR.Text);
             }
@@ -262,8 +274,8 @@ namespace GALLERIO
                 My.page1_.Page1_UricsFizics(pg);
                 win.ResizeMode = ResizeMode.CanResizeWithGrip;
                 // For code 8 the project id comes from the selected row of LV_Urics_Projects, not
-                // from ID_Projects, and this overrides the ipr from the first chain. A row must be
-                // selected, or up is null and the next line throws.
+                // from ID_Projects, and this overrides the ipr from the first chain. With no row
+                // selected the first chain has already returned.
                 UricsProject up = (UricsProject)LV_Urics_Projects.SelectedItem;
                 ipr = up.IDup;
                 // The file-carrying forms (codes 8, 21, 23, 27 to 30) each start with a new, empty
@@ -291,7 +303,7 @@ namespace GALLERIO
                 My.page1_.Page1_AVK(pg);
                 win.ResizeMode = ResizeMode.CanResizeWithGrip;
                 // Code 12 takes the section id from the selected row of LV_Razdels rather than
-                // from ID_Razdels. A row must be selected.
+                // from ID_Razdels. With no row selected the first chain has already returned.
                 Razdel razda = (Razdel)LV_Razdels.SelectedItem;
                 irz = razda.ID;
             }
@@ -356,8 +368,8 @@ namespace GALLERIO
             if (TYPE_INT == 25)
             {
                 My.page1_.Page1_Rabota(pg);
-                // Code 25 needs a selected row in LV_OGR_RRD; its OGR_SELECTogr value is handed to
-                // the page through Raznoe.
+                // Code 25 needs a selected row in LV_OGR_RRD (the first chain returns without one);
+                // its OGR_SELECTogr value is handed to the page through Raznoe.
                 OGR og = (OGR)LV_OGR_RRD.SelectedItem;
                 pg.Raznoe = og.OGR_SELECTogr;
                 win.ResizeMode = ResizeMode.CanResizeWithGrip;

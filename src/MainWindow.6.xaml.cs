@@ -479,7 +479,7 @@ namespace GALLERIO
                     // makes up to n extra database round trips.
                     if (linkRow["Type_Child"].ToString() == "21")
                     {
-                        sql = "SELECT ID, Name, Nomer, DateOT, TrigDateOT, DateDO, TrigDateDO, V, TrigV, Comment FROM Pasp WHERE ID = " + linkRow["ID"].ToString();
+                        sql = "SELECT ID, Name, Nomer, DateOT, TrigDateOT, DateDO, TrigDateDO, V, TrigV, Comment FROM Pasp WHERE ID = " + linkRow["ID_Child"].ToString();
                         DataTable paspTable = RedBdAccess.Get.Get_Table(My.Perem.con, sql);
                         foreach (DataRow pasp in paspTable.Rows)
                         {
@@ -501,7 +501,7 @@ namespace GALLERIO
                     // table.
                     if (linkRow["Type_Child"].ToString() == "23")
                     {
-                        sql = "SELECT ID, Name, Nomer, DateOT, TrigDateOT, DateDO, TrigDateDO, V, TrigV, Comment FROM Sert WHERE ID = " + linkRow["ID"].ToString();
+                        sql = "SELECT ID, Name, Nomer, DateOT, TrigDateOT, DateDO, TrigDateDO, V, TrigV, Comment FROM Sert WHERE ID = " + linkRow["ID_Child"].ToString();
                         DataTable sertTable = RedBdAccess.Get.Get_Table(My.Perem.con, sql);
                         foreach (DataRow sert in sertTable.Rows)
                         {

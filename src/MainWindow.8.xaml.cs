@@ -75,7 +75,7 @@ namespace GALLERIO
         private void ZapisatDannieRabota(object sender, RoutedEventArgs e)
         {
             // Runs only when a row of LV_OGR_Select is selected; its IDzogr is the key every
-            // branch below deletes by and inserts under.
+            // branch below inserts under, and the date branch deletes by.
             if (!(LV_OGR_Select.SelectedItem is OGR_SELECT Ogr_Selected)) return;
 
             MenuItem menuItem = (MenuItem)sender;
@@ -300,11 +300,10 @@ namespace GALLERIO
                         AddMessageToListView(Newtonsoft.Json.JsonConvert.SerializeObject(update).Replace("{", "\n{"));
                     });
                     // The match ignores case, so /Menu and /MENU also bring up the menu. A message
-                    // with no text makes ToLower throw, and the empty catch below swallows the
-                    // error.
-                    if (message.Text.ToLower() == "/menu")// если пришло сообщение /menu
+                    // with no text is only listed.
+                    if (message.Text?.ToLower() == "/menu")// если пришло сообщение /menu
                     {
-                        SendInline(botClient, message.Chat.Id, cancellationToken); // вывод кнопок Inline клавиатуры
+                        await SendInline(botClient, message.Chat.Id, cancellationToken); // вывод кнопок Inline клавиатуры
                         return;
                     }
                 }
@@ -347,8 +346,9 @@ namespace GALLERIO
 
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                await HandleErrorAsync(botClient, ex, cancellationToken);
             }
         }
         public async Task HandleErrorAsync(ITelegramBotClient botClient, Exception exception, CancellationToken cancellationToken)
@@ -382,10 +382,9 @@ namespace GALLERIO
         }
 
         /// <summary>
-        /// The method is async void, so the caller cannot wait for the send, and any error from it
-        /// is not caught in HandleUpdateAsync.
+        /// HandleUpdateAsync awaits the send, so an error from it reaches that handler's catch.
         /// </summary>
-        public static async void SendInline(ITelegramBotClient botClient, long chatId, CancellationToken cancellationToken)
+        public static async Task SendInline(ITelegramBotClient botClient, long chatId, CancellationToken cancellationToken)
         {
             //Инлайн клавиатура
             var inlineKeyboard = new InlineKeyboardMarkup(new[]

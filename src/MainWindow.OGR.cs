@@ -387,8 +387,8 @@ namespace GALLERIO
             var u = (OGR_SELECT)LV_OGR_Select.SelectedItem;
             int ID_ZOGR = u.IDzogr;
             var ListView = LV_OGR_Select_IspMat;
-            // The cast gives null when the list was never filled, which happens for a record with
-            // ID 0. In that case Spisok.Add would throw.
+            // The list was bound when the work was selected: stored and newly added works both
+            // carry their IDs and lists.
             var Spisok = (ObservableCollection<IspMat>)ListView.ItemsSource;
             // A quantity that does not parse as a double, empty text included, returns here.
             if (!double.TryParse(TB_Mat_OGR.Text, out double e1))
@@ -656,9 +656,12 @@ namespace GALLERIO
                     }
                 }
             }
-            // The stop day is appended after the merge, so it is always selected too. When start
-            // and stop are the same day, that date appears twice.
-            NewSpisok.Add(new DateWithChoiceVM { Value = DP_Stop.SelectedDate.Value.ToShortDateString(), IsSelected = true });
+            // The stop day is appended after the merge, so it is always selected too, unless it is
+            // the start day itself.
+            if (DP_Stop.SelectedDate.Value.Date != DP_Start.SelectedDate.Value.Date)
+            {
+                NewSpisok.Add(new DateWithChoiceVM { Value = DP_Stop.SelectedDate.Value.ToShortDateString(), IsSelected = true });
+            }
             // A new collection is assigned instead of editing the old one, so the ListBox shows the
             // new range at once; ZapisatDannieRabota reads it back as ObservableCollection.
             LB.ItemsSource = NewSpisok;

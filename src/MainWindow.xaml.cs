@@ -28,7 +28,7 @@ namespace GALLERIO
                 My.Perem.con = new OleDbConnection(My.Perem.tt_first + Directory.GetCurrentDirectory() + "\\BD2.accdb");
                 OnStart();
             }
-            catch (Exception) { }
+            catch (Exception ex) { MessageBox.Show(ex.Message); }
         }
 
 
@@ -62,8 +62,8 @@ namespace GALLERIO
                 if (My.Class1.is_new == 2)
                 {
                     // The refill key comes from the text of the ID_Projects box, so it must hold
-                    // an integer. Otherwise int.Parse throws, the outer catch ends the handler,
-                    // and is_new keeps its value.
+                    // an integer. Otherwise int.Parse throws, and the outer catch shows the error
+                    // and sets is_new back to 0.
                     Zapoln_LV_Objects(int.Parse(ID_Projects.Text));
                     // Each branch sets is_new back to 0, so only one of the following checks can
                     // match per call.
@@ -221,7 +221,7 @@ namespace GALLERIO
                 // toggle above does not override it.
                 if (My.Class1.topmost == true) { this.Topmost = true; }
             }
-            catch (Exception) { }
+            catch (Exception ex) { My.Class1.is_new = 0; MessageBox.Show(ex.Message); }
         }
 
         #region Запросики
