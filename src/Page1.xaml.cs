@@ -311,9 +311,9 @@ namespace GALLERIO
             if (Type_Int == 12)
             {
                 int cb1 = int.Parse(((ComboBoxItem)CB_1.SelectedValue).Name.Substring(3));
-                // double.Parse uses the current culture and throws on empty text. TB_Short_Second
-                // is filtered to parseable input for this type, but it can still be empty.
-                double tb0 = double.Parse(TB_Short_Second.Text);
+                // TB_Short_Second is filtered to parseable input for this type; an empty quantity
+                // returns, as the page's other required fields do.
+                if (!double.TryParse(TB_Short_Second.Text, out double tb0)) { return; }
                 int cb3 = int.Parse(((ComboBoxItem)CB_3.SelectedValue).Name.Substring(3));
                 string dp1 = DP_01.SelectedDate.ToString(); string cb4 = Esc(CB_4.Text); string cb5 = Esc(CB_5.Text);
                 var itemmm = (ComboBoxItem)CB_6.SelectedValue;
@@ -490,7 +490,8 @@ namespace GALLERIO
                 {
                     isnot2 = 1;
                 }
-                double pro_1 = double.Parse(TB_002.Text);
+                // An empty quantity is saved as 0, the page's default.
+                double.TryParse(TB_002.Text, out double pro_1);
                 int isnot3 = 0;
                 if ((bool)CHB_03.IsChecked)
                 {
@@ -552,7 +553,8 @@ namespace GALLERIO
                 {
                     isnot2 = 1;
                 }
-                double pro_1 = double.Parse(TB_002.Text);
+                // An empty quantity is saved as 0, the page's default.
+                double.TryParse(TB_002.Text, out double pro_1);
                 int isnot3 = 0;
                 if ((bool)CHB_03.IsChecked)
                 {

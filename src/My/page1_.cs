@@ -200,13 +200,17 @@ namespace My
             page1.CB_1.Visibility = Visibility.Visible;
             page1.CB_2.Visibility = Visibility.Visible;
 
+            // Organizations already in the project are not offered again, except the one of the
+            // selected row, which an edit of that row selects.
             foreach (Urics ur in page1.MW.LV_Urics_All.Items)
             {
+                bool check = false;
                 foreach (Urics urp in page1.MW.LV_Urics_Projects.Items)
                 {
-                    if (ur.IDu == urp.IDu)
-                    { continue; }
+                    if (ur.IDu == urp.IDu && urp != page1.MW.LV_Urics_Projects.SelectedItem)
+                    { check = true; }
                 }
+                if (check) { continue; }
                 ComboBoxItem item = new ComboBoxItem();
                 item.Content = ur.Fullname;
                 // Each item's name holds "ID_" plus the organization id. That lets the chosen id
@@ -274,9 +278,11 @@ namespace My
             foreach (Fizic f in page1.MW.LV_Fizics_All.Items)
             {
                 bool check = false;
+                // People already attached are not offered again, except the one of the selected
+                // row, which an edit of that row selects.
                 foreach (Fizics_UricsProject fu in page1.MW.LV_Fizics_Projects.Items)
                 {
-                    if (f.IDf == fu.IDf) { }
+                    if (f.IDf == fu.IDf && fu != page1.MW.LV_Fizics_Projects.SelectedItem) { check = true; }
                 }
                 if (check == false)
                 {
@@ -678,8 +684,8 @@ namespace My
                 {
                     ComboBoxItem item = new ComboBoxItem();
                     // This shows the name with the initials of the other two name parts and the
-                    // position. Each of those parts must have at least one character.
-                    item.Content = f.Namef + " " + f.Fathernamef.Substring(0, 1) + " " + f.Surnamef.Substring(0, 1) + " (" + f.Named + ")";
+                    // position. An empty part gives no initial.
+                    item.Content = f.Namef + " " + f.Fathernamef.Substring(0, Math.Min(1, f.Fathernamef.Length)) + " " + f.Surnamef.Substring(0, Math.Min(1, f.Surnamef.Length)) + " (" + f.Named + ")";
                     // The id stored is the person-to-project link id, IDfu, not the person id.
                     item.Name = "ID_" + f.IDfu.ToString();
                     page1.CB_1.Items.Add(item);
@@ -753,9 +759,9 @@ namespace My
             {
                 ComboBoxItem item = new ComboBoxItem();
                 // First name, then the initials of the other two name parts, then the position in
-                // brackets. For example, "Ivan P S (Engineer)". Substring(0, 1) needs both name
-                // parts to have at least one character.
-                item.Content = f.Namef + " " + f.Fathernamef.Substring(0, 1) + " " + f.Surnamef.Substring(0, 1) + " (" + f.Named + ")";
+                // brackets. For example, "Ivan P S (Engineer)". An empty name part gives no
+                // initial.
+                item.Content = f.Namef + " " + f.Fathernamef.Substring(0, Math.Min(1, f.Fathernamef.Length)) + " " + f.Surnamef.Substring(0, Math.Min(1, f.Surnamef.Length)) + " (" + f.Named + ")";
                 // The id stored is IDfoc, the person-to-category link.
                 item.Name = "ID_" + f.IDfoc.ToString();
                 page1.CB_1.Items.Add(item);
