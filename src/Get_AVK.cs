@@ -138,16 +138,15 @@ namespace GALLERIO
 
 
 
-                            // An empty sheet link becomes 0. Later, Get_stroka_AVK looks this ID
-                            // up with First, so 0 must exist in rRD_Lists or that call throws.
+                            // An empty sheet link becomes 0. Later, Get_stroka_AVK finds no sheet
+                            // for 0 and leaves the sheet fields empty.
                             if (row["ID_ListRRD"].ToString() == "")
                             {
                                 row["ID_ListRRD"] = "0";
                             }
-                            // V is read with a decimal comma, whatever the current culture.
-
                             // AllType is passed twice, into two separate constructor slots. The
                             // passports and certificates are the act's own Soot_Docs links (12, ID, 21 / 23).
+                            // V is read with a decimal comma, whatever the current culture.
                             Classes.AVK avk1 = new Classes.AVK(int.Parse(row["ID"].ToString()), double.Parse(row["V"].ToString().Replace(".", ","), CultureInfo.GetCultureInfo("ru-RU")), row["DateP"].ToString(), int.Parse(row["RRD"].ToString()), int.Parse(row["Mat"].ToString()),
                                 Namem, rowm["Type01"].ToString(), Namee, rowm["Type02"].ToString(), rowm["Type03"].ToString(), rowm["Type04"].ToString(), rowm["Type05"].ToString(), rowm["Type06"].ToString(), rowm["Type07"].ToString(), rowm["Type08"].ToString(),
                                 rowm["Type09"].ToString(), rowm["Type10"].ToString(), rowm["GOST"].ToString(), rowm["TU"].ToString(), (rowm["EdIzm_Type01"].ToString() == "" ? 0 : int.Parse(rowm["EdIzm_Type01"].ToString())), AllType,
