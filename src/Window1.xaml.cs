@@ -103,8 +103,7 @@ namespace GALLERIO
             // This thread starts as a foreground thread, which is the default. Its only job is to
             // call Start_Start from off the UI thread, so that the dispatcher branch there is
             // taken.
-            System.Threading.Thread stattemp = new System.Threading.Thread(Start_Start);
-            stattemp.Start();
+            new System.Threading.Thread(Start_Start).Start();
         }
 
         private void timer1_Tick(object sender, EventArgs e)
