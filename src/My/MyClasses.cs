@@ -313,7 +313,7 @@ namespace My
             this.Commentaryavk = commentaryavk;
         }
     }
-    public class qFilesssss
+    public class qFilesAll
     {
         public int IDfiles { get; set; }
         public string FileNamefiles { get; set; }

@@ -18,9 +18,9 @@ namespace OperFiles
     public class Window1
     {
         /// <summary>
-        /// Файл записи (строка Files_All): поля - в My.qFilesssss.
+        /// Файл записи (строка Files_All): поля - в My.qFilesAll.
         /// </summary>
-        public class FilesAll : My.qFilesssss
+        public class FilesAll : My.qFilesAll
         {
         }
 
