@@ -1322,10 +1322,10 @@ namespace GALLERIO
                     return categories;
                 }
 
-                public static Classes.FizicsObjectsCategory Get_one_Fizics_Objects(int ID_foc, ObservableCollection<Classes.FizicsObjectsCategory> All_Fizics_Objects)
+                public static Classes.FizicsObjectsCategory Get_one_Fizics_Objects(int ID_uoc, ObservableCollection<Classes.FizicsObjectsCategory> All_Fizics_Objects)
                 {
                     // The match is on IDuoc, not IDfoc.
-                    Classes.FizicsObjectsCategory category = All_Fizics_Objects.First(item => item.IDuoc == ID_foc);
+                    Classes.FizicsObjectsCategory category = All_Fizics_Objects.First(item => item.IDuoc == ID_uoc);
                     return category;
                 }
             }
@@ -1523,7 +1523,7 @@ namespace GALLERIO
                     return Rolys;
                 }
 
-                public static Classes.Roly Get_one_Dolgnost(int ID_Roly, ObservableCollection<Classes.Roly> All_Roly)
+                public static Classes.Roly Get_one_Roly(int ID_Roly, ObservableCollection<Classes.Roly> All_Roly)
                 {
                     Classes.Roly dol = All_Roly.First(item => item.IDr == ID_Roly);
                     return dol;

@@ -36,10 +36,10 @@ namespace GALLERIO.Classes
         /// The setters raise PropertyChanged here, but a new instance has no subscribers yet, so
         /// nothing is delivered.
         /// </summary>
-        public EdIzm(int IDe, string Namer)
+        public EdIzm(int IDe, string Namee)
         {
             this.IDe = IDe;
-            this.Namee = Namer;
+            this.Namee = Namee;
         }
 
         private void NotifyPropertyChanged([System.Runtime.CompilerServices.CallerMemberName] String propertyName = "")
