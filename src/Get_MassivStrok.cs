@@ -373,14 +373,14 @@ namespace GALLERIO
 
                     string Namemat = "";
                     string NameMatVBD = "";
-                    string Nameos = ""; //Паспорта
-                    string Nameosnomeriinazv = "";
-                    string Nameosnomerogazv = "";
-                    string Nameosnomeriinazvdate = "";
-                    string Namesert = ""; //Сертификаты
-                    string Namesertnomeriinazvdate = "";
-                    string Namesertnomersdate = "";
-                    string Namesertnomeriinazv = "";
+                    string Pasps_Name_Nomer = ""; //Паспорта
+                    string Pasps_Nomer = "";
+                    string Pasps_Nomer_Date = "";
+                    string Pasps_Name_Nomer_Date = "";
+                    string Serts_Name_Nomer = ""; //Сертификаты
+                    string Serts_Nomer_Date = "";
+                    string Serts_Name_Nomer_Date = "";
+                    string Serts_Nomer = "";
 
                     // Each list joins its items with "; " and keeps the trailing separator.
                     // Nothing is removed, so an item used by several selections is listed more
@@ -400,20 +400,20 @@ namespace GALLERIO
 
                         foreach (Classes.Pasp el in OGRpasps)
                         {
-                            Nameos = Nameos + el.Namepasp + " " + el.Nomerpasp + "; ";
-                            Nameosnomeriinazv = Nameosnomeriinazv + el.Nomerpasp + "; ";
-                            Nameosnomeriinazvdate = Nameosnomeriinazvdate + el.Namepasp + " " + el.Nomerpasp + " от " + el.Datepasp + "; ";
-                            Nameosnomerogazv = Nameosnomerogazv + el.Nomerpasp + " от " + el.Datepasp + "; ";
+                            Pasps_Name_Nomer = Pasps_Name_Nomer + el.Namepasp + " " + el.Nomerpasp + "; ";
+                            Pasps_Nomer = Pasps_Nomer + el.Nomerpasp + "; ";
+                            Pasps_Name_Nomer_Date = Pasps_Name_Nomer_Date + el.Namepasp + " " + el.Nomerpasp + " от " + el.Datepasp + "; ";
+                            Pasps_Nomer_Date = Pasps_Nomer_Date + el.Nomerpasp + " от " + el.Datepasp + "; ";
                         }
 
                         ObservableCollection<Classes.Sert> OGRserts = Functions.GET.Get_Sert.Get_OGR_Select_IspSerts(os.IDzogr, serts);
 
                         foreach (Classes.Sert el in OGRserts)
                         {
-                            Namesert = Namesert + el.Namesert + " " + el.Nomersert + "; ";
-                            Namesertnomeriinazv = Namesertnomeriinazv + el.Nomersert + "; ";
-                            Namesertnomersdate = Namesertnomersdate + el.Namesert + " " + el.Nomersert + " от " + el.Datesert + "; ";
-                            Namesertnomeriinazvdate = Namesertnomeriinazvdate + el.Nomersert + " от " + el.Datesert + "; ";
+                            Serts_Name_Nomer = Serts_Name_Nomer + el.Namesert + " " + el.Nomersert + "; ";
+                            Serts_Nomer = Serts_Nomer + el.Nomersert + "; ";
+                            Serts_Name_Nomer_Date = Serts_Name_Nomer_Date + el.Namesert + " " + el.Nomersert + " от " + el.Datesert + "; ";
+                            Serts_Nomer_Date = Serts_Nomer_Date + el.Nomersert + " от " + el.Datesert + "; ";
                         }
                     }
 
@@ -434,56 +434,56 @@ namespace GALLERIO
                     dataRow = dataTable.NewRow();
                     dataRow["is_tegs_for_document"] = "RF" + c;
                     c++;
-                    dataRow["Znachenie"] = Nameos;
+                    dataRow["Znachenie"] = Pasps_Name_Nomer;
                     dataRow["Comment"] = "Общий список паспортов";
                     dataTable.Rows.Add(dataRow);
 
                     dataRow = dataTable.NewRow();
                     dataRow["is_tegs_for_document"] = "RF" + c;
                     c++;
-                    dataRow["Znachenie"] = Nameosnomeriinazv;
+                    dataRow["Znachenie"] = Pasps_Nomer;
                     dataRow["Comment"] = "Общий список паспортов номера";
                     dataTable.Rows.Add(dataRow);
 
                     dataRow = dataTable.NewRow();
                     dataRow["is_tegs_for_document"] = "RF" + c;
                     c++;
-                    dataRow["Znachenie"] = Nameosnomeriinazvdate;
+                    dataRow["Znachenie"] = Pasps_Name_Nomer_Date;
                     dataRow["Comment"] = "Общий список паспортов и даты";
                     dataTable.Rows.Add(dataRow);
 
                     dataRow = dataTable.NewRow();
                     dataRow["is_tegs_for_document"] = "RF" + c;
                     c++;
-                    dataRow["Znachenie"] = Nameosnomerogazv;
+                    dataRow["Znachenie"] = Pasps_Nomer_Date;
                     dataRow["Comment"] = "Общий список паспортов номера и даты";
                     dataTable.Rows.Add(dataRow);
 
                     dataRow = dataTable.NewRow();
                     dataRow["is_tegs_for_document"] = "RF" + c;
                     c++;
-                    dataRow["Znachenie"] = Namesert;
+                    dataRow["Znachenie"] = Serts_Name_Nomer;
                     dataRow["Comment"] = "Общий список сертификатов";
                     dataTable.Rows.Add(dataRow);
 
                     dataRow = dataTable.NewRow();
                     dataRow["is_tegs_for_document"] = "RF" + c;
                     c++;
-                    dataRow["Znachenie"] = Namesertnomeriinazv;
+                    dataRow["Znachenie"] = Serts_Nomer;
                     dataRow["Comment"] = "Общий список сертификатов номера";
                     dataTable.Rows.Add(dataRow);
 
                     dataRow = dataTable.NewRow();
                     dataRow["is_tegs_for_document"] = "RF" + c;
                     c++;
-                    dataRow["Znachenie"] = Namesertnomersdate;
+                    dataRow["Znachenie"] = Serts_Name_Nomer_Date;
                     dataRow["Comment"] = "Общий список сертификатов и даты";
                     dataTable.Rows.Add(dataRow);
 
                     dataRow = dataTable.NewRow();
                     dataRow["is_tegs_for_document"] = "RF" + c;
                     c++;
-                    dataRow["Znachenie"] = Namesertnomeriinazvdate;
+                    dataRow["Znachenie"] = Serts_Nomer_Date;
                     dataRow["Comment"] = "Общий список сертификатов номера и даты";
                     dataTable.Rows.Add(dataRow);
 
@@ -1230,13 +1230,13 @@ namespace GALLERIO
                         return categories;
                     }
 
-                    ObservableCollection<Classes.Fizics_UricsProject> All_ = Get_Fizic.Fizics_UricsProjects(IDup);
+                    ObservableCollection<Classes.Fizics_UricsProject> All_Fizics_UricsProject = Get_Fizic.Fizics_UricsProjects(IDup);
 
                     foreach (DataRow row in fiz.Rows)
                     {
                         // Every category link must point to an appointment of organisation IDup,
                         // otherwise First throws.
-                        Classes.Fizics_UricsProject fizics_UricsProject = Get_one_Fizics_UricsProjects(int.Parse(row["IDfu"].ToString()), All_);
+                        Classes.Fizics_UricsProject fizics_UricsProject = Get_one_Fizics_UricsProjects(int.Parse(row["IDfu"].ToString()), All_Fizics_UricsProject);
 
                         categories.Add(new Classes.FizicsObjectsCategory(
                             int.Parse(row["IDfoc"].ToString()),
@@ -1804,7 +1804,7 @@ namespace GALLERIO
             {
                 public static ObservableCollection<Classes.Normativ> Get_all_Normativ()
                 {
-                    ObservableCollection<Classes.Normativ> shablons = new ObservableCollection<Classes.Normativ>();
+                    ObservableCollection<Classes.Normativ> normativs = new ObservableCollection<Classes.Normativ>();
 
                     string query = $"SELECT ID, Shifr, Opisanie FROM Normativ_All";
 
@@ -1812,7 +1812,7 @@ namespace GALLERIO
 
                     foreach (DataRow row in rr.Rows)
                     {
-                        shablons.Add(new Classes.Normativ()
+                        normativs.Add(new Classes.Normativ()
                         {
                             IDn = int.Parse(row["ID"].ToString()),
                             Shifrn = row["Shifr"].ToString(),
@@ -1820,7 +1820,7 @@ namespace GALLERIO
                         });
                     }
 
-                    return shablons;
+                    return normativs;
                 }
 
                 /// <summary>

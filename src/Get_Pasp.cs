@@ -64,11 +64,11 @@ namespace GALLERIO
                     string query = $"SELECT ID, ID_AVK, ID_OGR_SELECT, V FROM IspMat WHERE ID_OGR_SELECT = {ID_OGR_SELECT}";
                     DataTable ALL = RedBdAccess.Get.Get_Table(My.Perem.con, query);
 
-                    foreach (DataRow ID_AVK in ALL.Rows)
+                    foreach (DataRow row in ALL.Rows)
                     {
                         // 12 is the parent type for AVK and 21 the child type for passports, the
                         // same codes that Ispolzovano and files use.
-                        ObservableCollection<int> IDs = Get_ChildSootDocs.GetList_ChildSootDocs("12", ID_AVK["ID_AVK"].ToString(), "21");
+                        ObservableCollection<int> IDs = Get_ChildSootDocs.GetList_ChildSootDocs("12", row["ID_AVK"].ToString(), "21");
 
                         foreach (int ID_Pasp in IDs)
                         {

@@ -57,10 +57,10 @@ namespace GALLERIO
                     string query = $"SELECT ID, ID_AVK, ID_OGR_SELECT, V FROM IspMat WHERE ID_OGR_SELECT = {ID_OGR_SELECT}";
                     DataTable ALL = RedBdAccess.Get.Get_Table(My.Perem.con, query);
 
-                    foreach (DataRow ID_AVK in ALL.Rows)
+                    foreach (DataRow row in ALL.Rows)
                     {
                         // Parent type 12 (AVK) and child type 23 (certificate).
-                        ObservableCollection<int> IDs = Get_ChildSootDocs.GetList_ChildSootDocs("12", ID_AVK["ID_AVK"].ToString(), "23");
+                        ObservableCollection<int> IDs = Get_ChildSootDocs.GetList_ChildSootDocs("12", row["ID_AVK"].ToString(), "23");
 
                         foreach (int ID_Sert in IDs)
                         {
