@@ -2228,7 +2228,7 @@ namespace GALLERIO
 
                 public static ObservableCollection<Classes.IspMatInfo> Get_OGR_Select_ispMatInfos(int ID_OGR_SELECT, ObservableCollection<Classes.AVK> all_RRD_AVK)
                 {
-                    ObservableCollection<Classes.IspMatInfo> ispMat3s = new ObservableCollection<Classes.IspMatInfo>();
+                    ObservableCollection<Classes.IspMatInfo> ispMatInfos = new ObservableCollection<Classes.IspMatInfo>();
 
                     string query = $"SELECT ID, ID_AVK, ID_OGR_SELECT, V FROM IspMat WHERE ID_OGR_SELECT = {ID_OGR_SELECT}";
 
@@ -2260,36 +2260,36 @@ namespace GALLERIO
                             EdIzmName = NameEdIzm
                         });
 
-                        ispMat3s.Add(ispMatInfo);
+                        ispMatInfos.Add(ispMatInfo);
                     }
 
-                    return ispMat3s;
+                    return ispMatInfos;
                 }
 
                 public static ObservableCollection<Classes.IspMat> IspMat(int ID_OGR_SELECT, ObservableCollection<Classes.AVK> all_RRD_AVK)
                 {
-                    ObservableCollection<Classes.IspMat> ispMat2s = new ObservableCollection<Classes.IspMat>();
+                    ObservableCollection<Classes.IspMat> ispMats = new ObservableCollection<Classes.IspMat>();
 
                     if (ID_OGR_SELECT == 0)
                     {
-                        return ispMat2s;
+                        return ispMats;
                     }
 
                     foreach (Classes.IspMatInfo row in Get_OGR_Select_ispMatInfos(ID_OGR_SELECT, all_RRD_AVK))
                     {
-                        ispMat2s.Add(row.IspMat);
+                        ispMats.Add(row.IspMat);
                     }
 
-                    return ispMat2s;
+                    return ispMats;
                 }
 
                 public static ObservableCollection<Classes.IspNorm> GET_IspNorm(int ID_OGR_SELECT, ObservableCollection<Classes.Normativ> all_Normativ)
                 {
-                    ObservableCollection<Classes.IspNorm> ispNorm2s = new ObservableCollection<Classes.IspNorm>();
+                    ObservableCollection<Classes.IspNorm> ispNorms = new ObservableCollection<Classes.IspNorm>();
 
                     if (ID_OGR_SELECT == 0)
                     {
-                        return ispNorm2s;
+                        return ispNorms;
                     }
 
                     string query = $"SELECT ID, ID_Norm, ID_OGR_SELECT FROM IspNorm WHERE ID_OGR_SELECT = {ID_OGR_SELECT}";
@@ -2305,7 +2305,7 @@ namespace GALLERIO
                         ShifrIspNORM = normativT.Shifrn;
                         OpisanieIspNorm = normativT.Opisanien;
 
-                        ispNorm2s.Add(new Classes.IspNorm()
+                        ispNorms.Add(new Classes.IspNorm()
                         {
                             IDispnorm = int.Parse(row["ID"].ToString()),
                             ID_Normispnorm = int.Parse(row["ID_Norm"].ToString()),
@@ -2315,16 +2315,16 @@ namespace GALLERIO
                         });
                     }
 
-                    return ispNorm2s;
+                    return ispNorms;
                 }
 
                 public static ObservableCollection<Classes.IspSogl> GET_IspSogl(int ID_OGR_SELECT, ObservableCollection<Classes.Soglasovanie> all_Soglasovanie)
                 {
-                    ObservableCollection<Classes.IspSogl> IspSogl2s = new ObservableCollection<Classes.IspSogl>();
+                    ObservableCollection<Classes.IspSogl> ispSogls = new ObservableCollection<Classes.IspSogl>();
 
                     if (ID_OGR_SELECT == 0)
                     {
-                        return IspSogl2s;
+                        return ispSogls;
                     }
 
                     // The ID_Norm column holds the Soglasovanie ID. GET_IspIspit, GET_IspExpert
@@ -2338,7 +2338,7 @@ namespace GALLERIO
                         // Get_One_RazdelSoglasovanie returns null when the ID is not among this
                         // RRD's records, and reading the result then throws.
                         Classes.Soglasovanie soglasoavnieT = Get_One_RazdelSoglasovanie(int.Parse(row["ID_Norm"].ToString()), all_Soglasovanie);
-                        IspSogl2s.Add(new Classes.IspSogl()
+                        ispSogls.Add(new Classes.IspSogl()
                         {
                             IDispsogl = int.Parse(row["ID"].ToString()),
                             ID_Soglispsogl = int.Parse(row["ID_Norm"].ToString()),
@@ -2350,16 +2350,16 @@ namespace GALLERIO
                         });
                     }
 
-                    return IspSogl2s;
+                    return ispSogls;
                 }
 
                 public static ObservableCollection<Classes.IspIspit> GET_IspIspit(int ID_OGR_SELECT, ObservableCollection<Classes.Ispitanie> all_Ispitanie)
                 {
-                    ObservableCollection<Classes.IspIspit> IspIspit2s = new ObservableCollection<Classes.IspIspit>();
+                    ObservableCollection<Classes.IspIspit> ispIspits = new ObservableCollection<Classes.IspIspit>();
 
                     if (ID_OGR_SELECT == 0)
                     {
-                        return IspIspit2s;
+                        return ispIspits;
                     }
 
                     string query = $"SELECT ID, ID_Norm, ID_OGR_SELECT FROM IspIspit WHERE ID_OGR_SELECT = {ID_OGR_SELECT}";
@@ -2369,7 +2369,7 @@ namespace GALLERIO
                     foreach (DataRow row in isp.Rows)
                     {
                         Classes.Ispitanie ispitanieT = Get_One_RazdelIspitanie(int.Parse(row["ID_Norm"].ToString()), all_Ispitanie);
-                        IspIspit2s.Add(new Classes.IspIspit()
+                        ispIspits.Add(new Classes.IspIspit()
                         {
                             IDispispit = int.Parse(row["ID"].ToString()),
                             ID_Ispitispispit = int.Parse(row["ID_Norm"].ToString()),
@@ -2381,16 +2381,16 @@ namespace GALLERIO
                         });
                     }
 
-                    return IspIspit2s;
+                    return ispIspits;
                 }
 
                 public static ObservableCollection<Classes.IspExpert> GET_IspExpert(int ID_OGR_SELECT, ObservableCollection<Classes.Expertiza> all_Expertiza)
                 {
-                    ObservableCollection<Classes.IspExpert> IspExpert2s = new ObservableCollection<Classes.IspExpert>();
+                    ObservableCollection<Classes.IspExpert> ispExperts = new ObservableCollection<Classes.IspExpert>();
 
                     if (ID_OGR_SELECT == 0)
                     {
-                        return IspExpert2s;
+                        return ispExperts;
                     }
 
                     string query = $"SELECT ID, ID_Norm, ID_OGR_SELECT FROM IspExpert WHERE ID_OGR_SELECT = {ID_OGR_SELECT}";
@@ -2400,7 +2400,7 @@ namespace GALLERIO
                     foreach (DataRow row in isp.Rows)
                     {
                         Classes.Expertiza expertizaT = Get_One_RazdelExpertiza(int.Parse(row["ID_Norm"].ToString()), all_Expertiza);
-                        IspExpert2s.Add(new Classes.IspExpert()
+                        ispExperts.Add(new Classes.IspExpert()
                         {
                             IDispexpert = int.Parse(row["ID"].ToString()),
                             ID_Expertispexpert = int.Parse(row["ID_Norm"].ToString()),
@@ -2412,16 +2412,16 @@ namespace GALLERIO
                         });
                     }
 
-                    return IspExpert2s;
+                    return ispExperts;
                 }
 
                 public static ObservableCollection<Classes.IspShema> GET_IspShema(int ID_OGR_SELECT, ObservableCollection<Classes.Shema> all_Shema)
                 {
-                    ObservableCollection<Classes.IspShema> IspShema2s = new ObservableCollection<Classes.IspShema>();
+                    ObservableCollection<Classes.IspShema> ispShemas = new ObservableCollection<Classes.IspShema>();
 
                     if (ID_OGR_SELECT == 0)
                     {
-                        return IspShema2s;
+                        return ispShemas;
                     }
 
                     string query = $"SELECT ID, ID_Norm, ID_OGR_SELECT FROM IspShem WHERE ID_OGR_SELECT = {ID_OGR_SELECT}";
@@ -2431,7 +2431,7 @@ namespace GALLERIO
                     foreach (DataRow row in isp.Rows)
                     {
                         Classes.Shema shemaT = Get_One_RazdelShema(int.Parse(row["ID_Norm"].ToString()), all_Shema);
-                        IspShema2s.Add(new Classes.IspShema()
+                        ispShemas.Add(new Classes.IspShema()
                         {
                             IDispshema = int.Parse(row["ID"].ToString()),
                             ID_Shemaispshema = int.Parse(row["ID_Norm"].ToString()),
@@ -2444,7 +2444,7 @@ namespace GALLERIO
                         });
                     }
 
-                    return IspShema2s;
+                    return ispShemas;
                 }
             }
         }
