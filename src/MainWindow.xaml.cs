@@ -25,7 +25,7 @@ namespace GALLERIO
                 // The database file is looked up in the current working directory, not the
                 // executable's folder, so starting the program from another directory points the
                 // connection at a different path.
-                My.Perem.con = new OleDbConnection(My.Perem.tt_first + Directory.GetCurrentDirectory() + "\\BD2.accdb");
+                My.Perem.con = new OleDbConnection(My.Perem.con_string_start + Directory.GetCurrentDirectory() + "\\BD2.accdb");
                 OnStart();
             }
             catch (Exception ex) { MessageBox.Show(ex.Message); }

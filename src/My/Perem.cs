@@ -10,8 +10,8 @@ namespace My
         /// <summary>
         /// The data source path gets appended after the trailing space.
         /// </summary>
-        public static string tt_first = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source= ";
-        public static string tt_ini = Directory.GetCurrentDirectory() + "\\BD.ini";
+        public static string con_string_start = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source= ";
+        public static string ini_file = Directory.GetCurrentDirectory() + "\\BD.ini";
 
         //для ИСПОЛНИТЕЛЯ details
         public static int IspMat_ID = 0;

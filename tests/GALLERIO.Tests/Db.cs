@@ -20,7 +20,7 @@ namespace GALLERIO.Tests
         {
             Thread.CurrentThread.CurrentCulture = CultureInfo.GetCultureInfo("ru-RU");
             Directory.CreateDirectory(Folder);
-            My.Perem.con = new OleDbConnection(My.Perem.tt_first + Folder + "\\BD2.accdb");
+            My.Perem.con = new OleDbConnection(My.Perem.con_string_start + Folder + "\\BD2.accdb");
         }
 
         public int Insert(string query) => int.Parse(RedBdAccess.Get.Insert_Get_Identity(My.Perem.con, query));
