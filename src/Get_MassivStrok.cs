@@ -360,9 +360,9 @@ namespace GALLERIO
                                 foreach (DataColumn column in dataTable1.Columns)
                                 {
                                     dataRow = dataTable.NewRow();
-                                    dataRow["is_tegs_for_document"] = dataTable1.TableName.ToString() + "_RF" + i.ToString();
+                                    dataRow["is_tegs_for_document"] = dataTable1.TableName + "_RF" + i.ToString();
                                     dataRow["Znachenie"] = dataRow1[column.ColumnName].ToString();
-                                    dataRow["Comment"] = "Данные отв. лица (" + column.ColumnName + ") " + dataTable1.TableName.ToString();
+                                    dataRow["Comment"] = "Данные отв. лица (" + column.ColumnName + ") " + dataTable1.TableName;
                                     dataTable.Rows.Add(dataRow);
                                     i++;
                                 }
@@ -949,9 +949,9 @@ namespace GALLERIO
                             foreach (DataColumn column in dataTable1.Columns)
                             {
                                 dataRow = dataTable.NewRow();
-                                dataRow["is_tegs_for_document"] = dataTable1.TableName.ToString() + "_RF" + i.ToString();
+                                dataRow["is_tegs_for_document"] = dataTable1.TableName + "_RF" + i.ToString();
                                 dataRow["Znachenie"] = dataRow1[column.ColumnName].ToString();
-                                dataRow["Comment"] = "Данные отв. лица (" + column.ColumnName + ") " + dataTable1.TableName.ToString();
+                                dataRow["Comment"] = "Данные отв. лица (" + column.ColumnName + ") " + dataTable1.TableName;
                                 dataTable.Rows.Add(dataRow);
                                 i++;
                             }
@@ -1288,14 +1288,12 @@ namespace GALLERIO
 
                     foreach (DataRow row in frrd.Rows)
                     {
-                        Object category = Get_one_Fizics_RRD(int.Parse(row["IDfoc"].ToString()), All_FizicsObjectsCategory);
+                        Classes.FizicsObjectsCategory fizicsObjectsCategory = Get_one_Fizics_RRD(int.Parse(row["IDfoc"].ToString()), All_FizicsObjectsCategory);
 
-                        if (category == null)
+                        if (fizicsObjectsCategory == null)
                         {
                             continue;
                         }
-
-                        Classes.FizicsObjectsCategory fizicsObjectsCategory = (Classes.FizicsObjectsCategory)category;
 
 
                         categories.Add(new Classes.FizicsRRDCategory(
