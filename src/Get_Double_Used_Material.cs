@@ -20,7 +20,7 @@ namespace GALLERIO
                 {
                     double ispolzovano = 0.0;
 
-                    string query = $"SELECT ID, Type_Parent, ID_Parent, Type_Child, ID_Child FROM Soot_Docs WHERE Type_Child = {typedoc} AND ID_Child = {iddoc} AND Type_Parent = {12}";
+                    string query = $"SELECT ID, Type_Parent, ID_Parent, Type_Child, ID_Child FROM Soot_Docs WHERE Type_Child = {typedoc} AND ID_Child = {iddoc} AND Type_Parent = 12";
                     DataTable q = RedBdAccess.Get.Get_Table(My.Perem.con, query);
 
                     foreach (DataRow row in q.Rows)
