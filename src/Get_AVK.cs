@@ -24,9 +24,7 @@ namespace GALLERIO
                 {
                     string query = $"SELECT ID, FORMAT(DateP, 'dd.mm.yyyy') AS DateP, V, Mat, RRD, EdIzm, Osmotr, Svoystva, ID_ListRRD, Nomer, Serial, Nomnumb, Comment FROM AVK WHERE RRD = {rrd}";
 
-                    DataTable avk = RedBdAccess.Get.Get_Table(My.Perem.con, query);
-
-                    return avk;
+                    return RedBdAccess.Get.Get_Table(My.Perem.con, query);
                 }
 
                 /// <summary>
@@ -165,8 +163,7 @@ namespace GALLERIO
                 /// </summary>
                 public static Classes.AVK Get_one_AVK(int ID_AVK, ObservableCollection<Classes.AVK> all_AVK)
                 {
-                    Classes.AVK avk1 = all_AVK.First(item => item.IDavk == ID_AVK);
-                    return avk1;
+                    return all_AVK.First(item => item.IDavk == ID_AVK);
                 }
             }
         }

@@ -35,8 +35,7 @@ namespace GALLERIO
                     {
                         // Child IDs are returned in the order the database gives them, and
                         // duplicates are kept.
-                        int ID_Doc = int.Parse(id["ID_Child"].ToString());
-                        IDs.Add(ID_Doc);
+                        IDs.Add(int.Parse(id["ID_Child"].ToString()));
                     }
 
                     return IDs;

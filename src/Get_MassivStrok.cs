@@ -104,8 +104,7 @@ namespace GALLERIO
                             // int.Parse throw.
                             if (dt.Rows[i]["is_tegs_for_document"].ToString().StartsWith("RF"))
                             {
-                                string c1 = dt.Rows[i]["is_tegs_for_document"].ToString().Remove(0, 2);
-                                c = int.Parse(c1) + 1;
+                                c = int.Parse(dt.Rows[i]["is_tegs_for_document"].ToString().Remove(0, 2)) + 1;
                                 break;
                             }
                         }
@@ -995,8 +994,7 @@ namespace GALLERIO
                 /// </summary>
                 public static Classes.Project Get_one_Proj(int ID_Project, ObservableCollection<Classes.Project> All_Project)
                 {
-                    Classes.Project project = All_Project.First(item => item.ID == ID_Project);
-                    return project;
+                    return All_Project.First(item => item.ID == ID_Project);
                 }
             }
 
@@ -1187,8 +1185,7 @@ namespace GALLERIO
 
                 public static Classes.Fizics_UricsProject Get_one_Fizics_UricsProjects(int ID_Fizics_UricsProject, ObservableCollection<Classes.Fizics_UricsProject> All_Fizics_UricsProject)
                 {
-                    Classes.Fizics_UricsProject fu = All_Fizics_UricsProject.First(item => item.IDfu == ID_Fizics_UricsProject);
-                    return fu;
+                    return All_Fizics_UricsProject.First(item => item.IDfu == ID_Fizics_UricsProject);
                 }
 
                 /// <summary>
@@ -1323,8 +1320,7 @@ namespace GALLERIO
                 public static Classes.FizicsObjectsCategory Get_one_Fizics_Objects(int ID_uoc, ObservableCollection<Classes.FizicsObjectsCategory> All_Fizics_Objects)
                 {
                     // The match is on IDuoc, not IDfoc.
-                    Classes.FizicsObjectsCategory category = All_Fizics_Objects.First(item => item.IDuoc == ID_uoc);
-                    return category;
+                    return All_Fizics_Objects.First(item => item.IDuoc == ID_uoc);
                 }
             }
 
@@ -1378,14 +1374,12 @@ namespace GALLERIO
 
                 public static Classes.UricsProject Get_one_Urics_Projects_IDup(int ID_Urics_Projects, ObservableCollection<Classes.UricsProject> All_UricsProject)
                 {
-                    Classes.UricsProject ups = All_UricsProject.First(item => item.IDup == ID_Urics_Projects);
-                    return ups;
+                    return All_UricsProject.First(item => item.IDup == ID_Urics_Projects);
                 }
 
                 public static Classes.UricsProject Get_one_Urics_Projects_IDu(int ID_Urics, ObservableCollection<Classes.UricsProject> All_UricsProject)
                 {
-                    Classes.UricsProject ups = All_UricsProject.First(item => item.IDu == ID_Urics);
-                    return ups;
+                    return All_UricsProject.First(item => item.IDu == ID_Urics);
                 }
 
                 public static ObservableCollection<Classes.UricsObjects> Get_Urics_Objects(int ID_Objects, ObservableCollection<Classes.UricsProject> All_UricsProject)
@@ -1415,8 +1409,7 @@ namespace GALLERIO
 
                 public static Classes.UricsObjects Get_one_Urics_Objects(int ID_Urics_Objects, ObservableCollection<Classes.UricsObjects> All_UricsObjects)
                 {
-                    Classes.UricsObjects ups = All_UricsObjects.First(item => item.IDuo == ID_Urics_Objects);
-                    return ups;
+                    return All_UricsObjects.First(item => item.IDuo == ID_Urics_Objects);
                 }
 
                 /// <summary>
@@ -1475,8 +1468,7 @@ namespace GALLERIO
                 /// </summary>
                 public static Classes.EdIzm Get_one_EdIzm(int ID_edizm, ObservableCollection<Classes.EdIzm> All_EdIzm)
                 {
-                    Classes.EdIzm name_EdIzm = All_EdIzm.First(item => item.IDe == ID_edizm);
-                    return name_EdIzm;
+                    return All_EdIzm.First(item => item.IDe == ID_edizm);
                 }
             }
 
@@ -1499,8 +1491,7 @@ namespace GALLERIO
 
                 public static Classes.Dolgnost Get_one_Dolgnost(int ID_Dolgnost, ObservableCollection<Classes.Dolgnost> All_Dolgnost)
                 {
-                    Classes.Dolgnost dol = All_Dolgnost.First(item => item.IDd == ID_Dolgnost);
-                    return dol;
+                    return All_Dolgnost.First(item => item.IDd == ID_Dolgnost);
                 }
             }
 
@@ -1523,8 +1514,7 @@ namespace GALLERIO
 
                 public static Classes.Roly Get_one_Roly(int ID_Roly, ObservableCollection<Classes.Roly> All_Roly)
                 {
-                    Classes.Roly dol = All_Roly.First(item => item.IDr == ID_Roly);
-                    return dol;
+                    return All_Roly.First(item => item.IDr == ID_Roly);
                 }
             }
 
@@ -1556,8 +1546,7 @@ namespace GALLERIO
 
                         if (row["EdIzm_Type01"].ToString() != "")
                         {
-                            Classes.EdIzm id = Functions.GET.Get_EdIzm.Get_one_EdIzm(int.Parse(row["EdIzm_Type01"].ToString()), EdIzms);
-                            Namee = id.Namee;
+                            Namee = Functions.GET.Get_EdIzm.Get_one_EdIzm(int.Parse(row["EdIzm_Type01"].ToString()), EdIzms).Namee;
 
                             Supernamem = Supernamem + " " + Namee;
                         }
@@ -1616,14 +1605,12 @@ namespace GALLERIO
 
                 public static Classes.Material Get_one_Material(int ID_Material, ObservableCollection<Classes.Material> All_Material)
                 {
-                    Classes.Material Mat = All_Material.First(item => item.IDm == ID_Material);
-                    return Mat;
+                    return All_Material.First(item => item.IDm == ID_Material);
                 }
 
                 public static Classes.IspMat Get_one_IspMat(int ID_IspMat, ObservableCollection<Classes.IspMat> All_IspMat)
                 {
-                    Classes.IspMat ispMat = All_IspMat.First(item => item.IDispmat == ID_IspMat);
-                    return ispMat;
+                    return All_IspMat.First(item => item.IDispmat == ID_IspMat);
                 }
             }
 
@@ -1662,8 +1649,7 @@ namespace GALLERIO
 
                 public static Classes.Category Get_one_UricsObjectsCategory(int ID_UricsObjectsCategory, ObservableCollection<Classes.Category> All_UricsObjectsCategory)
                 {
-                    Classes.Category uoc = All_UricsObjectsCategory.First(item => item.IDuoc == ID_UricsObjectsCategory);
-                    return uoc;
+                    return All_UricsObjectsCategory.First(item => item.IDuoc == ID_UricsObjectsCategory);
                 }
 
                 public static ObservableCollection<Classes.Category> Get_FizicsObjectsCategory(int ID_Urics_Objects)
@@ -1695,8 +1681,7 @@ namespace GALLERIO
 
                 public static Classes.Category Get_one_FizicsObjectsCategory(int ID_FizicsObjectsCategory, ObservableCollection<Classes.Category> All_FizicsObjectsCategory)
                 {
-                    Classes.Category fuoc = All_FizicsObjectsCategory.First(item => item.IDuoc == ID_FizicsObjectsCategory);
-                    return fuoc;
+                    return All_FizicsObjectsCategory.First(item => item.IDuoc == ID_FizicsObjectsCategory);
                 }
             }
 
@@ -1745,9 +1730,7 @@ namespace GALLERIO
 
                 public static Classes.Shablon Get_One_OGR_Shablon(int id_shablon, ObservableCollection<Classes.Shablon> all_OGR_Shablon)
                 {
-                    Classes.Shablon shablon = all_OGR_Shablon.FirstOrDefault(item => item.IDs == id_shablon);
-
-                    return shablon;
+                    return all_OGR_Shablon.FirstOrDefault(item => item.IDs == id_shablon);
                 }
 
                 /// <summary>
@@ -1792,9 +1775,7 @@ namespace GALLERIO
 
                 public static Classes.Shablon Get_One_AVK_Shablon(int id_shablon, ObservableCollection<Classes.Shablon> all_AVK_Shablon)
                 {
-                    Classes.Shablon shablon = all_AVK_Shablon.FirstOrDefault(item => item.IDs == id_shablon);
-
-                    return shablon;
+                    return all_AVK_Shablon.FirstOrDefault(item => item.IDs == id_shablon);
                 }
             }
 
@@ -1827,15 +1808,12 @@ namespace GALLERIO
                 /// </summary>
                 public static Classes.Normativ Get_One_Normativ(int id_Normativ, ObservableCollection<Classes.Normativ> all_Normativ)
                 {
-                    Classes.Normativ Normativ = all_Normativ.FirstOrDefault(item => item.IDn == id_Normativ);
-
-                    return Normativ;
+                    return all_Normativ.FirstOrDefault(item => item.IDn == id_Normativ);
                 }
 
                 public static Classes.IspNorm Get_one_IspNorm(int ID_IspNorm, ObservableCollection<Classes.IspNorm> All_IspNorm)
                 {
-                    Classes.IspNorm ispNorm = All_IspNorm.First(item => item.IDispnorm == ID_IspNorm);
-                    return ispNorm;
+                    return All_IspNorm.First(item => item.IDispnorm == ID_IspNorm);
                 }
             }
 
@@ -1843,8 +1821,7 @@ namespace GALLERIO
             {
                 public static Classes.IspSogl Get_one_IspSogl(int ID_IspSogl, ObservableCollection<Classes.IspSogl> All_IspSogl)
                 {
-                    Classes.IspSogl ispSogl = All_IspSogl.First(item => item.IDispsogl == ID_IspSogl);
-                    return ispSogl;
+                    return All_IspSogl.First(item => item.IDispsogl == ID_IspSogl);
                 }
             }
 
@@ -1852,8 +1829,7 @@ namespace GALLERIO
             {
                 public static Classes.IspShema Get_one_IspShema(int ID_IspShema, ObservableCollection<Classes.IspShema> All_IspShema)
                 {
-                    Classes.IspShema ispShema = All_IspShema.First(item => item.IDispshema == ID_IspShema);
-                    return ispShema;
+                    return All_IspShema.First(item => item.IDispshema == ID_IspShema);
                 }
             }
 
@@ -1861,8 +1837,7 @@ namespace GALLERIO
             {
                 public static Classes.IspExpert Get_one_IspExpert(int ID_IspExpert, ObservableCollection<Classes.IspExpert> All_IspExpert)
                 {
-                    Classes.IspExpert ispExpert = All_IspExpert.First(item => item.IDispexpert == ID_IspExpert);
-                    return ispExpert;
+                    return All_IspExpert.First(item => item.IDispexpert == ID_IspExpert);
                 }
             }
 
@@ -1870,8 +1845,7 @@ namespace GALLERIO
             {
                 public static Classes.IspIspit Get_one_IspIspit(int ID_IspIspit, ObservableCollection<Classes.IspIspit> All_IspIspit)
                 {
-                    Classes.IspIspit ispIspit = All_IspIspit.First(item => item.IDispispit == ID_IspIspit);
-                    return ispIspit;
+                    return All_IspIspit.First(item => item.IDispispit == ID_IspIspit);
                 }
             }
 
@@ -1910,9 +1884,7 @@ namespace GALLERIO
 
                 public static Classes.RRD_List Get_One_RRD_List(int id_RRD_List, ObservableCollection<Classes.RRD_List> all_RRD_List)
                 {
-                    Classes.RRD_List rrd_list = all_RRD_List.FirstOrDefault(item => item.IDl == id_RRD_List);
-
-                    return rrd_list;
+                    return all_RRD_List.FirstOrDefault(item => item.IDl == id_RRD_List);
                 }
             }
 
@@ -1920,28 +1892,20 @@ namespace GALLERIO
             {
                 public static Classes.Soglasovanie Get_One_RazdelSoglasovanie(int id_Soglasovanie, ObservableCollection<Classes.Soglasovanie> all_Soglasovanie)
                 {
-                    Classes.Soglasovanie Soglasovanie = all_Soglasovanie.FirstOrDefault(item => item.IDsogl == id_Soglasovanie);
-
-                    return Soglasovanie;
+                    return all_Soglasovanie.FirstOrDefault(item => item.IDsogl == id_Soglasovanie);
                 }
 
                 public static Classes.Ispitanie Get_One_RazdelIspitanie(int id_Ispitanie, ObservableCollection<Classes.Ispitanie> all_Ispitanie)
                 {
-                    Classes.Ispitanie Ispitanie = all_Ispitanie.FirstOrDefault(item => item.IDispitanie == id_Ispitanie);
-
-                    return Ispitanie;
+                    return all_Ispitanie.FirstOrDefault(item => item.IDispitanie == id_Ispitanie);
                 }
                 public static Classes.Expertiza Get_One_RazdelExpertiza(int id_Expertiza, ObservableCollection<Classes.Expertiza> all_Expertiza)
                 {
-                    Classes.Expertiza Expertiza = all_Expertiza.FirstOrDefault(item => item.IDexpert == id_Expertiza);
-
-                    return Expertiza;
+                    return all_Expertiza.FirstOrDefault(item => item.IDexpert == id_Expertiza);
                 }
                 public static Classes.Shema Get_One_RazdelShema(int id_Shema, ObservableCollection<Classes.Shema> all_Shema)
                 {
-                    Classes.Shema Shema = all_Shema.FirstOrDefault(item => item.IDshem == id_Shema);
-
-                    return Shema;
+                    return all_Shema.FirstOrDefault(item => item.IDshem == id_Shema);
                 }
 
                 /// <summary>

@@ -84,8 +84,7 @@ namespace GALLERIO
                 /// </summary>
                 public static Classes.Pasp Get_one_Pasp(int ID_Pasp, ObservableCollection<Classes.Pasp> all_pasps)
                 {
-                    Classes.Pasp pasp = all_pasps.First(item => item.IDpasp == ID_Pasp);
-                    return pasp;
+                    return all_pasps.First(item => item.IDpasp == ID_Pasp);
                 }
             }
         }

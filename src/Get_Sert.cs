@@ -76,8 +76,7 @@ namespace GALLERIO
                 /// </summary>
                 public static Classes.Sert Get_one_Serts(int ID_Sert, ObservableCollection<Classes.Sert> all_serts)
                 {
-                    Classes.Sert sert = all_serts.First(item => item.IDsert == ID_Sert);
-                    return sert;
+                    return all_serts.First(item => item.IDsert == ID_Sert);
                 }
             }
         }
