@@ -150,7 +150,7 @@ namespace GALLERIO
                                 rowm["Type09"].ToString(), rowm["Type10"].ToString(), rowm["GOST"].ToString(), rowm["TU"].ToString(), (rowm["EdIzm_Type01"].ToString() == "" ? 0 : int.Parse(rowm["EdIzm_Type01"].ToString())), AllType,
                                 int.Parse(row["EdIzm"].ToString()), AllTypeNameEdIzm, AllType, row["Osmotr"].ToString(), row["Svoystva"].ToString(), int.Parse(row["ID_ListRRD"].ToString()), row["Nomer"].ToString(), row["Serial"].ToString(),
                                 row["Nomnumb"].ToString(), row["Comment"].ToString(), new ObservableCollection<Classes.Pasp>(Get_ChildSootDocs.GetList_ChildSootDocs("12", row["ID"].ToString(), "21").Select(id => Get_Pasp.Get_one_Pasp(id, all_pasp))),
-                                new ObservableCollection<Classes.Sert>(Get_ChildSootDocs.GetList_ChildSootDocs("12", row["ID"].ToString(), "23").Select(id => Get_Sert.Get_one_Serts(id, all_sert))));
+                                new ObservableCollection<Classes.Sert>(Get_ChildSootDocs.GetList_ChildSootDocs("12", row["ID"].ToString(), "23").Select(id => Get_Sert.Get_one_Sert(id, all_sert))));
 
                             AVKList.Add(avk1);
                         }

@@ -170,7 +170,7 @@ namespace GALLERIO
                         //------------------------------------------------------------------------------------------------
 
                         //Сертификаты+++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++++
-                        foreach (Classes.Sert el in Get_ChildSootDocs.GetList_ChildSootDocs("12", aVK.IDavk.ToString(), "23").Select(id => Get_Sert.Get_one_Serts(id, serts)))
+                        foreach (Classes.Sert el in Get_ChildSootDocs.GetList_ChildSootDocs("12", aVK.IDavk.ToString(), "23").Select(id => Get_Sert.Get_one_Sert(id, serts)))
                         {
                             DataRow dataRow = dt.NewRow();
 
@@ -2299,16 +2299,16 @@ namespace GALLERIO
                     {
                         // Get_One_RazdelSoglasovanie returns null when the ID is not among this
                         // RRD's records, and reading the result then throws.
-                        Classes.Soglasovanie soglasoavnieT = Get_One_RazdelSoglasovanie(int.Parse(row["ID_Norm"].ToString()), all_Soglasovanie);
+                        Classes.Soglasovanie soglasovanieT = Get_One_RazdelSoglasovanie(int.Parse(row["ID_Norm"].ToString()), all_Soglasovanie);
                         ispSogls.Add(new Classes.IspSogl()
                         {
                             IDispsogl = int.Parse(row["ID"].ToString()),
                             ID_Soglispsogl = int.Parse(row["ID_Norm"].ToString()),
                             ID_OGR_SELECTispsogl = int.Parse(row["ID_OGR_SELECT"].ToString()),
-                            Nameispsogl = soglasoavnieT.Namesogl,
-                            Nomerispsogl = soglasoavnieT.Nomersogl,
-                            Dataispsogl = soglasoavnieT.Datasogl,
-                            Filesispsogl = soglasoavnieT.Filessogl
+                            Nameispsogl = soglasovanieT.Namesogl,
+                            Nomerispsogl = soglasovanieT.Nomersogl,
+                            Dataispsogl = soglasovanieT.Datasogl,
+                            Filesispsogl = soglasovanieT.Filessogl
                         });
                     }
 

@@ -64,7 +64,7 @@ namespace GALLERIO
 
                         foreach (int ID_Sert in IDs)
                         {
-                            serts.Add(Get_one_Serts(ID_Sert, all_serts));
+                            serts.Add(Get_one_Sert(ID_Sert, all_serts));
                         }
                     }
 
@@ -74,7 +74,7 @@ namespace GALLERIO
                 /// <summary>
                 /// Throws when the certificate ID is missing from all_serts.
                 /// </summary>
-                public static Classes.Sert Get_one_Serts(int ID_Sert, ObservableCollection<Classes.Sert> all_serts)
+                public static Classes.Sert Get_one_Sert(int ID_Sert, ObservableCollection<Classes.Sert> all_serts)
                 {
                     return all_serts.First(item => item.IDsert == ID_Sert);
                 }
