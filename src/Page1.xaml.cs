@@ -154,7 +154,7 @@ namespace GALLERIO
         /// their own branch. The rest set tabl, fill_1/fill_2 for INSERT or fill_3 for UPDATE, and
         /// share the statement at the end.
         /// </summary>
-        private void OK_Add_Project(object sender, RoutedEventArgs e)
+        private void OK_Save(object sender, RoutedEventArgs e)
         {
             string tabl = "Projects", fill_1 = "", fill_2 = "", fill_3 = "", fill_4 = "";
             if (Type_Int == 1)
