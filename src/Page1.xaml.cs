@@ -468,34 +468,34 @@ namespace GALLERIO
             {
                 if (TB_Short.Text.Length == 0) { return; }
                 if (TB_Short_Second.Text.Length == 0) { return; }
-                string vred1 = Esc(TB_Short.Text);
-                string vred2 = Esc(TB_Short_Second.Text);
-                string datodi2 = DP_00.SelectedDate.ToString();
-                int isnot1 = 0;
+                string name = Esc(TB_Short.Text);
+                string nomer = Esc(TB_Short_Second.Text);
+                string dateOT = DP_00.SelectedDate.ToString();
+                int trigDateOT = 0;
                 // Each check box is stored as 1 or 0 next to the value it turns on: TrigDateOT,
                 // TrigDateDO and TrigV.
                 if ((bool)CHB_01.IsChecked)
                 {
-                    isnot1 = 1;
+                    trigDateOT = 1;
                 }
-                string datptd1 = DP_01.SelectedDate.ToString();
+                string dateDO = DP_01.SelectedDate.ToString();
                 // An empty date falls back to DP_01.DisplayDateStart, so DateDO always receives
                 // some value.
-                if (datptd1 == "")
+                if (dateDO == "")
                 {
-                    datptd1 = DP_01.DisplayDateStart.ToString();
+                    dateDO = DP_01.DisplayDateStart.ToString();
                 }
-                int isnot2 = 0;
+                int trigDateDO = 0;
                 if ((bool)CHB_02.IsChecked)
                 {
-                    isnot2 = 1;
+                    trigDateDO = 1;
                 }
                 // An empty quantity is saved as 0, the page's default.
-                double.TryParse(TB_002.Text, out double pro_1);
-                int isnot3 = 0;
+                double.TryParse(TB_002.Text, out double volume);
+                int trigV = 0;
                 if ((bool)CHB_03.IsChecked)
                 {
-                    isnot3 = 1;
+                    trigV = 1;
                 }
                 string kommenta = Esc(TB_003.Text);
 
@@ -503,10 +503,10 @@ namespace GALLERIO
                 if (Red_Int == 0)
                 {
                     fill_1 = "Name, Nomer, DateOT, TrigDateOT, DateDO, TrigDateDO, V, TrigV, Comment";
-                    fill_2 = "'" + vred1 + "', '" + vred2 + "', '" + datodi2 + "', " + isnot1.ToString() + ", '" + datptd1 + "', " +
-                              isnot2.ToString() + ", " + pro_1.ToString().Replace(",", ".") + ", " + isnot3.ToString() + ", '" + kommenta + "'";
-                    string vipol22 = "INSERT INTO " + tabl + "(" + fill_1 + ") VALUES (" + fill_2 + "); ";
-                    int r = int.Parse(Get.Insert_Get_Identity(Perem.con, vipol22));
+                    fill_2 = "'" + name + "', '" + nomer + "', '" + dateOT + "', " + trigDateOT.ToString() + ", '" + dateDO + "', " +
+                              trigDateDO.ToString() + ", " + volume.ToString().Replace(",", ".") + ", " + trigV.ToString() + ", '" + kommenta + "'";
+                    string vipolnenie = "INSERT INTO " + tabl + "(" + fill_1 + ") VALUES (" + fill_2 + "); ";
+                    int r = int.Parse(Get.Insert_Get_Identity(Perem.con, vipolnenie));
                     for_new_files(r);
                     Class1.is_new = Type_Int;
                     var parent = (NavigationWindow)this.Parent;
@@ -516,8 +516,8 @@ namespace GALLERIO
                 else
                 {
                     Update_for_new_files(Red_Int);
-                    fill_3 = "Name = '" + vred1 + "', Nomer = '" + vred2 + "', DateOT = '" + datodi2 + "', TrigDateOT = " + isnot1.ToString() + ", DateDO = '" + datptd1 + "', TrigDateDO = "
-                         + isnot2.ToString() + ", V = " + pro_1.ToString().Replace(",", ".") + ", TrigV = " + isnot3.ToString() + ", Comment = '" + kommenta + "'";
+                    fill_3 = "Name = '" + name + "', Nomer = '" + nomer + "', DateOT = '" + dateOT + "', TrigDateOT = " + trigDateOT.ToString() + ", DateDO = '" + dateDO + "', TrigDateDO = "
+                         + trigDateDO.ToString() + ", V = " + volume.ToString().Replace(",", ".") + ", TrigV = " + trigV.ToString() + ", Comment = '" + kommenta + "'";
                 }
             }
 
@@ -535,30 +535,30 @@ namespace GALLERIO
             {
                 if (TB_Short.Text.Length == 0) { return; }
                 if (TB_Short_Second.Text.Length == 0) { return; }
-                string vred1 = Esc(TB_Short.Text);
-                string vred2 = Esc(TB_Short_Second.Text);
-                string datodi2 = DP_00.SelectedDate.ToString();
-                int isnot1 = 0;
+                string name = Esc(TB_Short.Text);
+                string nomer = Esc(TB_Short_Second.Text);
+                string dateOT = DP_00.SelectedDate.ToString();
+                int trigDateOT = 0;
                 if ((bool)CHB_01.IsChecked)
                 {
-                    isnot1 = 1;
+                    trigDateOT = 1;
                 }
-                string datptd1 = DP_01.SelectedDate.ToString();
-                if (datptd1 == "")
+                string dateDO = DP_01.SelectedDate.ToString();
+                if (dateDO == "")
                 {
-                    datptd1 = DP_01.DisplayDateStart.ToString();
+                    dateDO = DP_01.DisplayDateStart.ToString();
                 }
-                int isnot2 = 0;
+                int trigDateDO = 0;
                 if ((bool)CHB_02.IsChecked)
                 {
-                    isnot2 = 1;
+                    trigDateDO = 1;
                 }
                 // An empty quantity is saved as 0, the page's default.
-                double.TryParse(TB_002.Text, out double pro_1);
-                int isnot3 = 0;
+                double.TryParse(TB_002.Text, out double volume);
+                int trigV = 0;
                 if ((bool)CHB_03.IsChecked)
                 {
-                    isnot3 = 1;
+                    trigV = 1;
                 }
                 string kommenta = Esc(TB_003.Text);
 
@@ -566,10 +566,10 @@ namespace GALLERIO
                 if (Red_Int == 0)
                 {
                     fill_1 = "Name, Nomer, DateOT, TrigDateOT, DateDO, TrigDateDO, V, TrigV, Comment";
-                    fill_2 = "'" + vred1 + "', '" + vred2 + "', '" + datodi2 + "', " + isnot1.ToString() + ", '" + datptd1 + "', " +
-                              isnot2.ToString() + ", " + pro_1.ToString().Replace(",", ".") + ", " + isnot3.ToString() + ", '" + kommenta + "'";
-                    string vipol22 = "INSERT INTO " + tabl + "(" + fill_1 + ") VALUES (" + fill_2 + "); ";
-                    int r = int.Parse(Get.Insert_Get_Identity(Perem.con, vipol22));
+                    fill_2 = "'" + name + "', '" + nomer + "', '" + dateOT + "', " + trigDateOT.ToString() + ", '" + dateDO + "', " +
+                              trigDateDO.ToString() + ", " + volume.ToString().Replace(",", ".") + ", " + trigV.ToString() + ", '" + kommenta + "'";
+                    string vipolnenie = "INSERT INTO " + tabl + "(" + fill_1 + ") VALUES (" + fill_2 + "); ";
+                    int r = int.Parse(Get.Insert_Get_Identity(Perem.con, vipolnenie));
                     int type22 = Type_Int;
                     for_new_files(r);
                     Class1.is_new = Type_Int;
@@ -605,8 +605,8 @@ namespace GALLERIO
                     }
 
                     tabl = "Sert";
-                    fill_3 = "Name = '" + vred1 + "', Nomer = '" + vred2 + "', DateOT = '" + datodi2 + "', TrigDateOT = " + isnot1.ToString() + ", DateDO = '" + datptd1 + "', TrigDateDO = "
-                         + isnot2.ToString() + ", V = " + pro_1.ToString().Replace(",", ".") + ", TrigV = " + isnot3.ToString() + ", Comment = '" + kommenta + "'";
+                    fill_3 = "Name = '" + name + "', Nomer = '" + nomer + "', DateOT = '" + dateOT + "', TrigDateOT = " + trigDateOT.ToString() + ", DateDO = '" + dateDO + "', TrigDateDO = "
+                         + trigDateDO.ToString() + ", V = " + volume.ToString().Replace(",", ".") + ", TrigV = " + trigV.ToString() + ", Comment = '" + kommenta + "'";
                 }
             }
             if (Type_Int == 24)
