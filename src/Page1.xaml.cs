@@ -316,8 +316,8 @@ namespace GALLERIO
                 if (!double.TryParse(TB_Short_Second.Text, out double tb0)) { return; }
                 int cb3 = int.Parse(((ComboBoxItem)CB_3.SelectedValue).Name.Substring(3));
                 string dp1 = DP_01.SelectedDate.ToString(); string cb4 = Esc(CB_4.Text); string cb5 = Esc(CB_5.Text);
-                var itemmm = (ComboBoxItem)CB_6.SelectedValue;
-                int cb6 = 0; if (itemmm != null) { cb6 = int.Parse(itemmm.Name.Substring(3)); }
+                var cb6Item = (ComboBoxItem)CB_6.SelectedValue;
+                int cb6 = 0; if (cb6Item != null) { cb6 = int.Parse(cb6Item.Name.Substring(3)); }
 
                 string tb5 = Esc(TB_005.Text); string tb6 = Esc(TB_006.Text); string tb7 = Esc(TB_007.Text); string tb8 = Esc(TB_008.Text);
 

@@ -662,7 +662,7 @@ namespace My
             page1.Height = 100;
         }
 
-        public static void Page1_FizicsObjects(GALLERIO.Page1 page1, UricsObjects uiricsObjects, ObservableCollection<UricsProject> LV_Urics_Projects)
+        public static void Page1_FizicsObjects(GALLERIO.Page1 page1, UricsObjects uricsObjects, ObservableCollection<UricsProject> LV_Urics_Projects)
         {
             Page1_Clear(page1);
             page1.CB_1.Visibility = Visibility.Visible;
@@ -673,10 +673,10 @@ namespace My
 
             // With no object given, only the empty CB_1 and its label are shown, and the height
             // stays unchanged.
-            if (uiricsObjects == null) { return; }
+            if (uricsObjects == null) { return; }
             // This looks up the project link for the object's organization in the list passed in,
             // then loads the people attached to that link.
-            GALLERIO.Classes.UricsProject up = (GALLERIO.Classes.UricsProject)Functions.GET.Get_Urics.Get_one_Urics_Projects_IDu(uiricsObjects.IDu, LV_Urics_Projects);
+            GALLERIO.Classes.UricsProject up = (GALLERIO.Classes.UricsProject)Functions.GET.Get_Urics.Get_one_Urics_Projects_IDu(uricsObjects.IDu, LV_Urics_Projects);
             ObservableCollection<Fizics_UricsProject> V2 = Functions.GET.Get_Fizic.Fizics_UricsProjects(up.IDup);
 
             foreach (Fizics_UricsProject f in V2)
