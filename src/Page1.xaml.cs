@@ -813,7 +813,7 @@ namespace GALLERIO
             {
                 if (dtr["ID"].ToString() == "0")
                 {
-                    string vipolnenie = "INSERT INTO Soot_Docs (Type_Parent, ID_Parent, Type_Child, ID_Child) VALUES (12, " + ID.ToString() + ", " + dtr["Type_Child"].ToString() + ", " + dtr["ID_Child"].ToString() + ");";
+                    string vipolnenie = "INSERT INTO Soot_Docs (Type_Parent, ID_Parent, Type_Child, ID_Child) VALUES (12, " + ID + ", " + dtr["Type_Child"].ToString() + ", " + dtr["ID_Child"].ToString() + ");";
                     Get.Vipolnit(Perem.con, vipolnenie);
                 }
             }
