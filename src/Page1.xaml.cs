@@ -570,7 +570,6 @@ namespace GALLERIO
                               trigDateDO.ToString() + ", " + volume.ToString().Replace(",", ".") + ", " + trigV.ToString() + ", '" + kommenta + "'";
                     string vipolnenie = "INSERT INTO " + tabl + "(" + fill_1 + ") VALUES (" + fill_2 + "); ";
                     int r = int.Parse(Get.Insert_Get_Identity(Perem.con, vipolnenie));
-                    int type22 = Type_Int;
                     for_new_files(r);
                     Class1.is_new = Type_Int;
                     var parent = (NavigationWindow)this.Parent;
@@ -618,7 +617,6 @@ namespace GALLERIO
             if (Type_Int == 25)
             {
                 if (TB_Long.Text.Length == 0) { return; }
-                string k_verh = TB_Long.Text;
                 if (Red_Int == 0)
                 {
                     OGR_SELECT ogrosmotr = new OGR_SELECT() { IDzogr = 0, ID_OGRzogr = Cat_Int, IDTypeRabotzogr = 0, IspMatzogr = 0, IspNormzogr = 0, IspPrilzogr = 0, IspShemzogr = 0, Rabotazogr = TB_Long.Text, Startzogr = "", Stopzogr = "",
@@ -1106,8 +1104,7 @@ namespace GALLERIO
             {
 
                 System.Windows.Forms.OpenFileDialog omf1 = new System.Windows.Forms.OpenFileDialog();
-                string desktop1 = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
-                omf1.InitialDirectory = desktop1;
+                omf1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
                 omf1.Title = "Выберите или введите имя файла";
                 omf1.Filter = "Файл Excel или Word (*.xlsx;*.xlsm;*.xls;*.xlm;*.doc;*.docx)|*.xlsx;*.xlsm;*.xls;*.xlm;*.doc;*.docx";
                 omf1.FileName = "";
@@ -1187,8 +1184,7 @@ namespace GALLERIO
             {
 
                 System.Windows.Forms.OpenFileDialog omf1 = new System.Windows.Forms.OpenFileDialog();
-                string desktop1 = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
-                omf1.InitialDirectory = desktop1;
+                omf1.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
                 omf1.Title = "Выберите или введите имя файла";
                 omf1.Filter = "Файл Excel или Word (*.xlsx;*.xlsm;*.xls;*.xlm;*.doc;*.docx)|*.xlsx;*.xlsm;*.xls;*.xlm;*.doc;*.docx";
                 omf1.FileName = "";

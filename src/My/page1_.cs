@@ -677,9 +677,7 @@ namespace My
             // This looks up the project link for the object's organization in the list passed in,
             // then loads the people attached to that link.
             GALLERIO.Classes.UricsProject up = Functions.GET.Get_Urics.Get_one_Urics_Projects_IDu(uricsObjects.IDu, LV_Urics_Projects);
-            ObservableCollection<Fizics_UricsProject> V2 = Functions.GET.Get_Fizic.Fizics_UricsProjects(up.IDup);
-
-            foreach (Fizics_UricsProject f in V2)
+            foreach (Fizics_UricsProject f in Functions.GET.Get_Fizic.Fizics_UricsProjects(up.IDup))
             {
                 {
                     ComboBoxItem item = new ComboBoxItem();
