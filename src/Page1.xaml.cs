@@ -1007,9 +1007,9 @@ namespace GALLERIO
         public void Red_Spisok_Sopr(object sender, RoutedEventArgs e)
         {
             MenuItem m = (MenuItem)sender;
-            ContextMenu ss = (ContextMenu)m.Parent;
-            string NCP = ss.Name;
-            if (NCP == "CM_Pasp" || NCP == "CM_Sert" || NCP == "CM_Prikaz" || NCP == "CM_Shem_Podbor" || NCP == "CM_Soglasovanie_Podbor" || NCP == "CM_Expertiza_Podbor" || NCP == "CM_Ispitanie_Podbor")
+            ContextMenu menu = (ContextMenu)m.Parent;
+            string menuName = menu.Name;
+            if (menuName == "CM_Pasp" || menuName == "CM_Sert" || menuName == "CM_Prikaz" || menuName == "CM_Shem_Podbor" || menuName == "CM_Soglasovanie_Podbor" || menuName == "CM_Expertiza_Podbor" || menuName == "CM_Ispitanie_Podbor")
             {
                 // All document kinds share the same file window. It edits ListFiles directly, and
                 // the changes are saved with the record on OK.
@@ -1018,44 +1018,44 @@ namespace GALLERIO
                 w1.Start(Perem.con, false,System.IO.Directory.GetCurrentDirectory()+"\\Files\\");
                 w1.Show();
             }
-            if (ss.Name == "CM_Pasp_AVK")
+            if (menu.Name == "CM_Pasp_AVK")
             {
                 // Opens a picker page of type 22 for this inspection. It gets the same DS object,
                 // so links it adds appear here.
                 NavigationWindow win1 = new NavigationWindow();
-                Page1 page1_ = new Page1();
-                page1_.MW = MW;
-                page1_.Red_Int = Red_Int;
-                page1_.Type_Int = 22;
-                page1_.DS = DS;
-                My.page1_.Page1_Pasp_Podbor(page1_, MW);
+                Page1 picker = new Page1();
+                picker.MW = MW;
+                picker.Red_Int = Red_Int;
+                picker.Type_Int = 22;
+                picker.DS = DS;
+                My.page1_.Page1_Pasp_Podbor(picker, MW);
                 win1.ResizeMode = ResizeMode.CanResizeWithGrip;
                 Razdel razdel = (Razdel)MW.LV_Razdels.SelectedItem;
                 // The section comes from the main window's selection, which must not be empty.
-                page1_.RRD_Int = razdel.ID;
+                picker.RRD_Int = razdel.ID;
                 win1.SizeToContent = SizeToContent.WidthAndHeight;
-                win1.Content = page1_;
+                win1.Content = picker;
                 win1.WindowStartupLocation = WindowStartupLocation.CenterOwner;
                 win1.Show();
             }
-            if (ss.Name == "CM_Sert_AVK")
+            if (menu.Name == "CM_Sert_AVK")
             {
                 NavigationWindow win1 = new NavigationWindow();
-                Page1 page1_ = new Page1();
-                page1_.MW = MW;
-                page1_.Red_Int = Red_Int;
-                page1_.Type_Int = 24;
-                page1_.DS = DS;
-                My.page1_.Page1_Sert_Podbor(page1_, MW);
+                Page1 picker = new Page1();
+                picker.MW = MW;
+                picker.Red_Int = Red_Int;
+                picker.Type_Int = 24;
+                picker.DS = DS;
+                My.page1_.Page1_Sert_Podbor(picker, MW);
                 win1.ResizeMode = ResizeMode.CanResizeWithGrip;
                 Razdel razdel = (Razdel)MW.LV_Razdels.SelectedItem;
-                page1_.RRD_Int = razdel.ID;
+                picker.RRD_Int = razdel.ID;
                 win1.SizeToContent = SizeToContent.WidthAndHeight;
-                win1.Content = page1_;
+                win1.Content = picker;
                 win1.WindowStartupLocation = WindowStartupLocation.CenterOwner;
                 win1.Show();
             }
-            if (ss.Name == "CM_Pasp_Podbor")
+            if (menu.Name == "CM_Pasp_Podbor")
             {
                 Pasp pa = (Pasp)LV_001.SelectedItem;
                 if (pa == null) { return; }
@@ -1075,7 +1075,7 @@ namespace GALLERIO
                 }
                 LV_001.Items.Remove(pa);
             }
-            if (ss.Name == "CM_Sert_Podbor")
+            if (menu.Name == "CM_Sert_Podbor")
             {
                 Sert se = (Sert)LV_001.SelectedItem;
                 if (se == null) { return; }
