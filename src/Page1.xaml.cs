@@ -74,7 +74,7 @@ namespace GALLERIO
         /// Because IDfiles is written back, calling this twice on the same list does not insert the
         /// same file twice.
         /// </summary>
-        private void for_new_files(int ID_Parent)
+        private void Save_new_files(int ID_Parent)
         {
             foreach (OperFiles.Window1.FilesAll filesAll in ListFiles)
             {
@@ -116,9 +116,9 @@ namespace GALLERIO
         /// be inserted first so they already have IDs. Otherwise their fresh links would not be
         /// found in ListFiles and would be deleted straight away.
         /// </summary>
-        private void Update_for_new_files(int Red_Int)
+        private void Update_files(int Red_Int)
         {
-            for_new_files(Red_Int);
+            Save_new_files(Red_Int);
 
             string vipolnenie = "SELECT ID_Files, ID FROM Files_Soot WHERE Category_Parent = " + Type_Int.ToString() + " AND ID_Parent = " + Red_Int.ToString();
             DataTable dt = Get.Get_Table(Perem.con, vipolnenie);
@@ -248,10 +248,10 @@ namespace GALLERIO
                     fill_1 = "ID_UricsProjects, ID_FizicsAll, ID_DolgnostAll, DateOT, DateDO";
                     fill_2 = Proj_Int.ToString() + ", " + cb1.ToString() + ", " + cb2.ToString() + ", '" + dp1 + "', '" + dp2 + "'";
                     // This kind is written and finished here, so its new ID can be passed to
-                    // for_new_files. The shared INSERT at the end of the method is not reached.
+                    // Save_new_files. The shared INSERT at the end of the method is not reached.
                     string vipolnenie = "INSERT INTO " + tabl + "(" + fill_1 + ") VALUES (" + fill_2 + "); ";
                     int r = int.Parse(Get.Insert_Get_Identity(Perem.con, vipolnenie));
-                    for_new_files(r);
+                    Save_new_files(r);
                     // Class1.is_new carries the saved kind to whoever watches it. The window is
                     // minimized rather than closed, and the code treats that as the signal that
                     // the save is done.
@@ -262,7 +262,7 @@ namespace GALLERIO
                 }
                 else
                 {
-                    Update_for_new_files(Red_Int);
+                    Update_files(Red_Int);
                     fill_3 = "ID_FizicsAll = " + cb1.ToString() + ", ID_DolgnostAll =  " + cb2.ToString() + ", DateOT =  '" + dp1 + "', DateDO =  '" + dp2 + "'";
                     fill_4 = "WHERE ID = " + Red_Int.ToString();
                 }
@@ -507,7 +507,7 @@ namespace GALLERIO
                               trigDateDO.ToString() + ", " + volume.ToString().Replace(",", ".") + ", " + trigV.ToString() + ", '" + kommenta + "'";
                     string vipolnenie = "INSERT INTO " + tabl + "(" + fill_1 + ") VALUES (" + fill_2 + "); ";
                     int r = int.Parse(Get.Insert_Get_Identity(Perem.con, vipolnenie));
-                    for_new_files(r);
+                    Save_new_files(r);
                     Class1.is_new = Type_Int;
                     var parent = (NavigationWindow)this.Parent;
                     parent.WindowState = WindowState.Minimized;
@@ -515,7 +515,7 @@ namespace GALLERIO
                 }
                 else
                 {
-                    Update_for_new_files(Red_Int);
+                    Update_files(Red_Int);
                     fill_3 = "Name = '" + name + "', Nomer = '" + nomer + "', DateOT = '" + dateOT + "', TrigDateOT = " + trigDateOT.ToString() + ", DateDO = '" + dateDO + "', TrigDateDO = "
                          + trigDateDO.ToString() + ", V = " + volume.ToString().Replace(",", ".") + ", TrigV = " + trigV.ToString() + ", Comment = '" + kommenta + "'";
                 }
@@ -570,7 +570,7 @@ namespace GALLERIO
                               trigDateDO.ToString() + ", " + volume.ToString().Replace(",", ".") + ", " + trigV.ToString() + ", '" + kommenta + "'";
                     string vipolnenie = "INSERT INTO " + tabl + "(" + fill_1 + ") VALUES (" + fill_2 + "); ";
                     int r = int.Parse(Get.Insert_Get_Identity(Perem.con, vipolnenie));
-                    for_new_files(r);
+                    Save_new_files(r);
                     Class1.is_new = Type_Int;
                     var parent = (NavigationWindow)this.Parent;
                     parent.WindowState = WindowState.Minimized;
@@ -580,7 +580,7 @@ namespace GALLERIO
                 {
                     // Inserts new files first, so their links already carry IDs before the
                     // stale-link check below runs.
-                    for_new_files(Red_Int);
+                    Save_new_files(Red_Int);
 
                     string vipolnenie = "SELECT ID_Files, ID FROM Files_Soot WHERE Category_Parent = " + Type_Int.ToString() + " AND ID_Parent = " + Red_Int.ToString();
                     DataTable dt = Get.Get_Table(Perem.con, vipolnenie);
@@ -668,7 +668,7 @@ namespace GALLERIO
                     // stored in this one link table.
                     vipolnenie = "INSERT INTO Soot_Docs (Type_Parent, ID_Parent, Type_Child, ID_Child) VALUES (3," + RRD_Int.ToString() + "," + Type_Int.ToString()+ "," + idshem.ToString() + ");";
                     Get.Vipolnit(Perem.con, vipolnenie);
-                    for_new_files(idshem);
+                    Save_new_files(idshem);
                     Class1.is_new = Type_Int;
                     var parent = (NavigationWindow)this.Parent;
                     parent.WindowState = WindowState.Minimized;
@@ -676,7 +676,7 @@ namespace GALLERIO
                 }
                 else
                 {
-                    Update_for_new_files(Red_Int);
+                    Update_files(Red_Int);
                     fill_3 = "Naimenovanie = " + fill_2_1 + ", Na = " + fill_2_2 + ", Nomer = " + fill_2_3 + ", DateOT = " + fill_2_4;
                 }
             }
@@ -695,7 +695,7 @@ namespace GALLERIO
                     int idshem = int.Parse(Get.Insert_Get_Identity(Perem.con, vipolnenie));
                     vipolnenie = "INSERT INTO Soot_Docs (Type_Parent, ID_Parent, Type_Child, ID_Child) VALUES (3," + RRD_Int.ToString() + "," + Type_Int.ToString() + "," + idshem.ToString() + ");";
                     Get.Vipolnit(Perem.con, vipolnenie);
-                    for_new_files(idshem);
+                    Save_new_files(idshem);
                     Class1.is_new = Type_Int;
                     var parent = (NavigationWindow)this.Parent;
                     parent.WindowState = WindowState.Minimized;
@@ -703,7 +703,7 @@ namespace GALLERIO
                 }
                 else
                 {
-                    Update_for_new_files(Red_Int);
+                    Update_files(Red_Int);
                     fill_3 = "Naimenovanie = " + fill_2_1 + ", Nomer = " + fill_2_2 + ", DateOT = " + fill_2_3;
                 }
             }
@@ -722,7 +722,7 @@ namespace GALLERIO
                     int idshem = int.Parse(Get.Insert_Get_Identity(Perem.con, vipolnenie));
                     vipolnenie = "INSERT INTO Soot_Docs (Type_Parent, ID_Parent, Type_Child, ID_Child) VALUES (3," + RRD_Int.ToString() + "," + Type_Int.ToString()  + "," + idshem.ToString() + ");";
                     Get.Vipolnit(Perem.con, vipolnenie);
-                    for_new_files(idshem);
+                    Save_new_files(idshem);
                     Class1.is_new = Type_Int;
                     var parent = (NavigationWindow)this.Parent;
                     parent.WindowState = WindowState.Minimized;
@@ -730,7 +730,7 @@ namespace GALLERIO
                 }
                 else
                 {
-                    Update_for_new_files(Red_Int);
+                    Update_files(Red_Int);
                     fill_3 = "Naimenovanie = " + fill_2_1 + ", Nomer = " + fill_2_2 + ", DateOT = " + fill_2_3;
                 }
             }
@@ -749,7 +749,7 @@ namespace GALLERIO
                     int idshem = int.Parse(Get.Insert_Get_Identity(Perem.con, vipolnenie));
                     vipolnenie = "INSERT INTO Soot_Docs (Type_Parent, ID_Parent, Type_Child, ID_Child) VALUES (3," + RRD_Int.ToString() + "," + Type_Int.ToString() + "," + idshem.ToString() + ");";
                     Get.Vipolnit(Perem.con, vipolnenie);
-                    for_new_files(idshem);
+                    Save_new_files(idshem);
                     Class1.is_new = Type_Int;
                     var parent = (NavigationWindow)this.Parent;
                     parent.WindowState = WindowState.Minimized;
@@ -757,7 +757,7 @@ namespace GALLERIO
                 }
                 else
                 {
-                    Update_for_new_files(Red_Int);
+                    Update_files(Red_Int);
                     fill_3 = "Naimenovanie = " + fill_2_1 + ", Nomer = " + fill_2_2 + ", DateOT = " + fill_2_3;
                 }
             }
