@@ -692,10 +692,10 @@ namespace GALLERIO
                 {
                     fill_2 = fill_2_1 + "," + fill_2_2 + "," + fill_2_3;
                     string vipolnenie = "INSERT INTO " + tabl + "(" + fill_1 + ") VALUES (" + fill_2 + ");";
-                    int idshem = int.Parse(Get.Insert_Get_Identity(Perem.con, vipolnenie));
-                    vipolnenie = "INSERT INTO Soot_Docs (Type_Parent, ID_Parent, Type_Child, ID_Child) VALUES (3," + RRD_Int.ToString() + "," + Type_Int.ToString() + "," + idshem.ToString() + ");";
+                    int idsogl = int.Parse(Get.Insert_Get_Identity(Perem.con, vipolnenie));
+                    vipolnenie = "INSERT INTO Soot_Docs (Type_Parent, ID_Parent, Type_Child, ID_Child) VALUES (3," + RRD_Int.ToString() + "," + Type_Int.ToString() + "," + idsogl.ToString() + ");";
                     Get.Vipolnit(Perem.con, vipolnenie);
-                    Save_new_files(idshem);
+                    Save_new_files(idsogl);
                     Class1.is_new = Type_Int;
                     var parent = (NavigationWindow)this.Parent;
                     parent.WindowState = WindowState.Minimized;
@@ -719,10 +719,10 @@ namespace GALLERIO
                 {
                     fill_2 = fill_2_1 + "," + fill_2_2 + "," + fill_2_3;
                     string vipolnenie = "INSERT INTO " + tabl + "(" + fill_1 + ") VALUES (" + fill_2 + ");";
-                    int idshem = int.Parse(Get.Insert_Get_Identity(Perem.con, vipolnenie));
-                    vipolnenie = "INSERT INTO Soot_Docs (Type_Parent, ID_Parent, Type_Child, ID_Child) VALUES (3," + RRD_Int.ToString() + "," + Type_Int.ToString()  + "," + idshem.ToString() + ");";
+                    int idexpert = int.Parse(Get.Insert_Get_Identity(Perem.con, vipolnenie));
+                    vipolnenie = "INSERT INTO Soot_Docs (Type_Parent, ID_Parent, Type_Child, ID_Child) VALUES (3," + RRD_Int.ToString() + "," + Type_Int.ToString()  + "," + idexpert.ToString() + ");";
                     Get.Vipolnit(Perem.con, vipolnenie);
-                    Save_new_files(idshem);
+                    Save_new_files(idexpert);
                     Class1.is_new = Type_Int;
                     var parent = (NavigationWindow)this.Parent;
                     parent.WindowState = WindowState.Minimized;
@@ -746,10 +746,10 @@ namespace GALLERIO
                 {
                     fill_2 = fill_2_1 + "," + fill_2_2 + "," + fill_2_3;
                     string vipolnenie = "INSERT INTO " + tabl + "(" + fill_1 + ") VALUES (" + fill_2 + ");";
-                    int idshem = int.Parse(Get.Insert_Get_Identity(Perem.con, vipolnenie));
-                    vipolnenie = "INSERT INTO Soot_Docs (Type_Parent, ID_Parent, Type_Child, ID_Child) VALUES (3," + RRD_Int.ToString() + "," + Type_Int.ToString() + "," + idshem.ToString() + ");";
+                    int idispit = int.Parse(Get.Insert_Get_Identity(Perem.con, vipolnenie));
+                    vipolnenie = "INSERT INTO Soot_Docs (Type_Parent, ID_Parent, Type_Child, ID_Child) VALUES (3," + RRD_Int.ToString() + "," + Type_Int.ToString() + "," + idispit.ToString() + ");";
                     Get.Vipolnit(Perem.con, vipolnenie);
-                    Save_new_files(idshem);
+                    Save_new_files(idispit);
                     Class1.is_new = Type_Int;
                     var parent = (NavigationWindow)this.Parent;
                     parent.WindowState = WindowState.Minimized;
