@@ -1228,7 +1228,7 @@ namespace GALLERIO
         /// For inspections, the chosen CB_1 ID is kept as text in DS.DataSetName so that other code
         /// holding DS can read it.
         /// </summary>
-        private void ValueChanged(object sender, SelectionChangedEventArgs e)
+        private void CB_1_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
             if (Type_Int == 12)
             {
