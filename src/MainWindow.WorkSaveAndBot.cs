@@ -94,9 +94,9 @@ namespace GALLERIO
                 // always contains both ends of the range even if the user unmarked them.
                 dateInProject.First().IsSelected = true;
                 dateInProject.Last().IsSelected = true;
-                string SQL_DELETE = "IspDate";
+                string TableName = "IspDate";
                 string Del_Where = Ogr_Selected.IDzogr.ToString();
-                string query = $"DELETE * FROM {SQL_DELETE} WHERE ID_OGR_SELECT = {Del_Where}";
+                string query = $"DELETE * FROM {TableName} WHERE ID_OGR_SELECT = {Del_Where}";
                 // The old date rows are deleted before the loop, so only the dates now marked are
                 // kept. With no date marked except the two ends, exactly two rows are written.
                 Get.Vipolnit(My.Perem.con, query);
@@ -104,7 +104,7 @@ namespace GALLERIO
                 {
                     if (date.IsSelected == true)
                     {
-                        query = $"INSERT INTO {SQL_DELETE} (ISPDATE, ID_OGR_SELECT) VALUES ('{date.Value}', {Ogr_Selected.IDzogr.ToString()})";
+                        query = $"INSERT INTO {TableName} (ISPDATE, ID_OGR_SELECT) VALUES ('{date.Value}', {Ogr_Selected.IDzogr.ToString()})";
                         Get.Vipolnit(My.Perem.con, query);
                     }
                 }
@@ -112,7 +112,7 @@ namespace GALLERIO
             }
             if (contextMenu.Name == "CMenuSaveRabotaMat")
             {
-                string SQL_DELETE = "IspMat";
+                string TableName = "IspMat";
                 string query;
                 ListView LV_OGR_Select_Isp_Mat = LV_OGR_Select_IspMat;
                 List<IspMat> list_LV_OGR_Select_Isp_Mat = new List<IspMat>();
@@ -130,12 +130,12 @@ namespace GALLERIO
                     {
                         // The decimal comma in V is replaced with a point, so a value like 2,5 is
                         // written as 2.5 whatever the culture's separator.
-                        query = $"INSERT INTO {SQL_DELETE} (ID_AVK, ID_OGR_SELECT, V) VALUES ({EditRowDataGrid.ID_AVKispmat.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispmat.ToString()}, '{EditRowDataGrid.Vispmat.ToString().Replace(",", ".")}')";
+                        query = $"INSERT INTO {TableName} (ID_AVK, ID_OGR_SELECT, V) VALUES ({EditRowDataGrid.ID_AVKispmat.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispmat.ToString()}, '{EditRowDataGrid.Vispmat.ToString().Replace(",", ".")}')";
                         EditRowDataGrid.IDispmat = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
                     }
                     else
                     {
-                        query = $"UPDATE {SQL_DELETE} SET ID_AVK = {EditRowDataGrid.ID_AVKispmat.ToString()}, V = '{EditRowDataGrid.Vispmat.ToString().Replace(",", ".")}' WHERE ID = {EditRowDataGrid.IDispmat.ToString()}";
+                        query = $"UPDATE {TableName} SET ID_AVK = {EditRowDataGrid.ID_AVKispmat.ToString()}, V = '{EditRowDataGrid.Vispmat.ToString().Replace(",", ".")}' WHERE ID = {EditRowDataGrid.IDispmat.ToString()}";
                         Get.Vipolnit(My.Perem.con, query);
                     }
                 }
@@ -144,7 +144,7 @@ namespace GALLERIO
             }
             if (contextMenu.Name == "CMenuSaveRabotaShem")
             {
-                string SQL_DELETE = "IspShem";
+                string TableName = "IspShem";
                 string query;
                 ListView LV_OGR_Select_Isp_Shema = LV_OGR_Select_IspShem;
                 List<IspShema> list_LV_OGR_Select_Isp_Shema = new List<IspShema>();
@@ -158,12 +158,12 @@ namespace GALLERIO
                     {
                         // The schema id goes into column ID_Norm; the approval, expert and test
                         // branches also write to ID_Norm in their own tables.
-                        query = $"INSERT INTO {SQL_DELETE} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Shemaispshema.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispshema.ToString()})";
+                        query = $"INSERT INTO {TableName} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Shemaispshema.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispshema.ToString()})";
                         EditRowDataGrid.IDispshema = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
                     }
                     else
                     {
-                        query = $"UPDATE {SQL_DELETE} SET ID_Norm = {EditRowDataGrid.ID_Shemaispshema.ToString()} WHERE ID = {EditRowDataGrid.IDispshema.ToString()}";
+                        query = $"UPDATE {TableName} SET ID_Norm = {EditRowDataGrid.ID_Shemaispshema.ToString()} WHERE ID = {EditRowDataGrid.IDispshema.ToString()}";
                         Get.Vipolnit(My.Perem.con, query);
                     }
                 }
@@ -171,7 +171,7 @@ namespace GALLERIO
             }
             if (contextMenu.Name == "CMenuSaveRabotaNorm")
             {
-                string SQL_DELETE = "IspNorm";
+                string TableName = "IspNorm";
                 string query;
                 ListView LV_OGR_Select_Isp_Norm = LV_OGR_Select_IspNorm;
                 List<IspNorm> list_LV_OGR_Select_Isp_Norm = new List<IspNorm>();
@@ -183,12 +183,12 @@ namespace GALLERIO
                 {
                     if (EditRowDataGrid.IDispnorm == 0)
                     {
-                        query = $"INSERT INTO {SQL_DELETE} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Normispnorm.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispnorm.ToString()})";
+                        query = $"INSERT INTO {TableName} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Normispnorm.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispnorm.ToString()})";
                         EditRowDataGrid.IDispnorm = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
                     }
                     else
                     {
-                        query = $"UPDATE {SQL_DELETE} SET ID_Norm = {EditRowDataGrid.ID_Normispnorm.ToString()} WHERE ID = {EditRowDataGrid.IDispnorm.ToString()}";
+                        query = $"UPDATE {TableName} SET ID_Norm = {EditRowDataGrid.ID_Normispnorm.ToString()} WHERE ID = {EditRowDataGrid.IDispnorm.ToString()}";
                         Get.Vipolnit(My.Perem.con, query);
                     }
                 }
@@ -196,7 +196,7 @@ namespace GALLERIO
             }
             if (contextMenu.Name == "CMenuSaveRabotaSogl")
             {
-                string SQL_DELETE = "IspSogl";
+                string TableName = "IspSogl";
                 string query;
                 ListView LV_OGR_Select_Isp_Sogl = LV_OGR_Select_IspSogl;
                 List<IspSogl> list_LV_OGR_Select_Isp_Sogl = new List<IspSogl>();
@@ -208,12 +208,12 @@ namespace GALLERIO
                 {
                     if (EditRowDataGrid.IDispsogl == 0)
                     {
-                        query = $"INSERT INTO {SQL_DELETE} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Soglispsogl.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispsogl.ToString()})";
+                        query = $"INSERT INTO {TableName} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Soglispsogl.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispsogl.ToString()})";
                         EditRowDataGrid.IDispsogl = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
                     }
                     else
                     {
-                        query = $"UPDATE {SQL_DELETE} SET ID_Norm = {EditRowDataGrid.ID_Soglispsogl.ToString()} WHERE ID = {EditRowDataGrid.IDispsogl.ToString()}";
+                        query = $"UPDATE {TableName} SET ID_Norm = {EditRowDataGrid.ID_Soglispsogl.ToString()} WHERE ID = {EditRowDataGrid.IDispsogl.ToString()}";
                         Get.Vipolnit(My.Perem.con, query);
                     }
                 }
@@ -221,7 +221,7 @@ namespace GALLERIO
             }
             if (contextMenu.Name == "CMenuSaveRabotaExpert")
             {
-                string SQL_DELETE = "IspExpert";
+                string TableName = "IspExpert";
                 string query;
                 ListView LV_OGR_Select_Isp_Expert = LV_OGR_Select_IspExpert;
                 List<IspExpert> list_LV_OGR_Select_Isp_Expert = new List<IspExpert>();
@@ -233,12 +233,12 @@ namespace GALLERIO
                 {
                     if (EditRowDataGrid.IDispexpert == 0)
                     {
-                        query = $"INSERT INTO {SQL_DELETE} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Expertispexpert.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispexpert.ToString()})";
+                        query = $"INSERT INTO {TableName} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Expertispexpert.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispexpert.ToString()})";
                         EditRowDataGrid.IDispexpert = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
                     }
                     else
                     {
-                        query = $"UPDATE {SQL_DELETE} SET ID_Norm = {EditRowDataGrid.ID_Expertispexpert.ToString()} WHERE ID = {EditRowDataGrid.IDispexpert.ToString()}";
+                        query = $"UPDATE {TableName} SET ID_Norm = {EditRowDataGrid.ID_Expertispexpert.ToString()} WHERE ID = {EditRowDataGrid.IDispexpert.ToString()}";
                         Get.Vipolnit(My.Perem.con, query);
                     }
                 }
@@ -246,7 +246,7 @@ namespace GALLERIO
             }
             if (contextMenu.Name == "CMenuSaveRabotaIspit")
             {
-                string SQL_DELETE = "IspIspit";
+                string TableName = "IspIspit";
                 string query;
                 ListView LV_OGR_Select_Isp_Ispit = LV_OGR_Select_IspIspit;
                 List<IspIspit> list_LV_OGR_Select_Isp_Ispit = new List<IspIspit>();
@@ -258,12 +258,12 @@ namespace GALLERIO
                 {
                     if (EditRowDataGrid.IDispispit == 0)
                     {
-                        query = $"INSERT INTO {SQL_DELETE} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Ispitispispit.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispispit.ToString()})";
+                        query = $"INSERT INTO {TableName} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Ispitispispit.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispispit.ToString()})";
                         EditRowDataGrid.IDispispit = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
                     }
                     else
                     {
-                        query = $"UPDATE {SQL_DELETE} SET ID_Norm = {EditRowDataGrid.ID_Ispitispispit.ToString()} WHERE ID = {EditRowDataGrid.IDispispit.ToString()}";
+                        query = $"UPDATE {TableName} SET ID_Norm = {EditRowDataGrid.ID_Ispitispispit.ToString()} WHERE ID = {EditRowDataGrid.IDispispit.ToString()}";
                         Get.Vipolnit(My.Perem.con, query);
                     }
                 }
