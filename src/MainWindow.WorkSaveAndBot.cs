@@ -356,7 +356,7 @@ namespace GALLERIO
             // Errors from polling are shown to the user as serialized JSON in a message box.
             MessageBox.Show(Newtonsoft.Json.JsonConvert.SerializeObject(exception));
         }
-        public void Main()
+        public void StartBot()
         {
             // GetMe is waited on with .Result, so the call blocks until the bot's name comes
             // back.
@@ -378,7 +378,7 @@ namespace GALLERIO
         }
         private void Bot_Start(object sender, RoutedEventArgs e)
         {
-            Main();
+            StartBot();
         }
 
         /// <summary>
