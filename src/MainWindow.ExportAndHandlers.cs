@@ -800,7 +800,7 @@ namespace GALLERIO
             Zapoln_OGR_SELECT_Expert(osel.IDzogr, osel.IspExpert);
             Zapoln_OGR_SELECT_Shem(osel.IDzogr, osel.IspShema);
 
-            ZapolnLV_1( GALLERIO.Functions.GET.Calendar.Get_Short_Calendar(osel.IDzogr));
+            Zapoln_LB_Dates( GALLERIO.Functions.GET.Calendar.Get_Short_Calendar(osel.IDzogr));
 
         }
 

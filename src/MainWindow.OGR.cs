@@ -617,7 +617,7 @@ namespace GALLERIO
         }
         private void BT_Date_OGR_Click(object sender, RoutedEventArgs e)
         {
-            ListBox LB = ListBox1;
+            ListBox LB = LB_Dates;
             var Spisok = (ObservableCollection<DateWithChoiceVM>)LB.ItemsSource ?? new ObservableCollection<DateWithChoiceVM>();
             ObservableCollection<DateWithChoiceVM> NewSpisok = new ObservableCollection<DateWithChoiceVM>();
             // Returns early when the stored first and last entries match the pickers, so the list

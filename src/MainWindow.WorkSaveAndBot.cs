@@ -22,15 +22,15 @@ namespace GALLERIO
     public partial class MainWindow : Window
     {
         /// <summary>
-        /// Fills ListBox1 with the calendar between the range's first and last dates. A non-empty
+        /// Fills LB_Dates with the calendar between the range's first and last dates. A non-empty
         /// collection sets both pickers; an empty one is filled from the pickers, so the caller's
         /// collection gains two entries.
         /// </summary>
-        public void ZapolnLV_1(ObservableCollection<DateTime> startStopDates)
+        public void Zapoln_LB_Dates(ObservableCollection<DateTime> startStopDates)
         {
-            ListBox LV_1 = ListBox1;
+            ListBox LB = LB_Dates;
             // The old source is cleared first, so if a picker has no date the list is left empty.
-            LV_1.ItemsSource = null;
+            LB.ItemsSource = null;
 
             if (startStopDates.Count != 0)
             {
@@ -53,7 +53,7 @@ namespace GALLERIO
                     startStopDates.Add((DateTime)DP_Stop.SelectedDate);
                 }
 
-                LV_1.ItemsSource = Functions.GET.Calendar.Get_Full_Calendar(startStopDates);
+                LB.ItemsSource = Functions.GET.Calendar.Get_Full_Calendar(startStopDates);
             }
         }
         private void DP_Start_DateChange(object sender, SelectionChangedEventArgs e)
@@ -67,7 +67,7 @@ namespace GALLERIO
         {
             DP_Start.DisplayDateEnd = DP_Stop.SelectedDate;
         }
-        private void ClickListBox1(object sender, RoutedEventArgs e)
+        private void Click_LB_Dates(object sender, RoutedEventArgs e)
         {
             // Red marks the date set as changed but not yet saved; saving turns it green.
             Date.Background = Brushes.IndianRed;
@@ -85,9 +85,9 @@ namespace GALLERIO
             // are deleted by their own "Удалить".
             if (contextMenu.Name == "CMenuSaveRabotaDate")
             {
-                // The cast expects ListBox1 to hold the collection set by ZapolnLV_1; a null
+                // The cast expects LB_Dates to hold the collection set by Zapoln_LB_Dates; a null
                 // source means no range was built yet, and nothing is deleted.
-                ObservableCollection<DateWithChoiceVM> dateInProject = (ObservableCollection<DateWithChoiceVM>)ListBox1.ItemsSource;
+                ObservableCollection<DateWithChoiceVM> dateInProject = (ObservableCollection<DateWithChoiceVM>)LB_Dates.ItemsSource;
                 if (dateInProject == null) return;
 
                 // The first and last dates of the range are forced to selected, so the saved set
@@ -278,7 +278,7 @@ namespace GALLERIO
         {
             ListViewItem listViewItem = new ListViewItem();
             listViewItem.Content = message;
-            list_view.Items.Add(listViewItem);
+            LV_BotMessages.Items.Add(listViewItem);
         }
         //------------------------------------------------ Обработчики событий в боте -------------------------------------------//
         // Клик на кнопке Menu //

@@ -257,7 +257,7 @@ namespace GALLERIO
             this.Title = "GALLERIO v" + version;
             // The tab with index 4 is the one shown at startup; reordering the tabs in XAML
             // changes which page opens first.
-            TabControl02.SelectedIndex = 4;
+            TabControl_Main.SelectedIndex = 4;
 
             // Context menus are built only here, once per window. Calling any of these builders
             // again would add a second copy of every item.
