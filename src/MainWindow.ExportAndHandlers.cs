@@ -648,7 +648,7 @@ namespace GALLERIO
             this.ID_Urics_Objects_Category.Text = cat.IDuoc.ToString();
             Zapoln_LV_Fizics_Objects(cat.IDuoc);
         }
-        private void LV_RDDCategory_Select(object sender, SelectionChangedEventArgs e)
+        private void LV_RRDCategory_Select(object sender, SelectionChangedEventArgs e)
         {
             this.ID_RRD_Category.Text = "0";
             Classes.Category cat = (Classes.Category)this.LV_RRD_Category.SelectedItem;
@@ -718,19 +718,19 @@ namespace GALLERIO
             int nomer = 0;
             if (node == null) return;
 
-            foreach (System.Xml.XmlNode xmlAttribute in node)
+            foreach (System.Xml.XmlNode entry in node)
             {
                 // Xml tag + attributes
-                if (xmlAttribute.Name != "entry") continue;
+                if (entry.Name != "entry") continue;
                 nomer++;
 
-                if (xmlAttribute.Attributes.Count > 0)
+                if (entry.Attributes.Count > 0)
                 {
-                    System.Xml.XmlNode attr = xmlAttribute.Attributes.GetNamedItem("name");
+                    System.Xml.XmlNode attr = entry.Attributes.GetNamedItem("name");
                 }
 
                     // Xml values
-                foreach (System.Xml.XmlNode xmlNode in xmlAttribute.ChildNodes)
+                foreach (System.Xml.XmlNode xmlNode in entry.ChildNodes)
                 {
                     snode += "\nNomer " + nomer.ToString() + "\n" + xmlNode.Name + " = " + xmlNode.InnerText;
                 }
