@@ -150,11 +150,11 @@ namespace GALLERIO
             cb.Items.Clear();
             foreach(var item in LV_RazdelSoglasovanie.Items)
             {
-                var norm = (Soglasovanie)item;
+                var sogl = (Soglasovanie)item;
                 ComboBoxItem comboBoxItem = new ComboBoxItem();
-                comboBoxItem.Content = norm.Namesogl + " " + norm.Nomersogl;
-                comboBoxItem.Tag = norm;
-                comboBoxItem.Name = "ID_" + norm.IDsogl.ToString();
+                comboBoxItem.Content = sogl.Namesogl + " " + sogl.Nomersogl;
+                comboBoxItem.Tag = sogl;
+                comboBoxItem.Name = "ID_" + sogl.IDsogl.ToString();
                 cb.Items.Add(comboBoxItem);
             }
             BT_Sogl_OGR.Content = "Добавить";
@@ -400,7 +400,7 @@ namespace GALLERIO
             var avk = (AVK)o.Tag;
             // Gets the AVK id back from the item Name, which Zapoln_OGR_SELECT_Mat_CMB builds as
             // "ID_" plus the id. The 3 is the length of that prefix. Example: "ID_42" gives 42.
-            var e3 = int.Parse(o.Name.Substring(3, o.Name.Length - 3));
+            var ID_AVK = int.Parse(o.Name.Substring(3, o.Name.Length - 3));
             // My.Perem.IspMat_ID works as a mode flag: 0 means add a new row, a positive value is
             // the id of the row being edited. It is reset to 0 after the edit so the next click
             // adds again.
@@ -408,7 +408,7 @@ namespace GALLERIO
             {
                 // New rows get IDispmat = 0, which marks them as not yet stored.
                 // ID_OGR_SELECTispmat is set to the selected record's IDzogr.
-                Spisok.Add(new IspMat { IDispmat = 0, ID_AVKispmat = e3, ID_OGR_SELECTispmat = ID_ZOGR, Vispmat = e2, NameMatispmat = avk.Namem + " " + avk.Namee, EdIzmName = avk.Nameedizm });
+                Spisok.Add(new IspMat { IDispmat = 0, ID_AVKispmat = ID_AVK, ID_OGR_SELECTispmat = ID_ZOGR, Vispmat = e2, NameMatispmat = avk.Namem + " " + avk.Namee, EdIzmName = avk.Nameedizm });
             }
             if (My.Perem.IspMat_ID > 0)
             {
@@ -417,7 +417,7 @@ namespace GALLERIO
                 // flag is reset, so the button stays in edit mode.
                 if (Spis == null) return;
                 Spis.Vispmat = e2;
-                Spis.ID_AVKispmat = e3;
+                Spis.ID_AVKispmat = ID_AVK;
                 Spis.NameMatispmat = avk.Namem + " " + avk.Namee;
                 Spis.EdIzmName = avk.Nameedizm;
                 My.Perem.IspMat_ID = 0;
@@ -465,19 +465,19 @@ namespace GALLERIO
             var ListView = LV_OGR_Select_IspSogl;
             var Spisok = (ObservableCollection<IspSogl>)ListView.ItemsSource;
             var o = (ComboBoxItem)CMB_Sogl_OGR.SelectedValue; if (o == null) return;
-            var norm = (Soglasovanie)o.Tag;
-            var ID_Norm = norm.IDsogl;
+            var sogl = (Soglasovanie)o.Tag;
+            var ID_Sogl = sogl.IDsogl;
             if (My.Perem.IspSogl_ID == 0)
             {
                 // The file references are copied from the chosen approval, so the row carries
                 // everything it needs without another lookup.
                 Spisok.Add(new IspSogl { IDispsogl = 0, 
-                    ID_Soglispsogl = ID_Norm, 
+                    ID_Soglispsogl = ID_Sogl, 
                     ID_OGR_SELECTispsogl = ID_ZOGR, 
-                    Nameispsogl = norm.Namesogl, 
-                    Nomerispsogl = norm.Nomersogl, 
-                    Dataispsogl = norm.Datasogl,
-                    Filesispsogl=norm.Filessogl});
+                    Nameispsogl = sogl.Namesogl, 
+                    Nomerispsogl = sogl.Nomersogl, 
+                    Dataispsogl = sogl.Datasogl,
+                    Filesispsogl=sogl.Filessogl});
             }
             else
             {
@@ -485,11 +485,11 @@ namespace GALLERIO
                 // property change notifications.
                 var Spis = Get_Sogl.Get_one_IspSogl(My.Perem.IspSogl_ID, Spisok);
                 if (Spis == null) return;
-                Spis.ID_Soglispsogl = ID_Norm;
-                Spis.Nameispsogl = norm.Namesogl;
-                Spis.Nomerispsogl = norm.Nomersogl;
-                Spis.Dataispsogl = norm.Datasogl;
-                Spis.Filesispsogl = norm.Filessogl;
+                Spis.ID_Soglispsogl = ID_Sogl;
+                Spis.Nameispsogl = sogl.Namesogl;
+                Spis.Nomerispsogl = sogl.Nomersogl;
+                Spis.Dataispsogl = sogl.Datasogl;
+                Spis.Filesispsogl = sogl.Filessogl;
                 My.Perem.IspSogl_ID = 0;
                 BT_Sogl_OGR.Content = "Добавить";
             }
@@ -504,20 +504,20 @@ namespace GALLERIO
             var ListView = LV_OGR_Select_IspShem;
             var Spisok = (ObservableCollection<IspShema>)ListView.ItemsSource;
             var o = (ComboBoxItem)CMB_Shema_OGR.SelectedValue; if (o == null) return;
-            var norm = (Shema)o.Tag;
-            var ID_Norm = norm.IDshem;
+            var shema = (Shema)o.Tag;
+            var ID_Shema = shema.IDshem;
             if (My.Perem.IspShem_ID == 0)
             {
                 Spisok.Add(new IspShema
                 {
                     IDispshema = 0,
-                    ID_Shemaispshema = ID_Norm,
+                    ID_Shemaispshema = ID_Shema,
                     ID_OGR_SELECTispshema = ID_ZOGR,
-                    Nameispshema = norm.Nameshem,
-                    Naispshema = norm.Nashem,
-                    Nomerispshema = norm.Nomershem,
-                    Dataispshema = norm.Datashem,
-                    Filesispshema = norm.Filesshem
+                    Nameispshema = shema.Nameshem,
+                    Naispshema = shema.Nashem,
+                    Nomerispshema = shema.Nomershem,
+                    Dataispshema = shema.Datashem,
+                    Filesispshema = shema.Filesshem
                 });
             }
             else
@@ -525,12 +525,12 @@ namespace GALLERIO
                 // Edit mode for diagrams. The flag is cleared only after a successful edit.
                 var Spis = Get_Shema.Get_one_IspShema(My.Perem.IspShem_ID, Spisok);
                 if (Spis == null) return;
-                Spis.ID_Shemaispshema = ID_Norm;
-                Spis.Nameispshema = norm.Nameshem;
-                Spis.Naispshema = norm.Nashem;
-                Spis.Nomerispshema = norm.Nomershem;
-                Spis.Dataispshema = norm.Datashem;
-                Spis.Filesispshema = norm.Filesshem;
+                Spis.ID_Shemaispshema = ID_Shema;
+                Spis.Nameispshema = shema.Nameshem;
+                Spis.Naispshema = shema.Nashem;
+                Spis.Nomerispshema = shema.Nomershem;
+                Spis.Dataispshema = shema.Datashem;
+                Spis.Filesispshema = shema.Filesshem;
                 My.Perem.IspShem_ID = 0;
                 BT_Shema_OGR.Content = "Добавить";
             }
@@ -545,19 +545,19 @@ namespace GALLERIO
             var ListView = LV_OGR_Select_IspExpert;
             var Spisok = (ObservableCollection<IspExpert>)ListView.ItemsSource;
             var o = (ComboBoxItem)CMB_Expert_OGR.SelectedValue; if (o == null) return;
-            var norm = (Expertiza)o.Tag;
-            var ID_Norm = norm.IDexpert;
+            var expert = (Expertiza)o.Tag;
+            var ID_Expert = expert.IDexpert;
             if (My.Perem.IspExpert_ID == 0)
             {
                 Spisok.Add(new IspExpert
                 {
                     IDispexpert = 0,
-                    ID_Expertispexpert = ID_Norm,
+                    ID_Expertispexpert = ID_Expert,
                     ID_OGR_SELECTispexpert = ID_ZOGR,
-                    Nameispexpert = norm.Nameexpert,
-                    Nomerispexpert = norm.Nomerexpert,
-                    Dataispexpert = norm.Dataexpert,
-                    Filesispexpert=norm.Filesexpert
+                    Nameispexpert = expert.Nameexpert,
+                    Nomerispexpert = expert.Nomerexpert,
+                    Dataispexpert = expert.Dataexpert,
+                    Filesispexpert=expert.Filesexpert
                 });
             }
             else
@@ -565,11 +565,11 @@ namespace GALLERIO
                 // Edit mode for expert reviews. A missing row leaves IspExpert_ID set.
                 var Spis = Get_Expert.Get_one_IspExpert(My.Perem.IspExpert_ID, Spisok);
                 if (Spis == null) return;
-                Spis.ID_Expertispexpert = ID_Norm;
-                Spis.Nameispexpert = norm.Nameexpert;
-                Spis.Nomerispexpert = norm.Nomerexpert;
-                Spis.Dataispexpert = norm.Dataexpert;
-                Spis.Filesispexpert = norm.Filesexpert;
+                Spis.ID_Expertispexpert = ID_Expert;
+                Spis.Nameispexpert = expert.Nameexpert;
+                Spis.Nomerispexpert = expert.Nomerexpert;
+                Spis.Dataispexpert = expert.Dataexpert;
+                Spis.Filesispexpert = expert.Filesexpert;
                 My.Perem.IspExpert_ID = 0;
                 BT_Expert_OGR.Content = "Добавить";
             }
@@ -584,19 +584,19 @@ namespace GALLERIO
             var ListView = LV_OGR_Select_IspIspit;
             var Spisok = (ObservableCollection<IspIspit>)ListView.ItemsSource;
             var o = (ComboBoxItem)CMB_Ispit_OGR.SelectedValue; if (o == null) return;
-            var norm = (Ispitanie)o.Tag;
-            var ID_Norm = norm.IDispitanie;
+            var ispit = (Ispitanie)o.Tag;
+            var ID_Ispit = ispit.IDispitanie;
             if (My.Perem.IspIspit_ID == 0)
             {
                 Spisok.Add(new IspIspit
                 {
                     IDispispit = 0,
-                    ID_Ispitispispit = ID_Norm,
+                    ID_Ispitispispit = ID_Ispit,
                     ID_OGR_SELECTispispit = ID_ZOGR,
-                    Nameispispit = norm.Nameispitanie,
-                    Nomerispispit = norm.Nomerispitanie,
-                    Dataispispit = norm.Dataispitanie,
-                    Filesispispit=norm.Fileispitanie
+                    Nameispispit = ispit.Nameispitanie,
+                    Nomerispispit = ispit.Nomerispitanie,
+                    Dataispispit = ispit.Dataispitanie,
+                    Filesispispit=ispit.Fileispitanie
                 });
             }
             else
@@ -604,11 +604,11 @@ namespace GALLERIO
                 // Edit mode for tests. A missing row leaves IspIspit_ID set.
                 var Spis = Get_Ispit.Get_one_IspIspit(My.Perem.IspIspit_ID, Spisok);
                 if (Spis == null) return;
-                Spis.ID_Ispitispispit = ID_Norm;
-                Spis.Nameispispit = norm.Nameispitanie;
-                Spis.Nomerispispit = norm.Nomerispitanie;
-                Spis.Dataispispit = norm.Dataispitanie;
-                Spis.Filesispispit = norm.Fileispitanie;
+                Spis.ID_Ispitispispit = ID_Ispit;
+                Spis.Nameispispit = ispit.Nameispitanie;
+                Spis.Nomerispispit = ispit.Nomerispitanie;
+                Spis.Dataispispit = ispit.Dataispitanie;
+                Spis.Filesispispit = ispit.Fileispitanie;
                 My.Perem.IspIspit_ID = 0;
                 BT_Ispit_OGR.Content = "Добавить";
             }
