@@ -56,10 +56,7 @@ namespace GALLERIO
                     DisplayMemberBinding = new Binding("LongName")
                 });
                 
-                // The result is cast to ObservableCollection<Project>. Any other collection type
-                // makes the cast throw InvalidCastException, which the catch below turns into a
-                // message box.
-                ObservableCollection<Project> projs = (ObservableCollection<Project>)Get_Project.Get_All_Proj();
+                ObservableCollection<Project> projs = Get_Project.Get_All_Proj();
 
                 // Binding an ObservableCollection lets later adds and removes on that same
                 // instance show up without calling this method again.
@@ -108,9 +105,7 @@ namespace GALLERIO
                     DisplayMemberBinding = new Binding("LongName")
                 });
 
-                // Same cast rule as the project list: the query must return
-                // ObservableCollection<Classes.Object>, or the catch shows the cast error.
-                ObservableCollection<Classes.Object> objs = (ObservableCollection<Classes.Object>)Get_Object.Get_Proj_Obj(ID_Project);
+                ObservableCollection<Classes.Object> objs = Get_Object.Get_Proj_Obj(ID_Project);
 
                 LV.ItemsSource = objs;
             }
@@ -152,8 +147,7 @@ namespace GALLERIO
                     DisplayMemberBinding = new Binding("LongName")
                 });
 
-                // The query result must be ObservableCollection<Razdel> for this cast to succeed.
-                ObservableCollection<Razdel> razdels = (ObservableCollection<Razdel>)Get_Razdel.Get_Obj_Razdel(ID_Object);
+                ObservableCollection<Razdel> razdels = Get_Razdel.Get_Obj_Razdel(ID_Object);
 
                 LV.ItemsSource = razdels;
             }

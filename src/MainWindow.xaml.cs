@@ -41,7 +41,7 @@ namespace GALLERIO
                 // means nothing is pending, so the handler returns and the window is neither
                 // closed nor moved.
                 if (My.Class1.is_new == 0) { return; }
-                NavigationWindow W1 = (NavigationWindow)sender as NavigationWindow;
+                NavigationWindow W1 = (NavigationWindow)sender;
                 int Top_; int Left_;
                 // The position is read before Close so it can still be saved after the window is
                 // gone.
