@@ -590,8 +590,7 @@ namespace GALLERIO
                 // database; only V is used here.
                 query = "SELECT V, FORMAT(DateP, 'dd.mm.yyyy') AS DateP, ID, Mat, RRD, EdIzm, Osmotr, Svoystva, ID_ListRRD, Nomer, Serial, Nomnumb, Comment, RRD FROM AVK WHERE ID = " + idavk.ToString();
                 // double.Parse uses the current culture and throws if V is empty or null.
-                double d = double.Parse(RedBdAccess.Get.Get_ExecuteScalar(My.Perem.con, query));
-                est += d;
+                est += double.Parse(RedBdAccess.Get.Get_ExecuteScalar(My.Perem.con, query));
 
             }
 

@@ -56,11 +56,9 @@ namespace GALLERIO
                     DisplayMemberBinding = new Binding("LongName")
                 });
                 
-                ObservableCollection<Project> projs = Get_Project.Get_All_Proj();
-
                 // Binding an ObservableCollection lets later adds and removes on that same
                 // instance show up without calling this method again.
-                LV.ItemsSource = projs;
+                LV.ItemsSource = Get_Project.Get_All_Proj();
 
             }
             catch (Exception ex)
@@ -105,9 +103,7 @@ namespace GALLERIO
                     DisplayMemberBinding = new Binding("LongName")
                 });
 
-                ObservableCollection<Classes.Object> objs = Get_Object.Get_Proj_Obj(ID_Project);
-
-                LV.ItemsSource = objs;
+                LV.ItemsSource = Get_Object.Get_Proj_Obj(ID_Project);
             }
             catch (Exception ex)
             {
@@ -147,9 +143,7 @@ namespace GALLERIO
                     DisplayMemberBinding = new Binding("LongName")
                 });
 
-                ObservableCollection<Razdel> razdels = Get_Razdel.Get_Obj_Razdel(ID_Object);
-
-                LV.ItemsSource = razdels;
+                LV.ItemsSource = Get_Razdel.Get_Obj_Razdel(ID_Object);
             }
             catch (Exception ex)
             {
@@ -279,9 +273,6 @@ namespace GALLERIO
 
                     DisplayMemberBinding = new Binding("Email")
                 });
-
-                ObservableCollection<Urics> All_Urics = new ObservableCollection<Urics>();
-
 
                 // ItemsSource is set straight from the query result.
                 LV.ItemsSource = Get_Urics.Get_All_Uric();

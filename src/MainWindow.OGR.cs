@@ -21,7 +21,6 @@ namespace GALLERIO
         public void Zapoln_OGR_SELECT_Mat(int ID_OGR_SELECT, ObservableCollection<IspMat> IspMat)
         {
             var ListView = LV_OGR_Select_IspMat;
-            var ObserversAVK = (ObservableCollection<AVK>)LV_AVK.ItemsSource;
             ListView.Clear_LV();
             GridView gridView = new GridView();
             ListView.View = gridView;
@@ -391,11 +390,10 @@ namespace GALLERIO
             // carry their IDs and lists.
             var Spisok = (ObservableCollection<IspMat>)ListView.ItemsSource;
             // A quantity that does not parse as a double, empty text included, returns here.
-            if (!double.TryParse(TB_Mat_OGR.Text, out double e1))
+            if (!double.TryParse(TB_Mat_OGR.Text, out double V))
             {
                 return;
             }
-            double e2 = double.Parse(TB_Mat_OGR.Text);
             var o = (ComboBoxItem)CMB_Mat_OGR.SelectedValue; if (o == null) return;
             var avk = (AVK)o.Tag;
             // Gets the AVK id back from the item Name, which Zapoln_OGR_SELECT_Mat_CMB builds as
@@ -408,7 +406,7 @@ namespace GALLERIO
             {
                 // New rows get IDispmat = 0, which marks them as not yet stored.
                 // ID_OGR_SELECTispmat is set to the selected record's IDzogr.
-                Spisok.Add(new IspMat { IDispmat = 0, ID_AVKispmat = ID_AVK, ID_OGR_SELECTispmat = ID_ZOGR, Vispmat = e2, NameMatispmat = avk.Namem + " " + avk.Namee, EdIzmName = avk.Nameedizm });
+                Spisok.Add(new IspMat { IDispmat = 0, ID_AVKispmat = ID_AVK, ID_OGR_SELECTispmat = ID_ZOGR, Vispmat = V, NameMatispmat = avk.Namem + " " + avk.Namee, EdIzmName = avk.Nameedizm });
             }
             if (My.Perem.IspMat_ID > 0)
             {
@@ -416,15 +414,14 @@ namespace GALLERIO
                 // If the edited row is no longer in the list, the click returns before the edit
                 // flag is reset, so the button stays in edit mode.
                 if (Spis == null) return;
-                Spis.Vispmat = e2;
+                Spis.Vispmat = V;
                 Spis.ID_AVKispmat = ID_AVK;
                 Spis.NameMatispmat = avk.Namem + " " + avk.Namee;
                 Spis.EdIzmName = avk.Nameedizm;
                 My.Perem.IspMat_ID = 0;
                 BT_Mat_OGR.Content = "Добавить";
             }
-            TabItem ti = Mat;
-            ti.Background = Brushes.IndianRed;
+            Mat.Background = Brushes.IndianRed;
         }
         private void BT_Norm_OGR_Click(object sender, RoutedEventArgs e)
         {
@@ -454,8 +451,7 @@ namespace GALLERIO
                 My.Perem.IspNorm_ID = 0;
                 BT_Norm_OGR.Content = "Добавить";
             }
-            TabItem ti = Norm;
-            ti.Background = Brushes.IndianRed;
+            Norm.Background = Brushes.IndianRed;
         }
         private void BT_Sogl_OGR_Click(object sender, RoutedEventArgs e)
         {
@@ -493,8 +489,7 @@ namespace GALLERIO
                 My.Perem.IspSogl_ID = 0;
                 BT_Sogl_OGR.Content = "Добавить";
             }
-            TabItem ti = Sogl;
-            ti.Background = Brushes.IndianRed;
+            Sogl.Background = Brushes.IndianRed;
         }
         private void BT_Shem_OGR_Click(object sender, RoutedEventArgs e)
         {
@@ -534,8 +529,7 @@ namespace GALLERIO
                 My.Perem.IspShem_ID = 0;
                 BT_Shema_OGR.Content = "Добавить";
             }
-            TabItem ti = Shem;
-            ti.Background = Brushes.IndianRed;
+            Shem.Background = Brushes.IndianRed;
         }
         private void BT_Expert_OGR_Click(object sender, RoutedEventArgs e)
         {
@@ -573,8 +567,7 @@ namespace GALLERIO
                 My.Perem.IspExpert_ID = 0;
                 BT_Expert_OGR.Content = "Добавить";
             }
-            TabItem ti = Expert;
-            ti.Background = Brushes.IndianRed;
+            Expert.Background = Brushes.IndianRed;
         }
         private void BT_Ispit_OGR_Click(object sender, RoutedEventArgs e)
         {
@@ -612,8 +605,7 @@ namespace GALLERIO
                 My.Perem.IspIspit_ID = 0;
                 BT_Ispit_OGR.Content = "Добавить";
             }
-            TabItem ti = Ispit;
-            ti.Background = Brushes.IndianRed;
+            Ispit.Background = Brushes.IndianRed;
         }
         private void BT_Date_OGR_Click(object sender, RoutedEventArgs e)
         {
@@ -665,10 +657,9 @@ namespace GALLERIO
             // A new collection is assigned instead of editing the old one, so the ListBox shows the
             // new range at once; ZapisatDannieRabota reads it back as ObservableCollection.
             LB.ItemsSource = NewSpisok;
-            TabItem ti = Date;
             // Marks the tab as changed. The same IndianRed marker is set by every add or edit
             // button in this file.
-            ti.Background = Brushes.IndianRed;
+            Date.Background = Brushes.IndianRed;
         }
     }
 }

@@ -278,8 +278,7 @@ namespace GALLERIO
                 grF.Columns.Add(new GridViewColumn { Header = "IDuo", DisplayMemberBinding = new Binding("IDuo") });
                 grF.Columns.Add(new GridViewColumn { Header = "Nameuoc", DisplayMemberBinding = new Binding("Nameuoc") });
 
-                ObservableCollection<Classes.Category> C = Get_Category.Get_UricsObjectsCategory(ID_Urics_Objects);
-                LV_ObjectsCategory_All.ItemsSource = C;
+                LV_ObjectsCategory_All.ItemsSource = Get_Category.Get_UricsObjectsCategory(ID_Urics_Objects);
                 // Rebuilds LV_Fizics_Objects_Category a second time with its own columns,
                 // replacing grF set above; its errors are caught inside that method and do not
                 // reach this catch.
@@ -311,8 +310,7 @@ namespace GALLERIO
                 gr2.Columns.Add(new GridViewColumn { Header = "IDuo", DisplayMemberBinding = new Binding("IDuo") });
                 gr2.Columns.Add(new GridViewColumn { Header = "Nameuoc", DisplayMemberBinding = new Binding("Nameuoc") });
 
-                ObservableCollection<Classes.Category> C = Get_Category.Get_FizicsObjectsCategory(ID_Urics_Objects);
-                LV_Fizics_Objects_Category.ItemsSource = C;
+                LV_Fizics_Objects_Category.ItemsSource = Get_Category.Get_FizicsObjectsCategory(ID_Urics_Objects);
             }
             catch (Exception E)
             {
@@ -351,7 +349,6 @@ namespace GALLERIO
                 // LV_Urics_Objects must have a selected row; with none, reading IDup throws and
                 // the message box shows a NullReferenceException message.
                 Classes.UricsObjects UIW = (Classes.UricsObjects)LV_Urics_Objects.SelectedItem;
-                var IDuo = ((Classes.UricsObjects)LV_Urics_Objects.SelectedItem).IDuo;
                 // Filters by the passed category and the IDup (the company's project link) of the
                 // selected site row, not by its IDuo.
                 LV.ItemsSource = Get_Fizic.Fizics_Objects(ID_Category, UIW.IDup);

@@ -95,8 +95,7 @@ namespace GALLERIO
                 dateInProject.First().IsSelected = true;
                 dateInProject.Last().IsSelected = true;
                 string TableName = "IspDate";
-                string Del_Where = Ogr_Selected.IDzogr.ToString();
-                string query = $"DELETE * FROM {TableName} WHERE ID_OGR_SELECT = {Del_Where}";
+                string query = $"DELETE * FROM {TableName} WHERE ID_OGR_SELECT = {Ogr_Selected.IDzogr.ToString()}";
                 // The old date rows are deleted before the loop, so only the dates now marked are
                 // kept. With no date marked except the two ends, exactly two rows are written.
                 Get.Vipolnit(My.Perem.con, query);
@@ -114,7 +113,6 @@ namespace GALLERIO
             {
                 string TableName = "IspMat";
                 string query;
-                ListView LV_OGR_Select_Isp_Mat = LV_OGR_Select_IspMat;
                 List<IspMat> list_LV_OGR_Select_Isp_Mat = new List<IspMat>();
                 // The rows are copied to a list before the save loop, so the loop does not iterate
                 // the control's Items while rows are changed.
@@ -146,7 +144,6 @@ namespace GALLERIO
             {
                 string TableName = "IspShem";
                 string query;
-                ListView LV_OGR_Select_Isp_Shema = LV_OGR_Select_IspShem;
                 List<IspShema> list_LV_OGR_Select_Isp_Shema = new List<IspShema>();
                 foreach (IspShema EditRowDataGrid in LV_OGR_Select_IspShem.Items)
                 {
@@ -173,7 +170,6 @@ namespace GALLERIO
             {
                 string TableName = "IspNorm";
                 string query;
-                ListView LV_OGR_Select_Isp_Norm = LV_OGR_Select_IspNorm;
                 List<IspNorm> list_LV_OGR_Select_Isp_Norm = new List<IspNorm>();
                 foreach (IspNorm EditRowDataGrid in LV_OGR_Select_IspNorm.Items)
                 {
@@ -198,7 +194,6 @@ namespace GALLERIO
             {
                 string TableName = "IspSogl";
                 string query;
-                ListView LV_OGR_Select_Isp_Sogl = LV_OGR_Select_IspSogl;
                 List<IspSogl> list_LV_OGR_Select_Isp_Sogl = new List<IspSogl>();
                 foreach (IspSogl EditRowDataGrid in LV_OGR_Select_IspSogl.Items)
                 {
@@ -223,7 +218,6 @@ namespace GALLERIO
             {
                 string TableName = "IspExpert";
                 string query;
-                ListView LV_OGR_Select_Isp_Expert = LV_OGR_Select_IspExpert;
                 List<IspExpert> list_LV_OGR_Select_Isp_Expert = new List<IspExpert>();
                 foreach (IspExpert EditRowDataGrid in LV_OGR_Select_IspExpert.Items)
                 {
@@ -248,7 +242,6 @@ namespace GALLERIO
             {
                 string TableName = "IspIspit";
                 string query;
-                ListView LV_OGR_Select_Isp_Ispit = LV_OGR_Select_IspIspit;
                 List<IspIspit> list_LV_OGR_Select_Isp_Ispit = new List<IspIspit>();
                 foreach (IspIspit EditRowDataGrid in LV_OGR_Select_IspIspit.Items)
                 {
