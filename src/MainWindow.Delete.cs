@@ -516,7 +516,7 @@ namespace GALLERIO
                     String SQL = "DELETE * FROM Files_Soot WHERE Category_Parent = " + cat.ToString() + " AND ID_Parent = " + IDpasp.ToString() + ";";
                     Get.Vipolnit(My.Perem.con, SQL);
 
-                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = 21 AND ID_Child = ?;", IDpasp);
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = ? AND ID_Child = ?;", cat, IDpasp);
                     FuncUdalenie("Pasp", IDpasp);
                     ObservableCollection<Pasp> op = (ObservableCollection<Pasp>)lvhs.ItemsSource;
                     op.Remove(hs);
@@ -541,7 +541,7 @@ namespace GALLERIO
                     String SQL = "DELETE * FROM Files_Soot WHERE Category_Parent = " + cat.ToString() + " AND ID_Parent = " + IDsert.ToString() + ";";
                     Get.Vipolnit(My.Perem.con, SQL);
 
-                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = 23 AND ID_Child = ?;", IDsert);
+                    Get.Vipolnit(My.Perem.con, "DELETE * FROM Soot_Docs WHERE Type_Child = ? AND ID_Child = ?;", cat, IDsert);
                     FuncUdalenie("Sert", IDsert);
                     ObservableCollection<Sert> op = (ObservableCollection<Sert>)lvhs.ItemsSource;
                     op.Remove(hs);
