@@ -36,18 +36,18 @@ namespace GALLERIO
                 // items sitting directly in a ContextMenu.
                 System.Windows.Controls.ContextMenu contextMenu = (System.Windows.Controls.ContextMenu)menuItem.Parent;
 
-                string desktopPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory);
+                string folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.DesktopDirectory);
                 using (System.Windows.Forms.FolderBrowserDialog folderBrowserDialog = new System.Windows.Forms.FolderBrowserDialog())
                 {
                     folderBrowserDialog.Description = "Выбрать каталог выгрузки";
-                    folderBrowserDialog.SelectedPath = desktopPath;
+                    folderBrowserDialog.SelectedPath = folderPath;
                     folderBrowserDialog.ShowNewFolderButton = true;
                     System.Windows.Forms.DialogResult result = folderBrowserDialog.ShowDialog();
                     // If the user cancels the folder dialog, the method returns before anything is
                     // built or exported.
                     if (result == System.Windows.Forms.DialogResult.OK)
                     {
-                        desktopPath = folderBrowserDialog.SelectedPath + "\\";
+                        folderPath = folderBrowserDialog.SelectedPath + "\\";
                     }
                     else return;
                 }
@@ -55,7 +55,7 @@ namespace GALLERIO
                 PROZA_Export.MassivStrok strok = new PROZA_Export.MassivStrok();
 
                 Classes.Project project = (Classes.Project)this.LV_Projects.SelectedItem;
-                Classes.Object objects = (Classes.Object)this.LV_Objects.SelectedItem;
+                Classes.Object obj = (Classes.Object)this.LV_Objects.SelectedItem;
 
                 strok.strokas = new List<PROZA_Export.Stroka>();
 
@@ -74,7 +74,7 @@ namespace GALLERIO
 
                     // ID_Razdels.Text must hold an integer or int.Parse throws; the surrounding
                     // catch then shows the error.
-                    strok = GALLERIO.Functions.GET.massivStrok.ADD_MassivStrok_AVK(strok, dProx, int.Parse(this.ID_Razdels.Text), dUrics_RRD, dRRD_List, project, objects, 
+                    strok = GALLERIO.Functions.GET.massivStrok.ADD_MassivStrok_AVK(strok, dProx, int.Parse(this.ID_Razdels.Text), dUrics_RRD, dRRD_List, project, obj, 
                         dPasp, dSert, dFizLicObject);
                 }
 
@@ -88,12 +88,12 @@ namespace GALLERIO
 
                     // Unlike the AVK branch, this one passes the full AVK collection together with
                     // the selected OGR rows.
-                    strok = GALLERIO.Functions.GET.massivStrok.ADD_MassivStrok_AOSR(strok, dAVK, int.Parse(this.ID_Razdels.Text), dUrics_RRD, dRRD_List, project, objects, 
+                    strok = GALLERIO.Functions.GET.massivStrok.ADD_MassivStrok_AOSR(strok, dAVK, int.Parse(this.ID_Razdels.Text), dUrics_RRD, dRRD_List, project, obj, 
                         dPasp, dSert, dProx, dFizLicObject);
                 }
 
                 // Runs with an empty row list if the menu name matches neither branch.
-                PROZA_Export.Vigruz.Start_Massive(strok, desktopPath);
+                PROZA_Export.Vigruz.Start_Massive(strok, folderPath);
             }
             catch (Exception exc)
             {

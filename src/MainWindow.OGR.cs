@@ -267,11 +267,11 @@ namespace GALLERIO
             cb.Items.Clear();
             foreach (var item in LV_RazdelExpertiza.Items)
             {
-                var item1 = (Expertiza)item;
+                var expert = (Expertiza)item;
                 ComboBoxItem comboBoxItem = new ComboBoxItem();
-                comboBoxItem.Content = item1.Nameexpert + " " + item1.Nomerexpert;
-                comboBoxItem.Tag = item1;
-                comboBoxItem.Name = "ID_" + item1.IDexpert.ToString();
+                comboBoxItem.Content = expert.Nameexpert + " " + expert.Nomerexpert;
+                comboBoxItem.Tag = expert;
+                comboBoxItem.Name = "ID_" + expert.IDexpert.ToString();
                 cb.Items.Add(comboBoxItem);
             }
             BT_Expert_OGR.Content = "Добавить";
@@ -326,11 +326,11 @@ namespace GALLERIO
             cb.Items.Clear();
             foreach (var item in LV_RazdelShema.Items)
             {
-                var item1 = (Shema)item;
+                var shema = (Shema)item;
                 ComboBoxItem comboBoxItem = new ComboBoxItem();
-                comboBoxItem.Content = item1.Nameshem + " " + item1.Nashem;
-                comboBoxItem.Tag = item1;
-                comboBoxItem.Name = "ID_" + item1.IDshem.ToString();
+                comboBoxItem.Content = shema.Nameshem + " " + shema.Nashem;
+                comboBoxItem.Tag = shema;
+                comboBoxItem.Name = "ID_" + shema.IDshem.ToString();
                 cb.Items.Add(comboBoxItem);
             }
             BT_Shema_OGR.Content = "Добавить";
@@ -638,11 +638,11 @@ namespace GALLERIO
                     // choice. IndexOf uses reference equality here, so only the first entry is
                     // skipped.
                     if (NewSpisok.IndexOf(item) == 0) { continue; }
-                    foreach (var item1 in Spisok)
+                    foreach (var oldItem in Spisok)
                     {
-                        if(item.Value == item1.Value)
+                        if(item.Value == oldItem.Value)
                         {
-                            item.IsSelected = item1.IsSelected;
+                            item.IsSelected = oldItem.IsSelected;
                             break;
                         }
                     }

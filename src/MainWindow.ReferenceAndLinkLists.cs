@@ -137,11 +137,11 @@ namespace GALLERIO
                 // LV_Urics_RRD must have a selected row: with none, SelectedItem is null, the IDup
                 // read throws NullReferenceException, and the catch only shows its message, so the
                 // table stays cleared and without rows.
-                Classes.UricsRRD UIW = (Classes.UricsRRD)LV_Urics_RRD.SelectedItem;
+                Classes.UricsRRD ur = (Classes.UricsRRD)LV_Urics_RRD.SelectedItem;
                 // The people list is filtered by the passed category and by the IDup of the
                 // company selected in LV_Urics_RRD, not by the document id, so it changes whenever
                 // that selection changes.
-                LV.ItemsSource = Get_Fizic.Fizics_RRDs(ID_Category, UIW.IDup);
+                LV.ItemsSource = Get_Fizic.Fizics_RRDs(ID_Category, ur.IDup);
             }
             catch (Exception E)
             {
@@ -348,10 +348,10 @@ namespace GALLERIO
                 gr.Columns.Add(new GridViewColumn { Header = "DateDO", DisplayMemberBinding = new Binding("DateDOfu") });
                 // LV_Urics_Objects must have a selected row; with none, reading IDup throws and
                 // the message box shows a NullReferenceException message.
-                Classes.UricsObjects UIW = (Classes.UricsObjects)LV_Urics_Objects.SelectedItem;
+                Classes.UricsObjects uo = (Classes.UricsObjects)LV_Urics_Objects.SelectedItem;
                 // Filters by the passed category and the IDup (the company's project link) of the
                 // selected site row, not by its IDuo.
-                LV.ItemsSource = Get_Fizic.Fizics_Objects(ID_Category, UIW.IDup);
+                LV.ItemsSource = Get_Fizic.Fizics_Objects(ID_Category, uo.IDup);
             }
             catch (Exception E)
             {
