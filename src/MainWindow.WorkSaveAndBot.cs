@@ -116,24 +116,24 @@ namespace GALLERIO
                 List<IspMat> list_LV_OGR_Select_Isp_Mat = new List<IspMat>();
                 // The rows are copied to a list before the save loop, so the loop does not iterate
                 // the control's Items while rows are changed.
-                foreach (IspMat EditRowDataGrid in LV_OGR_Select_IspMat.Items)
+                foreach (IspMat row in LV_OGR_Select_IspMat.Items)
                 {
-                    list_LV_OGR_Select_Isp_Mat.Add(EditRowDataGrid);
+                    list_LV_OGR_Select_Isp_Mat.Add(row);
                 }
-                foreach (IspMat EditRowDataGrid in list_LV_OGR_Select_Isp_Mat)
+                foreach (IspMat row in list_LV_OGR_Select_Isp_Mat)
                 {
                     // An ID of 0 marks a row that is not yet in the table; it is inserted and gets
                     // its new ID back, so a later save updates it instead of inserting it again.
-                    if (EditRowDataGrid.IDispmat == 0)
+                    if (row.IDispmat == 0)
                     {
                         // The decimal comma in V is replaced with a point, so a value like 2,5 is
                         // written as 2.5 whatever the culture's separator.
-                        query = $"INSERT INTO {TableName} (ID_AVK, ID_OGR_SELECT, V) VALUES ({EditRowDataGrid.ID_AVKispmat.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispmat.ToString()}, '{EditRowDataGrid.Vispmat.ToString().Replace(",", ".")}')";
-                        EditRowDataGrid.IDispmat = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
+                        query = $"INSERT INTO {TableName} (ID_AVK, ID_OGR_SELECT, V) VALUES ({row.ID_AVKispmat.ToString()}, {row.ID_OGR_SELECTispmat.ToString()}, '{row.Vispmat.ToString().Replace(",", ".")}')";
+                        row.IDispmat = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
                     }
                     else
                     {
-                        query = $"UPDATE {TableName} SET ID_AVK = {EditRowDataGrid.ID_AVKispmat.ToString()}, V = '{EditRowDataGrid.Vispmat.ToString().Replace(",", ".")}' WHERE ID = {EditRowDataGrid.IDispmat.ToString()}";
+                        query = $"UPDATE {TableName} SET ID_AVK = {row.ID_AVKispmat.ToString()}, V = '{row.Vispmat.ToString().Replace(",", ".")}' WHERE ID = {row.IDispmat.ToString()}";
                         Get.Vipolnit(My.Perem.con, query);
                     }
                 }
@@ -145,22 +145,22 @@ namespace GALLERIO
                 string TableName = "IspShem";
                 string query;
                 List<IspShema> list_LV_OGR_Select_Isp_Shema = new List<IspShema>();
-                foreach (IspShema EditRowDataGrid in LV_OGR_Select_IspShem.Items)
+                foreach (IspShema row in LV_OGR_Select_IspShem.Items)
                 {
-                    list_LV_OGR_Select_Isp_Shema.Add(EditRowDataGrid);
+                    list_LV_OGR_Select_Isp_Shema.Add(row);
                 }
-                foreach (IspShema EditRowDataGrid in list_LV_OGR_Select_Isp_Shema)
+                foreach (IspShema row in list_LV_OGR_Select_Isp_Shema)
                 {
-                    if (EditRowDataGrid.IDispshema == 0)
+                    if (row.IDispshema == 0)
                     {
                         // The schema id goes into column ID_Norm; the approval, expert and test
                         // branches also write to ID_Norm in their own tables.
-                        query = $"INSERT INTO {TableName} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Shemaispshema.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispshema.ToString()})";
-                        EditRowDataGrid.IDispshema = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
+                        query = $"INSERT INTO {TableName} (ID_Norm, ID_OGR_SELECT) VALUES ({row.ID_Shemaispshema.ToString()}, {row.ID_OGR_SELECTispshema.ToString()})";
+                        row.IDispshema = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
                     }
                     else
                     {
-                        query = $"UPDATE {TableName} SET ID_Norm = {EditRowDataGrid.ID_Shemaispshema.ToString()} WHERE ID = {EditRowDataGrid.IDispshema.ToString()}";
+                        query = $"UPDATE {TableName} SET ID_Norm = {row.ID_Shemaispshema.ToString()} WHERE ID = {row.IDispshema.ToString()}";
                         Get.Vipolnit(My.Perem.con, query);
                     }
                 }
@@ -171,20 +171,20 @@ namespace GALLERIO
                 string TableName = "IspNorm";
                 string query;
                 List<IspNorm> list_LV_OGR_Select_Isp_Norm = new List<IspNorm>();
-                foreach (IspNorm EditRowDataGrid in LV_OGR_Select_IspNorm.Items)
+                foreach (IspNorm row in LV_OGR_Select_IspNorm.Items)
                 {
-                    list_LV_OGR_Select_Isp_Norm.Add(EditRowDataGrid);
+                    list_LV_OGR_Select_Isp_Norm.Add(row);
                 }
-                foreach (IspNorm EditRowDataGrid in list_LV_OGR_Select_Isp_Norm)
+                foreach (IspNorm row in list_LV_OGR_Select_Isp_Norm)
                 {
-                    if (EditRowDataGrid.IDispnorm == 0)
+                    if (row.IDispnorm == 0)
                     {
-                        query = $"INSERT INTO {TableName} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Normispnorm.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispnorm.ToString()})";
-                        EditRowDataGrid.IDispnorm = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
+                        query = $"INSERT INTO {TableName} (ID_Norm, ID_OGR_SELECT) VALUES ({row.ID_Normispnorm.ToString()}, {row.ID_OGR_SELECTispnorm.ToString()})";
+                        row.IDispnorm = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
                     }
                     else
                     {
-                        query = $"UPDATE {TableName} SET ID_Norm = {EditRowDataGrid.ID_Normispnorm.ToString()} WHERE ID = {EditRowDataGrid.IDispnorm.ToString()}";
+                        query = $"UPDATE {TableName} SET ID_Norm = {row.ID_Normispnorm.ToString()} WHERE ID = {row.IDispnorm.ToString()}";
                         Get.Vipolnit(My.Perem.con, query);
                     }
                 }
@@ -195,20 +195,20 @@ namespace GALLERIO
                 string TableName = "IspSogl";
                 string query;
                 List<IspSogl> list_LV_OGR_Select_Isp_Sogl = new List<IspSogl>();
-                foreach (IspSogl EditRowDataGrid in LV_OGR_Select_IspSogl.Items)
+                foreach (IspSogl row in LV_OGR_Select_IspSogl.Items)
                 {
-                    list_LV_OGR_Select_Isp_Sogl.Add(EditRowDataGrid);
+                    list_LV_OGR_Select_Isp_Sogl.Add(row);
                 }
-                foreach (IspSogl EditRowDataGrid in list_LV_OGR_Select_Isp_Sogl)
+                foreach (IspSogl row in list_LV_OGR_Select_Isp_Sogl)
                 {
-                    if (EditRowDataGrid.IDispsogl == 0)
+                    if (row.IDispsogl == 0)
                     {
-                        query = $"INSERT INTO {TableName} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Soglispsogl.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispsogl.ToString()})";
-                        EditRowDataGrid.IDispsogl = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
+                        query = $"INSERT INTO {TableName} (ID_Norm, ID_OGR_SELECT) VALUES ({row.ID_Soglispsogl.ToString()}, {row.ID_OGR_SELECTispsogl.ToString()})";
+                        row.IDispsogl = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
                     }
                     else
                     {
-                        query = $"UPDATE {TableName} SET ID_Norm = {EditRowDataGrid.ID_Soglispsogl.ToString()} WHERE ID = {EditRowDataGrid.IDispsogl.ToString()}";
+                        query = $"UPDATE {TableName} SET ID_Norm = {row.ID_Soglispsogl.ToString()} WHERE ID = {row.IDispsogl.ToString()}";
                         Get.Vipolnit(My.Perem.con, query);
                     }
                 }
@@ -219,20 +219,20 @@ namespace GALLERIO
                 string TableName = "IspExpert";
                 string query;
                 List<IspExpert> list_LV_OGR_Select_Isp_Expert = new List<IspExpert>();
-                foreach (IspExpert EditRowDataGrid in LV_OGR_Select_IspExpert.Items)
+                foreach (IspExpert row in LV_OGR_Select_IspExpert.Items)
                 {
-                    list_LV_OGR_Select_Isp_Expert.Add(EditRowDataGrid);
+                    list_LV_OGR_Select_Isp_Expert.Add(row);
                 }
-                foreach (IspExpert EditRowDataGrid in list_LV_OGR_Select_Isp_Expert)
+                foreach (IspExpert row in list_LV_OGR_Select_Isp_Expert)
                 {
-                    if (EditRowDataGrid.IDispexpert == 0)
+                    if (row.IDispexpert == 0)
                     {
-                        query = $"INSERT INTO {TableName} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Expertispexpert.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispexpert.ToString()})";
-                        EditRowDataGrid.IDispexpert = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
+                        query = $"INSERT INTO {TableName} (ID_Norm, ID_OGR_SELECT) VALUES ({row.ID_Expertispexpert.ToString()}, {row.ID_OGR_SELECTispexpert.ToString()})";
+                        row.IDispexpert = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
                     }
                     else
                     {
-                        query = $"UPDATE {TableName} SET ID_Norm = {EditRowDataGrid.ID_Expertispexpert.ToString()} WHERE ID = {EditRowDataGrid.IDispexpert.ToString()}";
+                        query = $"UPDATE {TableName} SET ID_Norm = {row.ID_Expertispexpert.ToString()} WHERE ID = {row.IDispexpert.ToString()}";
                         Get.Vipolnit(My.Perem.con, query);
                     }
                 }
@@ -243,20 +243,20 @@ namespace GALLERIO
                 string TableName = "IspIspit";
                 string query;
                 List<IspIspit> list_LV_OGR_Select_Isp_Ispit = new List<IspIspit>();
-                foreach (IspIspit EditRowDataGrid in LV_OGR_Select_IspIspit.Items)
+                foreach (IspIspit row in LV_OGR_Select_IspIspit.Items)
                 {
-                    list_LV_OGR_Select_Isp_Ispit.Add(EditRowDataGrid);
+                    list_LV_OGR_Select_Isp_Ispit.Add(row);
                 }
-                foreach (IspIspit EditRowDataGrid in list_LV_OGR_Select_Isp_Ispit)
+                foreach (IspIspit row in list_LV_OGR_Select_Isp_Ispit)
                 {
-                    if (EditRowDataGrid.IDispispit == 0)
+                    if (row.IDispispit == 0)
                     {
-                        query = $"INSERT INTO {TableName} (ID_Norm, ID_OGR_SELECT) VALUES ({EditRowDataGrid.ID_Ispitispispit.ToString()}, {EditRowDataGrid.ID_OGR_SELECTispispit.ToString()})";
-                        EditRowDataGrid.IDispispit = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
+                        query = $"INSERT INTO {TableName} (ID_Norm, ID_OGR_SELECT) VALUES ({row.ID_Ispitispispit.ToString()}, {row.ID_OGR_SELECTispispit.ToString()})";
+                        row.IDispispit = int.Parse(Get.Insert_Get_Identity(My.Perem.con, query));
                     }
                     else
                     {
-                        query = $"UPDATE {TableName} SET ID_Norm = {EditRowDataGrid.ID_Ispitispispit.ToString()} WHERE ID = {EditRowDataGrid.IDispispit.ToString()}";
+                        query = $"UPDATE {TableName} SET ID_Norm = {row.ID_Ispitispispit.ToString()} WHERE ID = {row.IDispispit.ToString()}";
                         Get.Vipolnit(My.Perem.con, query);
                     }
                 }
