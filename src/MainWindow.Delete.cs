@@ -26,7 +26,7 @@ namespace GALLERIO
         /// </summary>
         private void Mi_Click_Delete(object sender, RoutedEventArgs e)
         {
-            // Stays 0 unless a branch that clears Files_Soot sets it. It is only read in the query
+            // Stays 0 unless a branch that clears Files_Soot sets it. It is only read in the queries
             // built right after it is set.
             int cat = 0;
             // Подтверждение на удаление
